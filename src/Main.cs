@@ -1,0 +1,2336 @@
+using Microsoft.Xna.Framework;
+
+namespace Terraria
+{
+    public partial class Main : Game
+    {
+        /// <summary>
+        /// Called once per game tick. It moves every cage and bowl animation one step forward, and
+        /// it does nothing while critterCage is false. Each animal keeps a frame index and a tick
+        /// counter per variant slot (0 to cageFrames - 1). So all cages of one variant share a
+        /// single animation, and the random choices keep the variants out of step with each other.
+        /// Every branch chain below relies on else-if order: a frame value is handled only by the
+        /// first range that matches it.
+        /// </summary>
+        public static void CritterCages()
+        {
+            // While this flag is off, no frame or counter moves, so every animation resumes from
+            // where it stopped.
+            if (critterCage)
+            {
+                // Bunny cage state machine. Frame 0 is the idle pose. From there it either stays
+                // idle, blinks (1), plays a short loop (2 to 3), or starts the long sequence that
+                // begins at 4.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (bunnyCageFrame[i] == 0)
+                    {
+                        // Counters only grow while in a state and are reset whenever that state
+                        // makes its decision. A value left over from an earlier state therefore
+                        // only shortens the first wait.
+                        bunnyCageFrameCounter[i] += 1;
+                        // The limit is drawn again on every tick (30 to 899 inclusive), so the
+                        // pause has no fixed length. The longer the wait runs, the more likely a
+                        // draw below the counter becomes, which spreads the cages' timings apart.
+                        if (bunnyCageFrameCounter[i] > rand.Next(30, 900))
+                        {
+                            // Two times in three the bunny acts. Otherwise the counter resets and
+                            // it waits out another random pause in frame 0.
+                            if (rand.Next(3) != 0)
+                            {
+                                // rand.Next(7) gives 0 to 6. One value (1/7) starts the long
+                                // sequence, two values (2/7) start the loop, and four values (4/7)
+                                // start the blink.
+                                int choice = rand.Next(7);
+                                if (choice == 0)
+                                {
+                                    bunnyCageFrame[i] = 4;
+                                }
+                                else if (choice <= 2)
+                                {
+                                    bunnyCageFrame[i] = 2;
+                                }
+                                else
+                                {
+                                    bunnyCageFrame[i] = 1;
+                                }
+                            }
+                            // The reset happens whether or not a new frame was picked, so a "do
+                            // nothing" roll still costs a full new pause.
+                            bunnyCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (bunnyCageFrame[i] == 1)
+                    {
+                        bunnyCageFrameCounter[i] += 1;
+                        // The single blink frame is held until the counter reaches numAccBack,
+                        // then the bunny returns to idle.
+                        if (bunnyCageFrameCounter[i] >= numAccBack)
+                        {
+                            bunnyCageFrameCounter[i] = 0;
+                            bunnyCageFrame[i] = 0;
+                        }
+                    }
+                    else if (bunnyCageFrame[i] >= 2 && bunnyCageFrame[i] <= 3)
+                    {
+                        bunnyCageFrameCounter[i] += 1;
+                        // Frames 2 and 3 each stay up for numAccBack ticks. Stepping past 3 ends
+                        // the loop back at idle on the same tick.
+                        if (bunnyCageFrameCounter[i] >= numAccBack)
+                        {
+                            bunnyCageFrameCounter[i] = 0;
+                            bunnyCageFrame[i]++;
+                        }
+                        // This check sits outside the counter test, so the frame never shows a
+                        // value above 3 for even one tick.
+                        if (bunnyCageFrame[i] > 3)
+                        {
+                            bunnyCageFrame[i] = 0;
+                        }
+                    }
+                    else if (bunnyCageFrame[i] >= 4 && bunnyCageFrame[i] <= numAccBack)
+                    {
+                        bunnyCageFrameCounter[i] += 1;
+                        if (bunnyCageFrameCounter[i] >= 5)
+                        {
+                            bunnyCageFrameCounter[i] = 0;
+                            bunnyCageFrame[i]++;
+                        }
+                    }
+                    else if (bunnyCageFrame[i] == 11)
+                    {
+                        bunnyCageFrameCounter[i] += 1;
+                        if (bunnyCageFrameCounter[i] > rand.Next(30, 900))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                // One draw in seven sends the bunny to numInfoIcons. The other six
+                                // go to frame 12, which returns to 11 after numAccBack ticks.
+                                if (rand.Next(7) == 0)
+                                {
+                                    bunnyCageFrame[i] = numInfoIcons;
+                                }
+                                else
+                                {
+                                    bunnyCageFrame[i] = 12;
+                                }
+                            }
+                            bunnyCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (bunnyCageFrame[i] == 12)
+                    {
+                        bunnyCageFrameCounter[i] += 1;
+                        if (bunnyCageFrameCounter[i] >= numAccBack)
+                        {
+                            bunnyCageFrameCounter[i] = 0;
+                            bunnyCageFrame[i] = 11;
+                        }
+                    }
+                    else if (bunnyCageFrame[i] >= numInfoIcons)
+                    {
+                        bunnyCageFrameCounter[i] += 1;
+                        if (bunnyCageFrameCounter[i] >= 5)
+                        {
+                            bunnyCageFrameCounter[i] = 0;
+                            bunnyCageFrame[i]++;
+                        }
+                        if (bunnyCageFrame[i] > 21)
+                        {
+                            bunnyCageFrame[i] = 0;
+                        }
+                    }
+                }
+                // Squirrel cage. It uses the same idle roll as the bunny from frame 0. Frames 2 to
+                // 3 form a loop that repeats until a 1-in-5 roll returns the squirrel to idle.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (squirrelCageFrame[i] == 0)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] > rand.Next(30, 900))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                int choice = rand.Next(7);
+                                if (choice == 0)
+                                {
+                                    squirrelCageFrame[i] = 4;
+                                }
+                                else if (choice <= 2)
+                                {
+                                    squirrelCageFrame[i] = 2;
+                                }
+                                else
+                                {
+                                    squirrelCageFrame[i] = 1;
+                                }
+                            }
+                            squirrelCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrame[i] == 1)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] >= numAccBack)
+                        {
+                            squirrelCageFrameCounter[i] = 0;
+                            squirrelCageFrame[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrame[i] >= 2 && squirrelCageFrame[i] <= 3)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        // Unlike the bunny, this loop steps every 5 ticks. It is left only by the
+                        // roll below, not by running out.
+                        if (squirrelCageFrameCounter[i] >= 5)
+                        {
+                            squirrelCageFrameCounter[i] = 0;
+                            squirrelCageFrame[i]++;
+                        }
+                        // Leaving the 2 to 3 loop: 1 time in 5 the squirrel goes back to idle,
+                        // otherwise frame 2 starts another pass.
+                        if (squirrelCageFrame[i] > 3)
+                        {
+                            if (rand.Next(5) == 0)
+                            {
+                                squirrelCageFrame[i] = 0;
+                            }
+                            else
+                            {
+                                squirrelCageFrame[i] = 2;
+                            }
+                        }
+                    }
+                    else if (squirrelCageFrame[i] >= 4 && squirrelCageFrame[i] <= 8)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] >= 5)
+                        {
+                            squirrelCageFrameCounter[i] = 0;
+                            squirrelCageFrame[i]++;
+                        }
+                    }
+                    else if (squirrelCageFrame[i] == 9)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] > rand.Next(30, 900))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                int choice = rand.Next(7);
+                                if (choice == 0)
+                                {
+                                    squirrelCageFrame[i] = numInfoIcons;
+                                }
+                                else if (choice <= 2)
+                                {
+                                    squirrelCageFrame[i] = 11;
+                                }
+                                else
+                                {
+                                    squirrelCageFrame[i] = numAccBack;
+                                }
+                            }
+                            squirrelCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrame[i] == numAccBack)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] >= numAccBack)
+                        {
+                            squirrelCageFrameCounter[i] = 0;
+                            squirrelCageFrame[i] = 9;
+                        }
+                    }
+                    else if (squirrelCageFrame[i] == 11 || squirrelCageFrame[i] == 12)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] >= 5)
+                        {
+                            // Here the frame advances before the wrap test and the counter reset
+                            // is shared by both outcomes, so frames 11 and 12 show for exactly 5
+                            // ticks each.
+                            squirrelCageFrame[i]++;
+                            if (squirrelCageFrame[i] > 12)
+                            {
+                                // After frame 12, four times in five the squirrel loops back to
+                                // 11. The fifth time it returns to the pose at 9.
+                                if (rand.Next(5) != 0)
+                                {
+                                    squirrelCageFrame[i] = 11;
+                                }
+                                else
+                                {
+                                    squirrelCageFrame[i] = 9;
+                                }
+                            }
+                            squirrelCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrame[i] >= numInfoIcons)
+                    {
+                        squirrelCageFrameCounter[i] += 1;
+                        if (squirrelCageFrameCounter[i] >= 5)
+                        {
+                            squirrelCageFrameCounter[i] = 0;
+                            squirrelCageFrame[i]++;
+                        }
+                        if (squirrelCageFrame[i] > 17)
+                        {
+                            squirrelCageFrame[i] = 0;
+                        }
+                    }
+                }
+                // Orange squirrel. It copies the squirrel machine exactly but uses its own frame
+                // and counter arrays, so the two variants never share timing.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (squirrelCageFrameOrange[i] == 0)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] > rand.Next(30, 900))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                int choice = rand.Next(7);
+                                if (choice == 0)
+                                {
+                                    squirrelCageFrameOrange[i] = 4;
+                                }
+                                else if (choice <= 2)
+                                {
+                                    squirrelCageFrameOrange[i] = 2;
+                                }
+                                else
+                                {
+                                    squirrelCageFrameOrange[i] = 1;
+                                }
+                            }
+                            squirrelCageFrameCounterOrange[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] == 1)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] >= numAccBack)
+                        {
+                            squirrelCageFrameCounterOrange[i] = 0;
+                            squirrelCageFrameOrange[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] >= 2 && squirrelCageFrameOrange[i] <= 3)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] >= 5)
+                        {
+                            squirrelCageFrameCounterOrange[i] = 0;
+                            squirrelCageFrameOrange[i]++;
+                        }
+                        if (squirrelCageFrameOrange[i] > 3)
+                        {
+                            if (rand.Next(5) == 0)
+                            {
+                                squirrelCageFrameOrange[i] = 0;
+                            }
+                            else
+                            {
+                                squirrelCageFrameOrange[i] = 2;
+                            }
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] >= 4 && squirrelCageFrameOrange[i] <= 8)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] >= 5)
+                        {
+                            squirrelCageFrameCounterOrange[i] = 0;
+                            squirrelCageFrameOrange[i]++;
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] == 9)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] > rand.Next(30, 900))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                int choice = rand.Next(7);
+                                if (choice == 0)
+                                {
+                                    squirrelCageFrameOrange[i] = numInfoIcons;
+                                }
+                                else if (choice <= 2)
+                                {
+                                    squirrelCageFrameOrange[i] = 11;
+                                }
+                                else
+                                {
+                                    squirrelCageFrameOrange[i] = numAccBack;
+                                }
+                            }
+                            squirrelCageFrameCounterOrange[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] == numAccBack)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] >= numAccBack)
+                        {
+                            squirrelCageFrameCounterOrange[i] = 0;
+                            squirrelCageFrameOrange[i] = 9;
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] == 11 || squirrelCageFrameOrange[i] == 12)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] >= 5)
+                        {
+                            squirrelCageFrameOrange[i]++;
+                            if (squirrelCageFrameOrange[i] > 12)
+                            {
+                                if (rand.Next(5) != 0)
+                                {
+                                    squirrelCageFrameOrange[i] = 11;
+                                }
+                                else
+                                {
+                                    squirrelCageFrameOrange[i] = 9;
+                                }
+                            }
+                            squirrelCageFrameCounterOrange[i] = 0;
+                        }
+                    }
+                    else if (squirrelCageFrameOrange[i] >= numInfoIcons)
+                    {
+                        squirrelCageFrameCounterOrange[i] += 1;
+                        if (squirrelCageFrameCounterOrange[i] >= 5)
+                        {
+                            squirrelCageFrameCounterOrange[i] = 0;
+                            squirrelCageFrameOrange[i]++;
+                        }
+                        if (squirrelCageFrameOrange[i] > 17)
+                        {
+                            squirrelCageFrameOrange[i] = 0;
+                        }
+                    }
+                }
+                // Mallard cage. Frames 0 and 4 are two idle poses that share one timer. Their
+                // waits are longer (45 to 2699 ticks) than the bunny's.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (mallardCageFrame[i] == 0 || mallardCageFrame[i] == 4)
+                    {
+                        mallardCageFrameCounter[i] += 1;
+                        if (mallardCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            // The two poses use different odds of acting. From 0 the mallard acts
+                            // 2 times in 3, from 4 it acts only 1 time in 5, so it lingers longer
+                            // in pose 4. && binds tighter than ||, so each odds test pairs with
+                            // its own frame test.
+                            if (mallardCageFrame[i] == 0 && rand.Next(3) != 0 || mallardCageFrame[i] == 4 && rand.Next(5) == 0)
+                            {
+                                // When acting: 1/6 starts the sequence at 5. Otherwise 1/3 of the
+                                // rest swaps between poses 0 and 4. Everything else enters the 1
+                                // to 3 loop.
+                                if (rand.Next(6) == 0)
+                                {
+                                    mallardCageFrame[i] = 5;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    if (mallardCageFrame[i] == 4)
+                                    {
+                                        mallardCageFrame[i] = 0;
+                                    }
+                                    else
+                                    {
+                                        mallardCageFrame[i] = 4;
+                                    }
+                                }
+                                else
+                                {
+                                    mallardCageFrame[i] = 1;
+                                }
+                            }
+                            mallardCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (mallardCageFrame[i] >= 1 && mallardCageFrame[i] <= 3)
+                    {
+                        mallardCageFrameCounter[i] += 1;
+                        if (mallardCageFrameCounter[i] >= 5)
+                        {
+                            mallardCageFrameCounter[i] = 0;
+                            mallardCageFrame[i]++;
+                        }
+                        // The wrap check is outside the counter test, so frame 4 is never drawn
+                        // from this loop. Stepping past 3 goes straight to 0 (1 in 5) or back to
+                        // 1.
+                        if (mallardCageFrame[i] > 3)
+                        {
+                            if (rand.Next(5) == 0)
+                            {
+                                mallardCageFrame[i] = 0;
+                            }
+                            else
+                            {
+                                mallardCageFrame[i] = 1;
+                            }
+                        }
+                    }
+                    else if (mallardCageFrame[i] >= 5 && mallardCageFrame[i] <= 11)
+                    {
+                        mallardCageFrameCounter[i] += 1;
+                        if (mallardCageFrameCounter[i] >= 5)
+                        {
+                            mallardCageFrameCounter[i] = 0;
+                            mallardCageFrame[i]++;
+                        }
+                    }
+                    else if (mallardCageFrame[i] == 12 || mallardCageFrame[i] == numAccBalloon)
+                    {
+                        mallardCageFrameCounter[i] += 1;
+                        if (mallardCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            if (mallardCageFrame[i] == 12 && rand.Next(3) != 0 || mallardCageFrame[i] == numAccBalloon && rand.Next(5) == 0)
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    mallardCageFrame[i] = 17;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    if (mallardCageFrame[i] == numAccBalloon)
+                                    {
+                                        mallardCageFrame[i] = 12;
+                                    }
+                                    else
+                                    {
+                                        mallardCageFrame[i] = numAccBalloon;
+                                    }
+                                }
+                                else
+                                {
+                                    mallardCageFrame[i] = numInfoIcons;
+                                }
+                            }
+                            mallardCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (mallardCageFrame[i] >= numInfoIcons && mallardCageFrame[i] <= 15)
+                    {
+                        mallardCageFrameCounter[i] += 1;
+                        if (mallardCageFrameCounter[i] >= 5)
+                        {
+                            mallardCageFrame[i]++;
+                            if (mallardCageFrame[i] > 15)
+                            {
+                                if (rand.Next(5) != 0)
+                                {
+                                    mallardCageFrame[i] = 12;
+                                }
+                                else
+                                {
+                                    mallardCageFrame[i] = numInfoIcons;
+                                }
+                            }
+                            mallardCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (mallardCageFrame[i] >= 17)
+                    {
+                        mallardCageFrameCounter[i] += 1;
+                        if (mallardCageFrameCounter[i] >= 5)
+                        {
+                            mallardCageFrameCounter[i] = 0;
+                            mallardCageFrame[i]++;
+                        }
+                        if (mallardCageFrame[i] > 23)
+                        {
+                            mallardCageFrame[i] = 0;
+                        }
+                    }
+                }
+                // Duck cage. It repeats the mallard machine with its own arrays and the same frame
+                // numbers.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (duckCageFrame[i] == 0 || duckCageFrame[i] == 4)
+                    {
+                        duckCageFrameCounter[i] += 1;
+                        if (duckCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            if (duckCageFrame[i] == 0 && rand.Next(3) != 0 || duckCageFrame[i] == 4 && rand.Next(5) == 0)
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    duckCageFrame[i] = 5;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    if (duckCageFrame[i] == 4)
+                                    {
+                                        duckCageFrame[i] = 0;
+                                    }
+                                    else
+                                    {
+                                        duckCageFrame[i] = 4;
+                                    }
+                                }
+                                else
+                                {
+                                    duckCageFrame[i] = 1;
+                                }
+                            }
+                            duckCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (duckCageFrame[i] >= 1 && duckCageFrame[i] <= 3)
+                    {
+                        duckCageFrameCounter[i] += 1;
+                        if (duckCageFrameCounter[i] >= 5)
+                        {
+                            duckCageFrameCounter[i] = 0;
+                            duckCageFrame[i]++;
+                        }
+                        if (duckCageFrame[i] > 3)
+                        {
+                            if (rand.Next(5) == 0)
+                            {
+                                duckCageFrame[i] = 0;
+                            }
+                            else
+                            {
+                                duckCageFrame[i] = 1;
+                            }
+                        }
+                    }
+                    else if (duckCageFrame[i] >= 5 && duckCageFrame[i] <= 11)
+                    {
+                        duckCageFrameCounter[i] += 1;
+                        if (duckCageFrameCounter[i] >= 5)
+                        {
+                            duckCageFrameCounter[i] = 0;
+                            duckCageFrame[i]++;
+                        }
+                    }
+                    else if (duckCageFrame[i] == 12 || duckCageFrame[i] == numAccBalloon)
+                    {
+                        duckCageFrameCounter[i] += 1;
+                        if (duckCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            if (duckCageFrame[i] == 12 && rand.Next(3) != 0 || duckCageFrame[i] == numAccBalloon && rand.Next(5) == 0)
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    duckCageFrame[i] = 17;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    if (duckCageFrame[i] == numAccBalloon)
+                                    {
+                                        duckCageFrame[i] = 12;
+                                    }
+                                    else
+                                    {
+                                        duckCageFrame[i] = numAccBalloon;
+                                    }
+                                }
+                                else
+                                {
+                                    duckCageFrame[i] = numInfoIcons;
+                                }
+                            }
+                            duckCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (duckCageFrame[i] >= numInfoIcons && duckCageFrame[i] <= 15)
+                    {
+                        duckCageFrameCounter[i] += 1;
+                        if (duckCageFrameCounter[i] >= 5)
+                        {
+                            duckCageFrame[i]++;
+                            if (duckCageFrame[i] > 15)
+                            {
+                                if (rand.Next(5) != 0)
+                                {
+                                    duckCageFrame[i] = 12;
+                                }
+                                else
+                                {
+                                    duckCageFrame[i] = numInfoIcons;
+                                }
+                            }
+                            duckCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (duckCageFrame[i] >= 17)
+                    {
+                        duckCageFrameCounter[i] += 1;
+                        if (duckCageFrameCounter[i] >= 5)
+                        {
+                            duckCageFrameCounter[i] = 0;
+                            duckCageFrame[i]++;
+                        }
+                        if (duckCageFrame[i] > 23)
+                        {
+                            duckCageFrame[i] = 0;
+                        }
+                    }
+                }
+                // Bird cage. Frame 0 idles for 30 to 2699 ticks. Then, 2 times in 3, it moves
+                // either to the hop at 2 (2 in 3 of those) or to the long rest at 1.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (birdCageFrame[i] == 0)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] > rand.Next(30, 2700))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                if (rand.Next(3) != 0)
+                                {
+                                    birdCageFrame[i] = 2;
+                                }
+                                else
+                                {
+                                    birdCageFrame[i] = 1;
+                                }
+                            }
+                            birdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (birdCageFrame[i] == 1)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        // The long rest needs both a counter above a fresh 900 to 17999 draw and a
+                        // 1-in-3 roll on the same tick. So it usually lasts well past the drawn
+                        // minimum.
+                        if (birdCageFrameCounter[i] > rand.Next(900, 18000) && rand.Next(3) == 0)
+                        {
+                            birdCageFrameCounter[i] = 0;
+                            birdCageFrame[i] = 0;
+                        }
+                    }
+                    else if (birdCageFrame[i] >= 2 && birdCageFrame[i] <= 5)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] >= 5)
+                        {
+                            birdCageFrameCounter[i] = 0;
+                            // While the bird steps through 2 to 5, leaving frame 3 jumps to
+                            // numInfoIcons 1 time in 3 instead of going on to 4. That sends it
+                            // into the later range without playing 4 and 5.
+                            if (birdCageFrame[i] == 3 && rand.Next(3) == 0)
+                            {
+                                birdCageFrame[i] = numInfoIcons;
+                            }
+                            else
+                            {
+                                birdCageFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (birdCageFrame[i] == 6)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    birdCageFrame[i] = 7;
+                                }
+                                else if (rand.Next(6) == 0)
+                                {
+                                    birdCageFrame[i] = 11;
+                                }
+                            }
+                            birdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (birdCageFrame[i] >= 7 && birdCageFrame[i] <= numAccBack)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] >= 5)
+                        {
+                            birdCageFrame[i]++;
+                            if (birdCageFrame[i] > numAccBack)
+                            {
+                                birdCageFrame[i] = 0;
+                            }
+                            birdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (birdCageFrame[i] >= 11 && birdCageFrame[i] <= numInfoIcons)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] >= 5)
+                        {
+                            birdCageFrame[i]++;
+                            birdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (birdCageFrame[i] == 14)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] > rand.Next(5, 600))
+                        {
+                            if (rand.Next(maxItemText) == 0)
+                            {
+                                birdCageFrame[i] = numAccBalloon;
+                            }
+                            else if (rand.Next(maxItemText) == 0)
+                            {
+                                birdCageFrame[i] = 4;
+                            }
+                            else
+                            {
+                                birdCageFrame[i] = 15;
+                            }
+                            birdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (birdCageFrame[i] == 15)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] >= numAccBack)
+                        {
+                            birdCageFrameCounter[i] = 0;
+                            birdCageFrame[i] = 14;
+                        }
+                    }
+                    else if (birdCageFrame[i] >= numAccBalloon && birdCageFrame[i] <= numAccShoes)
+                    {
+                        birdCageFrameCounter[i] += 1;
+                        if (birdCageFrameCounter[i] >= 5)
+                        {
+                            birdCageFrame[i]++;
+                            if (birdCageFrame[i] > numAccShoes)
+                            {
+                                birdCageFrame[i] = 0;
+                            }
+                            birdCageFrameCounter[i] = 0;
+                        }
+                    }
+                }
+                // Blue bird cage. It mirrors the bird machine with its own arrays.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (blueBirdCageFrame[i] == 0)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] > rand.Next(30, 2700))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                if (rand.Next(3) != 0)
+                                {
+                                    blueBirdCageFrame[i] = 2;
+                                }
+                                else
+                                {
+                                    blueBirdCageFrame[i] = 1;
+                                }
+                            }
+                            blueBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] == 1)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] > rand.Next(900, 18000) && rand.Next(3) == 0)
+                        {
+                            blueBirdCageFrameCounter[i] = 0;
+                            blueBirdCageFrame[i] = 0;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] >= 2 && blueBirdCageFrame[i] <= 5)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] >= 5)
+                        {
+                            blueBirdCageFrameCounter[i] = 0;
+                            if (blueBirdCageFrame[i] == 3 && rand.Next(3) == 0)
+                            {
+                                blueBirdCageFrame[i] = numInfoIcons;
+                            }
+                            else
+                            {
+                                blueBirdCageFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] == 6)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    blueBirdCageFrame[i] = 7;
+                                }
+                                else if (rand.Next(6) == 0)
+                                {
+                                    blueBirdCageFrame[i] = 11;
+                                }
+                            }
+                            blueBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] >= 7 && blueBirdCageFrame[i] <= numAccBack)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] >= 5)
+                        {
+                            blueBirdCageFrame[i]++;
+                            if (blueBirdCageFrame[i] > numAccBack)
+                            {
+                                blueBirdCageFrame[i] = 0;
+                            }
+                            blueBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] >= 11 && blueBirdCageFrame[i] <= numInfoIcons)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] >= 5)
+                        {
+                            blueBirdCageFrame[i]++;
+                            blueBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] == 14)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] > rand.Next(5, 600))
+                        {
+                            if (rand.Next(maxItemText) == 0)
+                            {
+                                blueBirdCageFrame[i] = numAccBalloon;
+                            }
+                            else if (rand.Next(maxItemText) == 0)
+                            {
+                                blueBirdCageFrame[i] = 4;
+                            }
+                            else
+                            {
+                                blueBirdCageFrame[i] = 15;
+                            }
+                            blueBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] == 15)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] >= numAccBack)
+                        {
+                            blueBirdCageFrameCounter[i] = 0;
+                            blueBirdCageFrame[i] = 14;
+                        }
+                    }
+                    else if (blueBirdCageFrame[i] >= numAccBalloon && blueBirdCageFrame[i] <= numAccShoes)
+                    {
+                        blueBirdCageFrameCounter[i] += 1;
+                        if (blueBirdCageFrameCounter[i] >= 5)
+                        {
+                            blueBirdCageFrame[i]++;
+                            if (blueBirdCageFrame[i] > numAccShoes)
+                            {
+                                blueBirdCageFrame[i] = 0;
+                            }
+                            blueBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                }
+                // Red bird cage. It also mirrors the bird machine with its own arrays.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (redBirdCageFrame[i] == 0)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] > rand.Next(30, 2700))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                if (rand.Next(3) != 0)
+                                {
+                                    redBirdCageFrame[i] = 2;
+                                }
+                                else
+                                {
+                                    redBirdCageFrame[i] = 1;
+                                }
+                            }
+                            redBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] == 1)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] > rand.Next(900, 18000) && rand.Next(3) == 0)
+                        {
+                            redBirdCageFrameCounter[i] = 0;
+                            redBirdCageFrame[i] = 0;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] >= 2 && redBirdCageFrame[i] <= 5)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] >= 5)
+                        {
+                            redBirdCageFrameCounter[i] = 0;
+                            if (redBirdCageFrame[i] == 3 && rand.Next(3) == 0)
+                            {
+                                redBirdCageFrame[i] = numInfoIcons;
+                            }
+                            else
+                            {
+                                redBirdCageFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (redBirdCageFrame[i] == 6)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] > rand.Next(45, 2700))
+                        {
+                            if (rand.Next(3) != 0)
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    redBirdCageFrame[i] = 7;
+                                }
+                                else if (rand.Next(6) == 0)
+                                {
+                                    redBirdCageFrame[i] = 11;
+                                }
+                            }
+                            redBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] >= 7 && redBirdCageFrame[i] <= numAccBack)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] >= 5)
+                        {
+                            redBirdCageFrame[i]++;
+                            if (redBirdCageFrame[i] > numAccBack)
+                            {
+                                redBirdCageFrame[i] = 0;
+                            }
+                            redBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] >= 11 && redBirdCageFrame[i] <= numInfoIcons)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] >= 5)
+                        {
+                            redBirdCageFrame[i]++;
+                            redBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] == 14)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] > rand.Next(5, 600))
+                        {
+                            if (rand.Next(maxItemText) == 0)
+                            {
+                                redBirdCageFrame[i] = numAccBalloon;
+                            }
+                            else if (rand.Next(maxItemText) == 0)
+                            {
+                                redBirdCageFrame[i] = 4;
+                            }
+                            else
+                            {
+                                redBirdCageFrame[i] = 15;
+                            }
+                            redBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] == 15)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] >= numAccBack)
+                        {
+                            redBirdCageFrameCounter[i] = 0;
+                            redBirdCageFrame[i] = 14;
+                        }
+                    }
+                    else if (redBirdCageFrame[i] >= numAccBalloon && redBirdCageFrame[i] <= numAccShoes)
+                    {
+                        redBirdCageFrameCounter[i] += 1;
+                        if (redBirdCageFrameCounter[i] >= 5)
+                        {
+                            redBirdCageFrame[i]++;
+                            if (redBirdCageFrame[i] > numAccShoes)
+                            {
+                                redBirdCageFrame[i] = 0;
+                            }
+                            redBirdCageFrameCounter[i] = 0;
+                        }
+                    }
+                }
+                // Scorpion cages. There are two variants (k = 0 and 1), each with cageFrames
+                // slots, in two-dimensional arrays indexed [variant, slot].
+                for (int k = 0; k < 2; k++)
+                {
+                    for (int i = 0; i < cageFrames; i++)
+                    {
+                        // Frames 0 and 7 share a 30 to 3599 tick wait. Frame 7 always returns to 0
+                        // when the wait ends. Frame 0 acts only 1 time in 3.
+                        if (scorpionCageFrame[k, i] == 0 || scorpionCageFrame[k, i] == 7)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] > rand.Next(30, 3600))
+                            {
+                                if (scorpionCageFrame[k, i] == 7)
+                                {
+                                    scorpionCageFrame[k, i] = 0;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    // A chain of rolls, where each later option only gets what the
+                                    // earlier ones left: 1/7 goes to 1, then 1/4 goes to 8, then
+                                    // 1/3 goes to 7, and the rest goes to 14.
+                                    if (rand.Next(7) == 0)
+                                    {
+                                        scorpionCageFrame[k, i] = 1;
+                                    }
+                                    else if (rand.Next(4) == 0)
+                                    {
+                                        scorpionCageFrame[k, i] = 8;
+                                    }
+                                    else if (rand.Next(3) == 0)
+                                    {
+                                        scorpionCageFrame[k, i] = 7;
+                                    }
+                                    else
+                                    {
+                                        scorpionCageFrame[k, i] = 14;
+                                    }
+                                }
+                                scorpionCageFrameCounter[k, i] = 0;
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] >= 1 && scorpionCageFrame[k, i] <= 2)
+                        {
+                            // Frames 1 and 2 each hold for numAccBack ticks. Stepping past 2 lands
+                            // on 3, which is handled by the 3/4 branch further down.
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            {
+                                scorpionCageFrameCounter[k, i] = 0;
+                                scorpionCageFrame[k, i]++;
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] >= 8 && scorpionCageFrame[k, i] <= numAccBack)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            {
+                                scorpionCageFrameCounter[k, i] = 0;
+                                scorpionCageFrame[k, i]++;
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] == 11)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            // This is the longest scorpion rest, 45 to 5399 ticks. After the wait
+                            // only 1 in 6 starts frame 12, otherwise the wait repeats.
+                            if (scorpionCageFrameCounter[k, i] > rand.Next(45, 5400))
+                            {
+                                if (rand.Next(6) == 0)
+                                {
+                                    scorpionCageFrame[k, i] = 12;
+                                }
+                                scorpionCageFrameCounter[k, i] = 0;
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] >= 12 && scorpionCageFrame[k, i] <= numInfoIcons)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            {
+                                scorpionCageFrameCounter[k, i] = 0;
+                                scorpionCageFrame[k, i]++;
+                                // Stepping past numInfoIcons returns the scorpion to idle 0. The
+                                // check is inside the counter test, so the last frame still gets
+                                // its full hold.
+                                if (scorpionCageFrame[k, i] > numInfoIcons)
+                                {
+                                    scorpionCageFrame[k, i] = 0;
+                                }
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] >= 14 && scorpionCageFrame[k, i] <= 15)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] >= 5)
+                            {
+                                scorpionCageFrameCounter[k, i] = 0;
+                                // The scorpion steps 14 to 15 and back every 5 ticks. On each step
+                                // a 1-in-5 roll ends the loop at 0, and that roll overrides the
+                                // wrap above.
+                                scorpionCageFrame[k, i]++;
+                                if (scorpionCageFrame[k, i] > 15)
+                                {
+                                    scorpionCageFrame[k, i] = 14;
+                                }
+                                if (rand.Next(5) == 0)
+                                {
+                                    scorpionCageFrame[k, i] = 0;
+                                }
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] == 4 || scorpionCageFrame[k, i] == 3)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] > rand.Next(30, 3600))
+                            {
+                                if (scorpionCageFrame[k, i] == 3)
+                                {
+                                    scorpionCageFrame[k, i] = 4;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    // 1/5 goes to 5 (played back to 0 below), then 1/3 of the
+                                    // remainder goes to 3, and the rest goes to the numAccBalloon
+                                    // loop.
+                                    if (rand.Next(5) == 0)
+                                    {
+                                        scorpionCageFrame[k, i] = 5;
+                                    }
+                                    else if (rand.Next(3) == 0)
+                                    {
+                                        scorpionCageFrame[k, i] = 3;
+                                    }
+                                    else
+                                    {
+                                        scorpionCageFrame[k, i] = numAccBalloon;
+                                    }
+                                }
+                                scorpionCageFrameCounter[k, i] = 0;
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] >= 5 && scorpionCageFrame[k, i] <= 6)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            {
+                                scorpionCageFrameCounter[k, i] = 0;
+                                scorpionCageFrame[k, i]++;
+                                // Stepping past 7 returns the scorpion to 0. Reaching 7 itself
+                                // leaves the frame on the 0/7 idle pair.
+                                if (scorpionCageFrame[k, i] > 7)
+                                {
+                                    scorpionCageFrame[k, i] = 0;
+                                }
+                            }
+                        }
+                        else if (scorpionCageFrame[k, i] >= numAccBalloon && scorpionCageFrame[k, i] <= 17)
+                        {
+                            scorpionCageFrameCounter[k, i] += 1;
+                            if (scorpionCageFrameCounter[k, i] >= 5)
+                            {
+                                scorpionCageFrameCounter[k, i] = 0;
+                                scorpionCageFrame[k, i]++;
+                                if (scorpionCageFrame[k, i] > 17)
+                                {
+                                    scorpionCageFrame[k, i] = numAccBalloon;
+                                }
+                                // This mirrors the 14 to 15 loop, but the 1-in-5 exit lands on
+                                // pose 4, not 0.
+                                if (rand.Next(5) == 0)
+                                {
+                                    scorpionCageFrame[k, i] = 4;
+                                }
+                            }
+                        }
+                    }
+                }
+                // Penguin cage. Frames 0 to 7 and 8 to 15 appear to be two parallel pose sets.
+                // Frame 0 waits 30 to 1799 ticks and acts only half the time.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (penguinCageFrame[i] == 0)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] > rand.Next(30, 1800))
+                        {
+                            if (rand.Next(2) == 0)
+                            {
+                                // A chain of rolls: 1/numAccBack starts 4, then 1/7 goes to 15,
+                                // then 1/3 goes to the 2 to 3 loop, and the rest blinks at 1.
+                                if (rand.Next(numAccBack) == 0)
+                                {
+                                    penguinCageFrame[i] = 4;
+                                }
+                                else if (rand.Next(7) == 0)
+                                {
+                                    penguinCageFrame[i] = 15;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    penguinCageFrame[i] = 2;
+                                }
+                                else
+                                {
+                                    penguinCageFrame[i] = 1;
+                                }
+                            }
+                            penguinCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (penguinCageFrame[i] == 1)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        {
+                            penguinCageFrameCounter[i] = 0;
+                            penguinCageFrame[i] = 0;
+                        }
+                    }
+                    else if (penguinCageFrame[i] >= 2 && penguinCageFrame[i] <= 3)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] >= 5)
+                        {
+                            penguinCageFrameCounter[i] = 0;
+                            penguinCageFrame[i]++;
+                            // When stepping past 3 the penguin ends at idle 1 time in 3, otherwise
+                            // it repeats the loop from 2.
+                            if (penguinCageFrame[i] > 3)
+                            {
+                                if (rand.Next(3) == 0)
+                                {
+                                    penguinCageFrame[i] = 0;
+                                }
+                                else
+                                {
+                                    penguinCageFrame[i] = 2;
+                                }
+                            }
+                        }
+                    }
+                    else if (penguinCageFrame[i] >= 4 && penguinCageFrame[i] <= 6)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        {
+                            penguinCageFrameCounter[i] = 0;
+                            penguinCageFrame[i]++;
+                        }
+                    }
+                    else if (penguinCageFrame[i] == 15)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        // The lower bound here is numAccBack, not 30. A half-chance roll returns
+                        // the penguin to 0, otherwise it waits again at 15.
+                        if (penguinCageFrameCounter[i] > rand.Next(numAccBack, 1800))
+                        {
+                            if (rand.Next(2) == 0)
+                            {
+                                penguinCageFrame[i] = 0;
+                            }
+                            penguinCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (penguinCageFrame[i] == 8)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] > rand.Next(30, 3600))
+                        {
+                            if (rand.Next(2) == 0)
+                            {
+                                if (rand.Next(numAccBack) == 0)
+                                {
+                                    penguinCageFrame[i] = 12;
+                                }
+                                else if (rand.Next(7) == 0)
+                                {
+                                    penguinCageFrame[i] = 7;
+                                }
+                                else if (rand.Next(3) == 0)
+                                {
+                                    penguinCageFrame[i] = numAccBack;
+                                }
+                                else
+                                {
+                                    penguinCageFrame[i] = 9;
+                                }
+                            }
+                            penguinCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (penguinCageFrame[i] == 9)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        {
+                            penguinCageFrameCounter[i] = 0;
+                            penguinCageFrame[i] = 8;
+                        }
+                    }
+                    else if (penguinCageFrame[i] >= numAccBack && penguinCageFrame[i] <= 11)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] >= 5)
+                        {
+                            penguinCageFrameCounter[i] = 0;
+                            penguinCageFrame[i]++;
+                            // As with frames 2 to 3: 1 time in 3 the penguin returns to idle 8,
+                            // otherwise it restarts at numAccBack.
+                            if (penguinCageFrame[i] > 11)
+                            {
+                                if (rand.Next(3) == 0)
+                                {
+                                    penguinCageFrame[i] = 8;
+                                }
+                                else
+                                {
+                                    penguinCageFrame[i] = numAccBack;
+                                }
+                            }
+                        }
+                    }
+                    else if (penguinCageFrame[i] >= 12 && penguinCageFrame[i] <= 14)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        {
+                            penguinCageFrameCounter[i] = 0;
+                            penguinCageFrame[i]++;
+                        }
+                    }
+                    else if (penguinCageFrame[i] == 7)
+                    {
+                        penguinCageFrameCounter[i] += 1;
+                        // Rests at 7 for at least numAccBack ticks. Half the time it then moves to
+                        // idle 8, which crosses to the second set.
+                        if (penguinCageFrameCounter[i] > rand.Next(numAccBack, 3600))
+                        {
+                            if (rand.Next(2) == 0)
+                            {
+                                penguinCageFrame[i] = 8;
+                            }
+                            penguinCageFrameCounter[i] = 0;
+                        }
+                    }
+                }
+                // Snail cage. Frames 0 to numInfoIcons step one at a time, each after its own
+                // random 45 to 3599 tick wait, and wrap to 0.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (snailCageFrame[i] >= 0 && snailCageFrame[i] <= numInfoIcons)
+                    {
+                        snailCageFrameCounter[i] += 1;
+                        if (snailCageFrameCounter[i] > rand.Next(45, 3600))
+                        {
+                            // At frame 8, half the time the snail branches into the 14 to
+                            // numAccShoes run instead of going on to 9.
+                            if (snailCageFrame[i] == 8 && rand.Next(2) == 0)
+                            {
+                                snailCageFrame[i] = 14;
+                            }
+                            else if (snailCageFrame[i] == 1 && rand.Next(3) == 0)
+                            {
+                                snailCageFrame[i] = numAccHandsOn;
+                            }
+                            else if (snailCageFrame[i] == 1 && rand.Next(3) == 0)
+                            {
+                                snailCageFrame[i] = maxItemText;
+                            }
+                            else
+                            {
+                                snailCageFrame[i]++;
+                                if (snailCageFrame[i] > numInfoIcons)
+                                {
+                                    snailCageFrame[i] = 0;
+                                }
+                            }
+                            snailCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (snailCageFrame[i] >= 14 && snailCageFrame[i] <= numAccShoes)
+                    {
+                        snailCageFrameCounter[i] += 1;
+                        if (snailCageFrameCounter[i] >= 5)
+                        {
+                            snailCageFrameCounter[i] = 0;
+                            snailCageFrame[i]++;
+                        }
+                        // Stepping past numAccShoes lands on maxItemText, which is one of the two
+                        // resting frames below.
+                        if (snailCageFrame[i] > numAccShoes)
+                        {
+                            snailCageFrame[i] = maxItemText;
+                        }
+                    }
+                    else if (snailCageFrame[i] == numAccHandsOn || snailCageFrame[i] == maxItemText)
+                    {
+                        snailCageFrameCounter[i] += 1;
+                        // The rests are long: 60 to 7199 ticks. After that, only 1 time in 4 does
+                        // anything happen: 1/3 resumes the main run at 2, and otherwise the snail
+                        // swaps between the two rest frames.
+                        if (snailCageFrameCounter[i] > rand.Next(60, 7200))
+                        {
+                            // The counter is cleared before the rolls, so a failed roll still
+                            // starts a fresh wait.
+                            snailCageFrameCounter[i] = 0;
+                            if (rand.Next(4) == 0)
+                            {
+                                if (rand.Next(3) == 0)
+                                {
+                                    snailCageFrame[i] = 2;
+                                }
+                                else if (snailCageFrame[i] == numAccHandsOn)
+                                {
+                                    snailCageFrame[i] = maxItemText;
+                                }
+                                else
+                                {
+                                    snailCageFrame[i] = numAccHandsOn;
+                                }
+                            }
+                        }
+                    }
+                }
+                // Second snail. Same machine, with shorter waits: 30 to 2699 ticks in the main run
+                // and 45 to 5399 ticks in the rests.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (snail2CageFrame[i] >= 0 && snail2CageFrame[i] <= numInfoIcons)
+                    {
+                        snail2CageFrameCounter[i] += 1;
+                        if (snail2CageFrameCounter[i] > rand.Next(30, 2700))
+                        {
+                            if (snail2CageFrame[i] == 8 && rand.Next(2) == 0)
+                            {
+                                snail2CageFrame[i] = 14;
+                            }
+                            else if (snail2CageFrame[i] == 1 && rand.Next(3) == 0)
+                            {
+                                snail2CageFrame[i] = numAccHandsOn;
+                            }
+                            else if (snail2CageFrame[i] == 1 && rand.Next(3) == 0)
+                            {
+                                snail2CageFrame[i] = maxItemText;
+                            }
+                            else
+                            {
+                                snail2CageFrame[i]++;
+                                if (snail2CageFrame[i] > numInfoIcons)
+                                {
+                                    snail2CageFrame[i] = 0;
+                                }
+                            }
+                            snail2CageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (snail2CageFrame[i] >= 14 && snail2CageFrame[i] <= numAccShoes)
+                    {
+                        snail2CageFrameCounter[i] += 1;
+                        if (snail2CageFrameCounter[i] >= 5)
+                        {
+                            snail2CageFrameCounter[i] = 0;
+                            snail2CageFrame[i]++;
+                        }
+                        if (snail2CageFrame[i] > numAccShoes)
+                        {
+                            snail2CageFrame[i] = maxItemText;
+                        }
+                    }
+                    else if (snail2CageFrame[i] == numAccHandsOn || snail2CageFrame[i] == maxItemText)
+                    {
+                        snail2CageFrameCounter[i] += 1;
+                        if (snail2CageFrameCounter[i] > rand.Next(45, 5400))
+                        {
+                            snail2CageFrameCounter[i] = 0;
+                            if (rand.Next(4) == 0)
+                            {
+                                if (rand.Next(3) == 0)
+                                {
+                                    snail2CageFrame[i] = 2;
+                                }
+                                else if (snail2CageFrame[i] == numAccHandsOn)
+                                {
+                                    snail2CageFrame[i] = maxItemText;
+                                }
+                                else
+                                {
+                                    snail2CageFrame[i] = numAccHandsOn;
+                                }
+                            }
+                        }
+                    }
+                }
+                // Frog cage. Frame 0 waits 45 to 3599 ticks, then either starts 1 (1 in
+                // numAccBack) or the 12 to 17 loop. It never stays idle, so every wait ends in a
+                // move.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (frogCageFrame[i] == 0)
+                    {
+                        frogCageFrameCounter[i] += 1;
+                        if (frogCageFrameCounter[i] > rand.Next(45, 3600))
+                        {
+                            if (rand.Next(numAccBack) == 0)
+                            {
+                                frogCageFrame[i] = 1;
+                            }
+                            else
+                            {
+                                frogCageFrame[i] = 12;
+                            }
+                            frogCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (frogCageFrame[i] >= 1 && frogCageFrame[i] <= 5)
+                    {
+                        // Frames 1 to 5 play once. Stepping past 5 lands on 6, the frog's second
+                        // resting pose.
+                        frogCageFrameCounter[i] += 1;
+                        if (frogCageFrameCounter[i] >= 5)
+                        {
+                            frogCageFrame[i]++;
+                            frogCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (frogCageFrame[i] >= 12 && frogCageFrame[i] <= 17)
+                    {
+                        frogCageFrameCounter[i] += 1;
+                        if (frogCageFrameCounter[i] >= 5)
+                        {
+                            frogCageFrameCounter[i] = 0;
+                            frogCageFrame[i]++;
+                        }
+                        // Stepping past 17 returns the frog to idle 0 one time in three, otherwise
+                        // it replays from 12.
+                        if (frogCageFrame[i] > 17)
+                        {
+                            if (rand.Next(3) == 0)
+                            {
+                                frogCageFrame[i] = 0;
+                            }
+                            else
+                            {
+                                frogCageFrame[i] = 12;
+                            }
+                        }
+                    }
+                    else if (frogCageFrame[i] == 6)
+                    {
+                        frogCageFrameCounter[i] += 1;
+                        if (frogCageFrameCounter[i] > rand.Next(45, 3600))
+                        {
+                            // This mirrors frame 0: 1 in numAccBack plays 7 to 11 back to 0, and
+                            // otherwise the frog enters the numAccShoes loop.
+                            if (rand.Next(numAccBack) == 0)
+                            {
+                                frogCageFrame[i] = 7;
+                            }
+                            else
+                            {
+                                frogCageFrame[i] = numAccShoes;
+                            }
+                            frogCageFrameCounter[i] = 0;
+                        }
+                    }
+                    else if (frogCageFrame[i] >= 7 && frogCageFrame[i] <= 11)
+                    {
+                        frogCageFrameCounter[i] += 1;
+                        if (frogCageFrameCounter[i] >= 5)
+                        {
+                            frogCageFrame[i]++;
+                            frogCageFrameCounter[i] = 0;
+                            if (frogCageFrame[i] > 11)
+                            {
+                                frogCageFrame[i] = 0;
+                            }
+                        }
+                    }
+                    else if (frogCageFrame[i] >= numAccShoes && frogCageFrame[i] <= 23)
+                    {
+                        frogCageFrameCounter[i] += 1;
+                        if (frogCageFrameCounter[i] >= 5)
+                        {
+                            frogCageFrameCounter[i] = 0;
+                            frogCageFrame[i]++;
+                        }
+                        // When stepping past 23, 1 in 3 returns the frog to rest at 6, otherwise
+                        // it loops from numAccShoes again.
+                        if (frogCageFrame[i] > 23)
+                        {
+                            if (rand.Next(3) == 0)
+                            {
+                                frogCageFrame[i] = 6;
+                            }
+                            else
+                            {
+                                frogCageFrame[i] = numAccShoes;
+                            }
+                        }
+                    }
+                }
+                // Mouse cage. Frames 0 and 1 alternate every 5 ticks. On each step there is a
+                // 1-in-15 roll to start the run at 4.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (mouseCageFrame[i] >= 0 && mouseCageFrame[i] <= 1)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrame[i]++;
+                            if (mouseCageFrame[i] > 1)
+                            {
+                                mouseCageFrame[i] = 0;
+                            }
+                            mouseCageFrameCounter[i] = 0;
+                            // The roll comes after the wrap, so it can replace either 0 or 1 on
+                            // the tick it hits.
+                            if (rand.Next(15) == 0)
+                            {
+                                mouseCageFrame[i] = 4;
+                            }
+                        }
+                    }
+                    else if (mouseCageFrame[i] >= 4 && mouseCageFrame[i] <= 7)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrameCounter[i] = 0;
+                            mouseCageFrame[i]++;
+                        }
+                        if (mouseCageFrame[i] > 7)
+                        {
+                            mouseCageFrame[i] = 2;
+                        }
+                    }
+                    else if (mouseCageFrame[i] >= 2 && mouseCageFrame[i] <= 3)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrame[i]++;
+                            if (mouseCageFrame[i] > 3)
+                            {
+                                mouseCageFrame[i] = 2;
+                            }
+                            mouseCageFrameCounter[i] = 0;
+                            // Two independent 1-in-15 rolls on each step: 8 is taken first, then
+                            // 12 from what remains, so 12 is slightly less likely.
+                            if (rand.Next(15) == 0)
+                            {
+                                mouseCageFrame[i] = 8;
+                            }
+                            else if (rand.Next(15) == 0)
+                            {
+                                mouseCageFrame[i] = 12;
+                            }
+                        }
+                    }
+                    else if (mouseCageFrame[i] >= 8 && mouseCageFrame[i] <= 11)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrameCounter[i] = 0;
+                            mouseCageFrame[i]++;
+                        }
+                        // After frames 8 to 11 the mouse returns to the first alternation at 0.
+                        if (mouseCageFrame[i] > 11)
+                        {
+                            mouseCageFrame[i] = 0;
+                        }
+                    }
+                    else if (mouseCageFrame[i] >= 12 && mouseCageFrame[i] <= numInfoIcons)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrameCounter[i] = 0;
+                            mouseCageFrame[i]++;
+                        }
+                    }
+                    else if (mouseCageFrame[i] >= 14 && mouseCageFrame[i] <= 17)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrameCounter[i] = 0;
+                            mouseCageFrame[i]++;
+                            // Most passes wrap back to 14. Only 1 in maxItemText lets the frame
+                            // pass 17 and go on into the numAccShoes range.
+                            if (mouseCageFrame[i] > 17 && rand.Next(maxItemText) != 0)
+                            {
+                                mouseCageFrame[i] = 14;
+                            }
+                        }
+                    }
+                    else if (mouseCageFrame[i] >= numAccShoes && mouseCageFrame[i] <= numAccHandsOn)
+                    {
+                        mouseCageFrameCounter[i] += 1;
+                        if (mouseCageFrameCounter[i] >= 5)
+                        {
+                            mouseCageFrameCounter[i] = 0;
+                            mouseCageFrame[i]++;
+                            // Stepping past numAccHandsOn returns the mouse to 0, which completes
+                            // the full cycle.
+                            if (mouseCageFrame[i] > numAccHandsOn)
+                            {
+                                mouseCageFrame[i] = 0;
+                            }
+                        }
+                    }
+                }
+                // Worm cage. The wait is drawn every tick from 30 to 90 inclusive, and even then
+                // only 1 in 4 checks advance a frame, so motion is slow and uneven.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    wormCageFrameCounter[i]++;
+                    if (wormCageFrameCounter[i] >= rand.Next(30, 91))
+                    {
+                        wormCageFrameCounter[i] = 0;
+                        if (rand.Next(4) == 0)
+                        {
+                            wormCageFrame[i]++;
+                            // On reaching 9, half the time the worm jumps back to 0. So frames
+                            // above 9 play only on the other half.
+                            if (wormCageFrame[i] == 9 && rand.Next(2) == 0)
+                            {
+                                wormCageFrame[i] = 0;
+                            }
+                            // When stepping past numAccShoes, the worm splits evenly between
+                            // restarting at 9 and at 0.
+                            if (wormCageFrame[i] > numAccShoes)
+                            {
+                                if (rand.Next(2) == 0)
+                                {
+                                    wormCageFrame[i] = 9;
+                                }
+                                else
+                                {
+                                    wormCageFrame[i] = 0;
+                                }
+                            }
+                        }
+                    }
+                }
+                // Slug cages. There are three variants, each with its own frame count, looping
+                // over frames 0 to frameCount - 1 with no branching.
+                int frameCount = 0;
+                for (int type = 0; type < 3; type++)
+                {
+                    switch (type)
+                    {
+                        case 0:
+                            // 24, 31 and 34 are the frame counts of the three variants. The wrap
+                            // test is >=, so for example the first variant shows frames 0 to 23.
+                            frameCount = 24;
+                            break;
+                        case 1:
+                            frameCount = 31;
+                            break;
+                        case 2:
+                            frameCount = 34;
+                            break;
+                    }
+                    for (int i = 0; i < cageFrames; i++)
+                    {
+                        slugCageFrameCounter[type, i]++;
+                        // rand.Next(5, 15) gives 5 to 14 and is drawn again each tick, so frame
+                        // lengths vary and the three variants drift apart.
+                        if (slugCageFrameCounter[type, i] >= rand.Next(5, 15))
+                        {
+                            slugCageFrameCounter[type, i] = 0;
+                            slugCageFrame[type, i]++;
+                            if (slugCageFrame[type, i] >= frameCount)
+                            {
+                                slugCageFrame[type, i] = 0;
+                            }
+                        }
+                    }
+                }
+                // Grasshopper cage. It alternates 0 and 1, then on a 1-in-15 roll hops through 2
+                // to 5.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (grasshopperCageFrame[i] >= 0 && grasshopperCageFrame[i] <= 1)
+                    {
+                        grasshopperCageFrameCounter[i]++;
+                        if (grasshopperCageFrameCounter[i] >= 5)
+                        {
+                            grasshopperCageFrame[i]++;
+                            if (grasshopperCageFrame[i] > 1)
+                            {
+                                grasshopperCageFrame[i] = 0;
+                            }
+                            grasshopperCageFrameCounter[i] = 0;
+                            if (rand.Next(15) == 0)
+                            {
+                                grasshopperCageFrame[i] = 2;
+                            }
+                        }
+                    }
+                    else if (grasshopperCageFrame[i] >= 2 && grasshopperCageFrame[i] <= 5)
+                    {
+                        grasshopperCageFrameCounter[i]++;
+                        if (grasshopperCageFrameCounter[i] >= 5)
+                        {
+                            grasshopperCageFrameCounter[i] = 0;
+                            grasshopperCageFrame[i]++;
+                        }
+                        // Stepping past 5 becomes 6, which is the second alternation pair 6 and 7.
+                        if (grasshopperCageFrame[i] > 5)
+                        {
+                            grasshopperCageFrame[i] = 6;
+                        }
+                    }
+                    else if (grasshopperCageFrame[i] >= 6 && grasshopperCageFrame[i] <= 7)
+                    {
+                        grasshopperCageFrameCounter[i]++;
+                        if (grasshopperCageFrameCounter[i] >= 5)
+                        {
+                            grasshopperCageFrame[i]++;
+                            if (grasshopperCageFrame[i] > 7)
+                            {
+                                grasshopperCageFrame[i] = 6;
+                            }
+                            grasshopperCageFrameCounter[i] = 0;
+                            // The same 1-in-15 roll from the 6 to 7 pair starts frames 8 to 11,
+                            // which then return the grasshopper to 0.
+                            if (rand.Next(15) == 0)
+                            {
+                                grasshopperCageFrame[i] = 8;
+                            }
+                        }
+                    }
+                    else if (grasshopperCageFrame[i] >= 8 && grasshopperCageFrame[i] <= 11)
+                    {
+                        grasshopperCageFrameCounter[i]++;
+                        if (grasshopperCageFrameCounter[i] >= 5)
+                        {
+                            grasshopperCageFrameCounter[i] = 0;
+                            grasshopperCageFrame[i]++;
+                        }
+                        if (grasshopperCageFrame[i] > 11)
+                        {
+                            grasshopperCageFrame[i] = 0;
+                        }
+                    }
+                }
+                // Fish bowl. fishBowlFrameMode picks the timing (values 0 to 4, drawn by
+                // rand.Next(5)). Modes 1, 2 and 3 are tested first. Mode 0 and mode 4 fall through
+                // to the frame-based branches below.
+                for (int i = 0; i < cageFrames; i++)
+                {
+                    if (fishBowlFrameMode[i] == 1)
+                    {
+                        // Mode 1 is the fastest, with a frame every 5 ticks. It is also the
+                        // shortest-lived, with a 1-in-900 chance per tick to redraw the mode; the
+                        // other modes use 1 in 3600.
+                        if (rand.Next(900) == 0)
+                        {
+                            fishBowlFrameMode[i] = (byte)rand.Next(5);
+                        }
+                        fishBowlFrameCounter[i]++;
+                        if (fishBowlFrameCounter[i] >= 5)
+                        {
+                            fishBowlFrameCounter[i] = 0;
+                            // At numAccBack the swim loop restarts at 1, not 0. Only 1 in
+                            // maxItemText leaves to 11 and also resets the mode to 0, so the fish
+                            // moves on to the later frame ranges.
+                            if (fishBowlFrame[i] == numAccBack)
+                            {
+                                if (rand.Next(maxItemText) == 0)
+                                {
+                                    fishBowlFrame[i] = 11;
+                                    fishBowlFrameMode[i] = 0;
+                                }
+                                else
+                                {
+                                    fishBowlFrame[i] = 1;
+                                }
+                            }
+                            else
+                            {
+                                fishBowlFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (fishBowlFrameMode[i] == 2)
+                    {
+                        if (rand.Next(3600) == 0)
+                        {
+                            fishBowlFrameMode[i] = (byte)rand.Next(5);
+                        }
+                        fishBowlFrameCounter[i]++;
+                        // Mode 2 uses maxItemText ticks per frame and is otherwise the same loop
+                        // as mode 1.
+                        if (fishBowlFrameCounter[i] >= maxItemText)
+                        {
+                            fishBowlFrameCounter[i] = 0;
+                            if (fishBowlFrame[i] == numAccBack)
+                            {
+                                if (rand.Next(maxItemText) == 0)
+                                {
+                                    fishBowlFrame[i] = 11;
+                                    fishBowlFrameMode[i] = 0;
+                                }
+                                else
+                                {
+                                    fishBowlFrame[i] = 1;
+                                }
+                            }
+                            else
+                            {
+                                fishBowlFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (fishBowlFrameMode[i] == 3)
+                    {
+                        if (rand.Next(3600) == 0)
+                        {
+                            fishBowlFrameMode[i] = (byte)rand.Next(5);
+                        }
+                        fishBowlFrameCounter[i]++;
+                        // Mode 3 redraws its wait each tick from 5 to 3599, so frames can hang for
+                        // a long time and then change quickly.
+                        if (fishBowlFrameCounter[i] >= rand.Next(5, 3600))
+                        {
+                            fishBowlFrameCounter[i] = 0;
+                            if (fishBowlFrame[i] == numAccBack)
+                            {
+                                if (rand.Next(maxItemText) == 0)
+                                {
+                                    fishBowlFrame[i] = 11;
+                                    fishBowlFrameMode[i] = 0;
+                                }
+                                else
+                                {
+                                    fishBowlFrame[i] = 1;
+                                }
+                            }
+                            else
+                            {
+                                fishBowlFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (fishBowlFrame[i] <= numAccBack)
+                    {
+                        if (rand.Next(3600) == 0)
+                        {
+                            fishBowlFrameMode[i] = (byte)rand.Next(5);
+                        }
+                        fishBowlFrameCounter[i]++;
+                        if (fishBowlFrameCounter[i] >= numAccBack)
+                        {
+                            fishBowlFrameCounter[i] = 0;
+                            if (fishBowlFrame[i] == numAccBack)
+                            {
+                                if (rand.Next(12) == 0)
+                                {
+                                    fishBowlFrame[i] = 11;
+                                }
+                                else
+                                {
+                                    fishBowlFrame[i] = 1;
+                                }
+                            }
+                            else
+                            {
+                                fishBowlFrame[i]++;
+                            }
+                        }
+                    }
+                    else if (fishBowlFrame[i] == 12 || fishBowlFrame[i] == numInfoIcons)
+                    {
+                        fishBowlFrameCounter[i]++;
+                        if (fishBowlFrameCounter[i] >= numAccBack)
+                        {
+                            fishBowlFrameCounter[i] = 0;
+                            fishBowlFrame[i]++;
+                            if (fishBowlFrame[i] > numInfoIcons)
+                            {
+                                if (rand.Next(maxItemText) == 0)
+                                {
+                                    fishBowlFrame[i] = 14;
+                                }
+                                else
+                                {
+                                    fishBowlFrame[i] = 12;
+                                }
+                            }
+                        }
+                    }
+                    else if (fishBowlFrame[i] >= 11)
+                    {
+                        fishBowlFrameCounter[i]++;
+                        if (fishBowlFrameCounter[i] >= numAccBack)
+                        {
+                            fishBowlFrameCounter[i] = 0;
+                            fishBowlFrame[i]++;
+                            if (fishBowlFrame[i] > numAccBalloon)
+                            {
+                                fishBowlFrame[i] = 4;
+                            }
+                        }
+                    }
+                }
+                // Butterfly cages. There are nine variants with two rows of eight frames each: 0
+                // to 7 and 8 to 15. Adding or subtracting 8 moves the butterfly to the same
+                // position in the other row.
+                for (int k = 0; k < 9; k++)
+                {
+                    for (int i = 0; i < cageFrames; i++)
+                    {
+                        butterflyCageFrameCounter[k, i]++;
+                        // About once per 3600 ticks a new speed is picked. Half of those picks add
+                        // numAccBack, which marks reverse playback. The cast to byte assumes the
+                        // sum fits in 0 to 255.
+                        if (rand.Next(3600) == 0)
+                        {
+                            butterflyCageMode[k, i] = (byte)rand.Next(5);
+                            if (rand.Next(2) == 0)
+                            {
+                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + numAccBack);
+                            }
+                        }
+                        // This random delay applies only to modes 0 and numAccBack, which have no
+                        // fixed speed below. In those modes each tick's check uses a new value
+                        // from 3 up to numAccBalloon - 1.
+                        int frameDelay = rand.Next(3, numAccBalloon);
+                        if (butterflyCageMode[k, i] == 1 || butterflyCageMode[k, i] == 11)
+                        {
+                            frameDelay = 3;
+                        }
+                        if (butterflyCageMode[k, i] == 2 || butterflyCageMode[k, i] == 12)
+                        {
+                            frameDelay = 5;
+                        }
+                        if (butterflyCageMode[k, i] == 3 || butterflyCageMode[k, i] == numInfoIcons)
+                        {
+                            frameDelay = numAccBack;
+                        }
+                        if (butterflyCageMode[k, i] == 4 || butterflyCageMode[k, i] == 14)
+                        {
+                            frameDelay = 15;
+                        }
+                        // Modes at or above numAccBack play the frames backwards. The block below
+                        // mirrors the forward block, with reversed wrap points.
+                        if (butterflyCageMode[k, i] >= numAccBack)
+                        {
+                            if (butterflyCageFrame[k, i] <= 7)
+                            {
+                                if (butterflyCageFrameCounter[k, i] >= frameDelay)
+                                {
+                                    butterflyCageFrameCounter[k, i] = 0;
+                                    butterflyCageFrame[k, i]--;
+                                    // Counting down past 0 wraps to 7 in the same row, so the
+                                    // frame never goes negative or crosses rows by accident.
+                                    if (butterflyCageFrame[k, i] < 0)
+                                    {
+                                        butterflyCageFrame[k, i] = 7;
+                                    }
+                                    // Frames 1, 4 and 6 are the only places the butterfly can
+                                    // change row or direction. It switches row 1 time in
+                                    // maxItemText, and otherwise flips direction with a 1-in-6
+                                    // roll.
+                                    if (butterflyCageFrame[k, i] == 1 || butterflyCageFrame[k, i] == 4 || butterflyCageFrame[k, i] == 6)
+                                    {
+                                        if (rand.Next(maxItemText) == 0)
+                                        {
+                                            butterflyCageFrame[k, i] += 8;
+                                        }
+                                        else if (rand.Next(6) == 0)
+                                        {
+                                            if (butterflyCageMode[k, i] >= numAccBack)
+                                            {
+                                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] - numAccBack);
+                                            }
+                                            else
+                                            {
+                                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + numAccBack);
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            else if (butterflyCageFrameCounter[k, i] >= frameDelay)
+                            {
+                                butterflyCageFrameCounter[k, i] = 0;
+                                butterflyCageFrame[k, i]--;
+                                // Counting down in the second row wraps below 8 to 14, not to 15,
+                                // so frame 15 is skipped when playing backwards.
+                                if (butterflyCageFrame[k, i] < 8)
+                                {
+                                    butterflyCageFrame[k, i] = 14;
+                                }
+                                if (butterflyCageFrame[k, i] == 9 || butterflyCageFrame[k, i] == 12 || butterflyCageFrame[k, i] == 14)
+                                {
+                                    if (rand.Next(maxItemText) == 0)
+                                    {
+                                        // Subtracting 8 from 9, 12 or 14 gives 1, 4 or 6, which
+                                        // are the same crossing points in the first row.
+                                        butterflyCageFrame[k, i] -= 8;
+                                    }
+                                    else if (rand.Next(6) == 0)
+                                    {
+                                        if (butterflyCageMode[k, i] >= numAccBack)
+                                        {
+                                            butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] - numAccBack);
+                                        }
+                                        else
+                                        {
+                                            butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + numAccBack);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        else if (butterflyCageFrame[k, i] <= 7)
+                        {
+                            if (butterflyCageFrameCounter[k, i] >= frameDelay)
+                            {
+                                butterflyCageFrameCounter[k, i] = 0;
+                                butterflyCageFrame[k, i]++;
+                                if (butterflyCageFrame[k, i] > 7)
+                                {
+                                    butterflyCageFrame[k, i] = 0;
+                                }
+                                if (butterflyCageFrame[k, i] == 1 || butterflyCageFrame[k, i] == 4 || butterflyCageFrame[k, i] == 6)
+                                {
+                                    // Forward playback switches row more often, 1 in numAccBack,
+                                    // and never changes direction here. Only the reverse branches
+                                    // can flip the mode back to forward.
+                                    if (rand.Next(numAccBack) == 0)
+                                    {
+                                        butterflyCageFrame[k, i] += 8;
+                                    }
+                                }
+                            }
+                        }
+                        else if (butterflyCageFrameCounter[k, i] >= frameDelay)
+                        {
+                            butterflyCageFrameCounter[k, i] = 0;
+                            butterflyCageFrame[k, i]++;
+                            // Stepping past 15 wraps to 8 in the second row.
+                            if (butterflyCageFrame[k, i] > 15)
+                            {
+                                butterflyCageFrame[k, i] = 8;
+                            }
+                            if (butterflyCageFrame[k, i] == 9 || butterflyCageFrame[k, i] == 12 || butterflyCageFrame[k, i] == 14)
+                            {
+                                if (rand.Next(numAccBack) == 0)
+                                {
+                                    butterflyCageFrame[k, i] -= 8;
+                                }
+                            }
+                        }
+                    }
+                }
+                // Jellyfish cages. There are three variants, each with a cycle of modes. Mode 0
+                // drifts through frames 0 to 3. Mode 1 rises through 4 to 7. Mode 2 pulses between
+                // 7 and 8. Mode 3 sinks through 8 to numAccBack and back to mode 0.
+                for (int k = 0; k < 3; k++)
+                {
+                    for (int i = 0; i < cageFrames; i++)
+                    {
+                        jellyfishCageFrameCounter[k, i]++;
+                        // A 1-in-1800 roll per tick starts a rise, and a 1-in-60 roll ends the
+                        // pulse. So a pulse is short and a drift is long.
+                        if (jellyfishCageMode[k, i] == 0 && rand.Next(1800) == 0)
+                        {
+                            jellyfishCageMode[k, i] = 1;
+                        }
+                        if (jellyfishCageMode[k, i] == 2 && rand.Next(60) == 0)
+                        {
+                            jellyfishCageMode[k, i] = 3;
+                        }
+                        // The delay is drawn again every tick. Mode 0 is slowest (numAccBack up to
+                        // maxItemText - 1), modes 1 and 3 take 15 to 24, and the pulse in mode 2
+                        // is quickest at 4 to 8.
+                        int frameDelay = 1;
+                        if (jellyfishCageMode[k, i] == 0)
+                        {
+                            frameDelay = rand.Next(numAccBack, maxItemText);
+                        }
+                        if (jellyfishCageMode[k, i] == 1)
+                        {
+                            frameDelay = rand.Next(15, 25);
+                        }
+                        if (jellyfishCageMode[k, i] == 2)
+                        {
+                            frameDelay = rand.Next(4, 9);
+                        }
+                        if (jellyfishCageMode[k, i] == 3)
+                        {
+                            frameDelay = rand.Next(15, 25);
+                        }
+                        // The mode blocks run in sequence, not as else-if. A mode changed at 2098
+                        // is therefore seen by the mode-2 block on the same tick, but the counter
+                        // was just cleared, so that block waits.
+                        if (jellyfishCageMode[k, i] == 0 && jellyfishCageFrame[k, i] <= 3 && jellyfishCageFrameCounter[k, i] >= frameDelay)
+                        {
+                            jellyfishCageFrameCounter[k, i] = 0;
+                            jellyfishCageFrame[k, i]++;
+                            if (jellyfishCageFrame[k, i] >= 4)
+                            {
+                                jellyfishCageFrame[k, i] = 0;
+                            }
+                        }
+                        if (jellyfishCageMode[k, i] == 1 && jellyfishCageFrame[k, i] <= 7 && jellyfishCageFrameCounter[k, i] >= frameDelay)
+                        {
+                            jellyfishCageFrameCounter[k, i] = 0;
+                            jellyfishCageFrame[k, i]++;
+                            // The rise gives way to the pulse once frame 7 is reached. The frame
+                            // stays at 7, which is the low end of the pulse pair.
+                            if (jellyfishCageFrame[k, i] >= 7)
+                            {
+                                jellyfishCageMode[k, i] = 2;
+                            }
+                        }
+                        if (jellyfishCageMode[k, i] == 2 && jellyfishCageFrame[k, i] <= 9 && jellyfishCageFrameCounter[k, i] >= frameDelay)
+                        {
+                            jellyfishCageFrameCounter[k, i] = 0;
+                            jellyfishCageFrame[k, i]++;
+                            // The pulse alternates 7 and 8: reaching 9 resets to 7, so frame 9 is
+                            // never shown in mode 2.
+                            if (jellyfishCageFrame[k, i] >= 9)
+                            {
+                                jellyfishCageFrame[k, i] = 7;
+                            }
+                        }
+                        if (jellyfishCageMode[k, i] == 3 && jellyfishCageFrame[k, i] <= numAccBack && jellyfishCageFrameCounter[k, i] >= frameDelay)
+                        {
+                            jellyfishCageFrameCounter[k, i] = 0;
+                            jellyfishCageFrame[k, i]++;
+                            // Reaching numAccBack ends the sink. The frame is set to 3 and the
+                            // mode to 0, so the next drift step wraps from 3 to 0 and the cycle
+                            // starts over.
+                            if (jellyfishCageFrame[k, i] >= numAccBack)
+                            {
+                                jellyfishCageFrame[k, i] = 3;
+                                jellyfishCageMode[k, i] = 0;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}
