@@ -4,6 +4,97 @@ namespace Terraria
 {
     public partial class Main : Game
     {
+        public static Main instance;
+        public static GraphicsDeviceManager graphics;
+        public static Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch;
+        public static System.Random rand = new System.Random();
+        // True on the title screen; false while a world is played.
+        public static bool gameMenu = true;
+
+        // Frame numbers the cage animations use by name.
+        public static int numAccBack = 10;
+        public static int numInfoIcons = 13;
+        public static int numAccBalloon = 16;
+        public static int numAccShoes = 18;
+        public static int numAccHandsOn = 19;
+        public static int maxItemText = 20;
+
+        // Cages animate while this is on; each animal has cageFrames variant slots.
+        public static bool critterCage;
+        public static int cageFrames = 47;
+        public static int[] bunnyCageFrame = new int[cageFrames];
+        public static int[] bunnyCageFrameCounter = new int[cageFrames];
+        public static int[] squirrelCageFrame = new int[cageFrames];
+        public static int[] squirrelCageFrameCounter = new int[cageFrames];
+        public static int[] squirrelCageFrameOrange = new int[cageFrames];
+        public static int[] squirrelCageFrameCounterOrange = new int[cageFrames];
+        public static int[] mallardCageFrame = new int[cageFrames];
+        public static int[] mallardCageFrameCounter = new int[cageFrames];
+        public static int[] duckCageFrame = new int[cageFrames];
+        public static int[] duckCageFrameCounter = new int[cageFrames];
+        public static int[] birdCageFrame = new int[cageFrames];
+        public static int[] birdCageFrameCounter = new int[cageFrames];
+        public static int[] blueBirdCageFrame = new int[cageFrames];
+        public static int[] blueBirdCageFrameCounter = new int[cageFrames];
+        public static int[] redBirdCageFrame = new int[cageFrames];
+        public static int[] redBirdCageFrameCounter = new int[cageFrames];
+        public static int[] penguinCageFrame = new int[cageFrames];
+        public static int[] penguinCageFrameCounter = new int[cageFrames];
+        public static int[] snailCageFrame = new int[cageFrames];
+        public static int[] snailCageFrameCounter = new int[cageFrames];
+        public static int[] snail2CageFrame = new int[cageFrames];
+        public static int[] snail2CageFrameCounter = new int[cageFrames];
+        public static int[] frogCageFrame = new int[cageFrames];
+        public static int[] frogCageFrameCounter = new int[cageFrames];
+        public static int[] mouseCageFrame = new int[cageFrames];
+        public static int[] mouseCageFrameCounter = new int[cageFrames];
+        public static int[] wormCageFrame = new int[cageFrames];
+        public static int[] wormCageFrameCounter = new int[cageFrames];
+        public static int[] grasshopperCageFrame = new int[cageFrames];
+        public static int[] grasshopperCageFrameCounter = new int[cageFrames];
+        public static int[] fishBowlFrame = new int[cageFrames];
+        public static int[] fishBowlFrameCounter = new int[cageFrames];
+        public static byte[] fishBowlFrameMode = new byte[cageFrames];
+        public static int[,] scorpionCageFrame = new int[2, cageFrames];
+        public static int[,] scorpionCageFrameCounter = new int[2, cageFrames];
+        public static int[,] butterflyCageFrame = new int[9, cageFrames];
+        public static int[,] butterflyCageFrameCounter = new int[9, cageFrames];
+        public static byte[,] butterflyCageMode = new byte[9, cageFrames];
+        public static int[,] jellyfishCageFrame = new int[3, cageFrames];
+        public static int[,] jellyfishCageFrameCounter = new int[3, cageFrames];
+        public static byte[,] jellyfishCageMode = new byte[3, cageFrames];
+        public static int[,] slugCageFrame = new int[3, cageFrames];
+        public static int[,] slugCageFrameCounter = new int[3, cageFrames];
+
+        public Main()
+        {
+            instance = this;
+            graphics = new GraphicsDeviceManager(this);
+            graphics.PreferredBackBufferWidth = 800;
+            graphics.PreferredBackBufferHeight = 600;
+            base.IsMouseVisible = false;
+        }
+
+        protected override void LoadContent()
+        {
+            spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
+        }
+
+        protected override void Update(GameTime gameTime)
+        {
+            if (!gameMenu)
+            {
+                CritterCages();
+            }
+            base.Update(gameTime);
+        }
+
+        protected override void Draw(GameTime gameTime)
+        {
+            base.GraphicsDevice.Clear(Color.Black);
+            base.Draw(gameTime);
+        }
+
         /// <summary>
         /// Called once per game tick. It moves every cage and bowl animation one step forward, and
         /// it does nothing while critterCage is false. Each animal keeps a frame index and a tick
