@@ -137,7 +137,7 @@ namespace Terraria
 			(117, "Off", "Aus", "Disattiva", "Désactivé", "Desactivada"),
 			(119, "Ambient", "Umgebung", "Ambiente", "Ambiance", "Ambiente"),
 			(121, "Smart Cursor: Toggle", "Smart-Cursor: Umschalten", "Cursore intelligente: Alterna", "Curseur intelligent : Basculer", "Cursor inteligente: Alternar"),
-			(122, "Smart Cursor: Hold", "Smart-Cursor: Halten", "Cursore intelligente: Tieni", "Curseur intelligent : Maintenir", "Cursor inteligente: Mantener"),
+			(122, "Smart Cursor: Hold", "Smart-Cursor: Halten", "Cursore intelligente: Tieni premuto", "Curseur intelligent : Maintenir", "Cursor inteligente: Mantener"),
 			// Followed by " " and one of 124 to 126.
 			(123, "Invasion Progress:", "Invasionsfortschritt:", "Progresso invasione:", "Progression de l'invasion :", "Progreso de invasión:"),
 			(124, "Off", "Aus", "Disattivo", "Désactivé", "Desactivado"),
