@@ -1,3 +1,6 @@
+using Microsoft.Xna.Framework;
+using Terraria.ID;
+
 namespace Terraria
 {
 	/// <summary>
@@ -5,6 +8,59 @@ namespace Terraria
 	/// </summary>
 	public partial class Item : Entity
 	{
+		// Per item type: drawn as a staff (held at its end), and drawn as claws on the hands.
+		public static bool[] staff = new bool[ItemID.Count];
+		public static bool[] claw = new bool[ItemID.Count];
+
+		// 0 is no item.
+		public int type;
+		public int stack;
+		public float scale = 1f;
+		// 0 opaque to 255 invisible.
+		public int alpha;
+		// A tint; Transparent leaves the light as it is.
+		public Color color;
+		// -1: no glow mask, else a Main.glowMaskTexture index.
+		public short glowMask = -1;
+		public bool flame;
+		public int holdStyle;
+		public int useStyle;
+		public bool noUseGraphic;
+		public bool noWet;
+		public bool ranged;
+		// A dye's id; 0 for items that are not dyes.
+		public byte dye;
+		// The mod's shields, drawn while the shield key is held.
+		public bool Shield;
+		// The equipment sprite each slot shows; 0 none (-1 and 127 for a shield mean the item's own art).
+		public sbyte handOnSlot;
+		public sbyte handOffSlot;
+		public sbyte backSlot;
+		public sbyte frontSlot;
+		public sbyte shoeSlot;
+		public sbyte waistSlot;
+		public sbyte wingSlot;
+		public sbyte shieldSlot = -1;
+		public sbyte neckSlot;
+		public sbyte faceSlot;
+		public sbyte balloonSlot;
+
+		// The item under that light, faded by its alpha.
+		public Color GetAlpha(Color newColor)
+		{
+			return newColor * ((float)(255 - this.alpha) / 255f);
+		}
+
+		// The item under that light, tinted by its colour.
+		public Color GetColor(Color newColor)
+		{
+			if (this.color == Color.Transparent)
+			{
+				return newColor;
+			}
+			return Utils.MultiplyRGBA(newColor, this.color);
+		}
+
         /// <summary>
 		/// 根据旗帜编号获取对应的 NPC 编号
 		/// </summary>
