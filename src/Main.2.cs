@@ -1353,11 +1353,11 @@ namespace Terraria
 						Rectangle wingSource = wingTexture.Frame(1, 4, 0, drawPlayer.miscCounter / 5 % 4);
 						wingSource.Width -= 2;
 						wingSource.Height -= 2;
-						drawData = new Terraria.DataStructures.DrawData(wingTexture, wingDrawPosition.Floor(), new Rectangle?(wingSource), Color.Lerp(wingLightColor, Color.White, 1f), drawPlayer.bodyRotation, wingSource.Size() / 2f, 1f, dir, 0);
+						drawData = new Terraria.DataStructures.DrawData(wingTexture, Utils.Floor(wingDrawPosition), new Rectangle?(wingSource), Color.Lerp(wingLightColor, Color.White, 1f), drawPlayer.bodyRotation, wingSource.Size() / 2f, 1f, dir, 0);
 						drawData.shader = num22;
 						playerDrawData.Add(drawData);
 						wingTexture = extraTexture[38];
-						drawData = new Terraria.DataStructures.DrawData(wingTexture, wingDrawPosition.Floor(), new Rectangle?(wingSource), Color.Lerp(wingLightColor, Color.White, 0.5f), drawPlayer.bodyRotation, wingSource.Size() / 2f, 1f, dir, 0);
+						drawData = new Terraria.DataStructures.DrawData(wingTexture, Utils.Floor(wingDrawPosition), new Rectangle?(wingSource), Color.Lerp(wingLightColor, Color.White, 0.5f), drawPlayer.bodyRotation, wingSource.Size() / 2f, 1f, dir, 0);
 						drawData.shader = num22;
 						playerDrawData.Add(drawData);
 					}
@@ -1375,7 +1375,7 @@ namespace Terraria
 						Rectangle wingSource2 = wingTexture2.Frame(1, 6, 0, drawPlayer.wingFrame);
 						wingSource2.Width -= 2;
 						wingSource2.Height -= 2;
-						drawData = new Terraria.DataStructures.DrawData(wingTexture2, wingDrawPosition2.Floor(), new Rectangle?(wingSource2), wingLightColor2, drawPlayer.bodyRotation, wingSource2.Size() / 2f, 1f, dir, 0);
+						drawData = new Terraria.DataStructures.DrawData(wingTexture2, Utils.Floor(wingDrawPosition2), new Rectangle?(wingSource2), wingLightColor2, drawPlayer.bodyRotation, wingSource2.Size() / 2f, 1f, dir, 0);
 						drawData.shader = num22;
 						playerDrawData.Add(drawData);
 					}
@@ -2037,10 +2037,10 @@ namespace Terraria
 					Rectangle rectangle7 = value13.Frame(1, 9, 0, drawPlayer.miscCounter % 54 / 6);
 					Vector2 origin8 = new Vector2((float)(rectangle7.Width / 2 * drawPlayer.direction), 0f);
 					Vector2 origin9 = rectangle7.Size() / 2f;
-					drawData = new Terraria.DataStructures.DrawData(value13, (value - screenPosition + origin8).Floor(), new Rectangle?(rectangle7), Utils.MultiplyRGBA(drawPlayer.inventory[drawPlayer.selectedItem].GetAlpha(color9), new Color(new Vector4(0.5f, 0.5f, 0.5f, 0.8f))), drawPlayer.itemRotation, origin9, drawPlayer.inventory[drawPlayer.selectedItem].scale, dir2, 0);
+					drawData = new Terraria.DataStructures.DrawData(value13, Utils.Floor(value - screenPosition + origin8), new Rectangle?(rectangle7), Utils.MultiplyRGBA(drawPlayer.inventory[drawPlayer.selectedItem].GetAlpha(color9), new Color(new Vector4(0.5f, 0.5f, 0.5f, 0.8f))), drawPlayer.itemRotation, origin9, drawPlayer.inventory[drawPlayer.selectedItem].scale, dir2, 0);
 					playerDrawData.Add(drawData);
 					value13 = glowMaskTexture[numArmorBody];
-					drawData = new Terraria.DataStructures.DrawData(value13, (value - screenPosition + origin8).Floor(), new Rectangle?(rectangle7), new Color(250, 250, 250, drawPlayer.inventory[drawPlayer.selectedItem].alpha) * 0.5f, drawPlayer.itemRotation, origin9, drawPlayer.inventory[drawPlayer.selectedItem].scale, dir2, 0);
+					drawData = new Terraria.DataStructures.DrawData(value13, Utils.Floor(value - screenPosition + origin8), new Rectangle?(rectangle7), new Color(250, 250, 250, drawPlayer.inventory[drawPlayer.selectedItem].alpha) * 0.5f, drawPlayer.itemRotation, origin9, drawPlayer.inventory[drawPlayer.selectedItem].scale, dir2, 0);
 					playerDrawData.Add(drawData);
 				}
 				else if (drawPlayer.inventory[drawPlayer.selectedItem].useStyle == 5)

@@ -78,6 +78,7 @@ namespace Terraria
         protected override void LoadContent()
         {
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
+            LoadPlayerArt();
         }
 
         protected override void Update(GameTime gameTime)
@@ -150,7 +151,6 @@ namespace Terraria
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] BackPackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[8];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] FlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
-        // Filled by LoadItemFlames; null for items without a flame.
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemFlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] gemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[7];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] extraTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[68];
@@ -161,6 +161,9 @@ namespace Terraria
         public static Microsoft.Xna.Framework.Graphics.Texture2D frozenTexture;
         public static Microsoft.Xna.Framework.Graphics.Texture2D iceBarrierTexture;
         public static Microsoft.Xna.Framework.Graphics.Texture2D beetleTexture;
+        // Blank white placeholders, one per size: no art exists.
+        private static System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D> placeholders = new System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D>();
+
 
         private static Player[] NewPlayers()
         {
@@ -202,6 +205,218 @@ namespace Terraria
                 projectiles[i].whoAmI = i;
             }
             return projectiles;
+        }
+
+        // Fills the art DrawPlayer reads with placeholders made for this GraphicsDevice: sheets are 40 x 56 frames
+        // stacked, 20 for the player, armor, hair and race sheets.
+        private void LoadPlayerArt()
+        {
+            pixelShader = new Microsoft.Xna.Framework.Graphics.SpriteEffect(base.GraphicsDevice);
+            placeholders.Clear();
+            for (int v = 0; v < 8; v++)
+            {
+                for (int n = 0; n < 15; n++)
+                {
+                    playerTextures[v, n] = Placeholder(20);
+                }
+            }
+            FillSheets(playerHairTexture, 20);
+            FillSheets(playerHairAltTexture, 20);
+            FillSheets(armorHeadTexture, 20);
+            FillSheets(armorBodyTexture, 20);
+            FillSheets(femaleBodyTexture, 20);
+            FillSheets(armorArmTexture, 20);
+            FillSheets(armorLegTexture, 20);
+            FillSheets(wingsTexture, 4);
+            wingsTexture[34] = Placeholder(6);
+            wingsTexture[maxCloudTypes] = Placeholder(7);
+            FillSheets(accBalloonTexture, 4);
+            FillSheets(accHandsOnTexture, 20);
+            FillSheets(accHandsOffTexture, 20);
+            FillSheets(accBackTexture, 20);
+            FillSheets(accFrontTexture, 20);
+            FillSheets(accShoesTexture, 20);
+            FillSheets(accWaistTexture, 20);
+            FillSheets(accShieldTexture, 20);
+            FillSheets(accNeckTexture, 20);
+            FillSheets(accFaceTexture, 20);
+            FillSheets(BackPackTexture, 20);
+            FillSheets(FlameTexture, 20);
+            FillSheets(extraTexture, 20);
+            FillSheets(glowMaskTexture, 20);
+            FillSheets(itemTexture, 1);
+            FillSheets(itemFlameTexture, 1);
+            FillSheets(gemTexture, 1);
+            flyingCarpetTexture = Placeholder(6);
+            jackHatTexture = Placeholder(20);
+            pulleyTexture = Placeholder(2);
+            frozenTexture = Placeholder(1);
+            iceBarrierTexture = Placeholder(12);
+            beetleTexture = Placeholder(3);
+            Mount.Texture = Placeholder(2);
+            Procs.EmptyTexture = Placeholder(1);
+            Procs.RaccoonTail = new NTModded.ModSprite(Placeholder(20));
+            Procs.RaccoonHead = new NTModded.ModSprite(Placeholder(20));
+            Procs.RaccoonEar = new NTModded.ModSprite(Placeholder(20));
+            Procs.DemonBackHorn = new NTModded.ModSprite(Placeholder(20));
+            Procs.DemonFrontHorn = new NTModded.ModSprite(Placeholder(20));
+            Procs.GoblinHead = new NTModded.ModSprite(Placeholder(20));
+            Procs.GoblinEars = new NTModded.ModSprite(Placeholder(20));
+            Procs.SkeletonHead = new NTModded.ModSprite(Placeholder(20));
+            Procs.CatHead = new NTModded.ModSprite(Placeholder(20));
+            Procs.CatEars = new NTModded.ModSprite(Placeholder(20));
+            FillSprites(Procs.CatTails, 20);
+            FillSprites(Procs.FoxSprites, 20);
+            FillSprites(Procs.BunnySprites, 20);
+            FillSprites(Procs.ShieldSprites, 1);
+        }
+
+        // A blank white sheet of that many 40 x 56 frames stacked.
+        private static Microsoft.Xna.Framework.Graphics.Texture2D Placeholder(int frames)
+        {
+            Point size = new Point(40, 56 * frames);
+            Microsoft.Xna.Framework.Graphics.Texture2D texture;
+            if (!placeholders.TryGetValue(size, out texture))
+            {
+                texture = new Microsoft.Xna.Framework.Graphics.Texture2D(instance.GraphicsDevice, size.X, size.Y);
+                Color[] white = new Color[size.X * size.Y];
+                System.Array.Fill(white, Color.White);
+                texture.SetData(white);
+                placeholders[size] = texture;
+            }
+            return texture;
+        }
+
+        private static void FillSheets(Microsoft.Xna.Framework.Graphics.Texture2D[] textures, int frames)
+        {
+            for (int i = 0; i < textures.Length; i++)
+            {
+                textures[i] = Placeholder(frames);
+            }
+        }
+
+        private static void FillSprites(NTModded.ModSprite[] sprites, int frames)
+        {
+            for (int i = 0; i < sprites.Length; i++)
+            {
+                sprites[i] = new NTModded.ModSprite(Placeholder(frames));
+            }
+        }
+
+        // Art is made on first use: a slot that already holds a texture keeps it.
+        private static void LoadSheet(Microsoft.Xna.Framework.Graphics.Texture2D[] textures, int i, int frames)
+        {
+            if (textures[i] == null)
+            {
+                textures[i] = Placeholder(frames);
+            }
+        }
+
+        public void LoadArmorHead(int i)
+        {
+            LoadSheet(armorHeadTexture, i, 20);
+        }
+
+        // A body is the male and the female body and the arms.
+        public void LoadArmorBody(int i)
+        {
+            LoadSheet(armorBodyTexture, i, 20);
+            LoadSheet(femaleBodyTexture, i, 20);
+            LoadSheet(armorArmTexture, i, 20);
+        }
+
+        public void LoadArmorLegs(int i)
+        {
+            LoadSheet(armorLegTexture, i, 20);
+        }
+
+        public void LoadAccHandsOn(int i)
+        {
+            LoadSheet(accHandsOnTexture, i, 20);
+        }
+
+        public void LoadAccHandsOff(int i)
+        {
+            LoadSheet(accHandsOffTexture, i, 20);
+        }
+
+        public void LoadAccBack(int i)
+        {
+            LoadSheet(accBackTexture, i, 20);
+        }
+
+        public void LoadAccFront(int i)
+        {
+            LoadSheet(accFrontTexture, i, 20);
+        }
+
+        public void LoadAccShoes(int i)
+        {
+            LoadSheet(accShoesTexture, i, 20);
+        }
+
+        public void LoadAccWaist(int i)
+        {
+            LoadSheet(accWaistTexture, i, 20);
+        }
+
+        public void LoadAccShield(int i)
+        {
+            LoadSheet(accShieldTexture, i, 20);
+        }
+
+        public void LoadAccNeck(int i)
+        {
+            LoadSheet(accNeckTexture, i, 20);
+        }
+
+        public void LoadAccFace(int i)
+        {
+            LoadSheet(accFaceTexture, i, 20);
+        }
+
+        // Balloons float in 4 frames.
+        public void LoadAccBalloon(int i)
+        {
+            LoadSheet(accBalloonTexture, i, 4);
+        }
+
+        // A style has its full hair and the short hair worn under helmets.
+        public void LoadHair(int i)
+        {
+            LoadSheet(playerHairTexture, i, 20);
+            LoadSheet(playerHairAltTexture, i, 20);
+        }
+
+        // Wings flap in 4 frames; wing 34 has 6, the hover wing (maxCloudTypes) 7.
+        public void LoadWings(int i)
+        {
+            LoadSheet(wingsTexture, i, i == maxCloudTypes ? 7 : (i == 34 ? 6 : 4));
+        }
+
+        public void LoadItemFlames(int i)
+        {
+            LoadSheet(itemFlameTexture, i, 1);
+        }
+
+        // Each channel scaled by its factor.
+        public static Color buffColor(Color newColor, float R, float G, float B, float A)
+        {
+            return new Color((int)((float)newColor.R * R), (int)((float)newColor.G * G), (int)((float)newColor.B * B), (int)((float)newColor.A * A));
+        }
+
+        // A held item is gripped at its near end (X offset 0) with its origin halfway up (Y), either way up.
+        public static Vector2 DrawPlayerItemPos(float gravdir, int itemtype)
+        {
+            return new Vector2(0f, (float)(itemTexture[itemtype].Height / 2));
+        }
+
+        // A projectile is drawn as a blank box over its hitbox: no projectile art exists.
+        public void DrawProj(int i)
+        {
+            Projectile proj = projectile[i];
+            Rectangle box = new Rectangle((int)(proj.position.X - screenPosition.X), (int)(proj.position.Y - screenPosition.Y + proj.gfxOffY), proj.width, proj.height);
+            spriteBatch.Draw(Placeholder(1), box, Color.White);
         }
 
         /// <summary>
