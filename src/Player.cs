@@ -153,7 +153,6 @@ namespace Terraria
 		{
 			this.width = 20;
 			this.height = 42;
-			this.direction = 1;
 			for (int i = 0; i < this.armor.Length; i++)
 			{
 				this.armor[i] = new Item();
