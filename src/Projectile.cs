@@ -7,6 +7,138 @@ namespace Terraria
 {
 	public partial class Projectile : Entity
 	{
+		// A fresh projectile: free (inactive), owned by nobody (slot 255), kind 0 with no AI
+		// style, one hit before it dies, a minute (3600 passes) to live, and tile collision on.
+		public int type;
+		public int aiStyle;
+		public int owner = 255;
+		public int damage;
+		public int penetrate = 1;
+		public int timeLeft = 3600;
+		public int extraUpdates;
+		// Counts the passes of one Update down to -1 (the last pass).
+		public int numUpdates;
+		public int alpha;
+		public float scale = 1f;
+		public float rotation;
+		public int spriteDirection = 1;
+		public int frameCounter;
+		public float light;
+		public float gfxOffY;
+		// How fast gfxOffY eases back to 0.
+		public float stepSpeed = 1f;
+		public int soundDelay;
+		public string name = "";
+		public float[] ai = new float[2];
+		public float[] localAI = new float[2];
+		public bool friendly;
+		public bool hostile;
+		public bool melee;
+		public bool ranged;
+		public bool arrow;
+		public bool minion;
+		public float minionSlots;
+		// The minion's place among its owner's minions this tick.
+		public int minionPos;
+		public bool npcProj;
+		public bool noEnchantments;
+		public bool tileCollide = true;
+		public bool ignoreWater;
+		public bool manualDirectionChange;
+		// Sync requests: netUpdate for this pass; netUpdate2 keeps one that the netSpam budget held back.
+		public bool netUpdate;
+		public bool netUpdate2;
+		// The sync budget: each send adds 5, each pass takes 1, and no send happens from 60.
+		public int netSpam;
+		// Passes left before this projectile may hit NPC n (npcImmune[n]) or player p
+		// (playerImmune[p]) again. The NPC timers count down only with updatedNPCImmunity, so
+		// without it each NPC is hit once.
+		public bool updatedNPCImmunity;
+		public int[] npcImmune = new int[200];
+		public int[] playerImmune = new int[255];
+		// The trail, newest first, as ProjectileID.Sets.TrailingMode records it.
+		public Vector2[] oldPos = new Vector2[10];
+		public float[] oldRot = new float[10];
+		public int[] oldSpriteDirection = new int[10];
+
+		// A projectile's UUID is its slot index: nothing here gives projectiles other ids.
+		public static int GetByUUID(int owner, float uuid)
+		{
+			int i = (int)uuid;
+			if (i >= 0 && i < Main.projectile.Length && Main.projectile[i].active && Main.projectile[i].owner == owner)
+			{
+				return i;
+			}
+			return -1;
+		}
+
+		// Stand-in for the projectile AI of each kind: it only turns the projectile along its motion.
+		public void AI()
+		{
+			if (this.velocity != Vector2.Zero)
+			{
+				this.rotation = this.velocity.ToRotation();
+			}
+		}
+
+		// The mod's hook at the start of each pass; no kind here uses it.
+		public void UpdateModProjectile()
+		{
+		}
+
+		// Stand-in for a projectile's glow: light is full everywhere (the lighting stand-in), so it adds nothing.
+		public void ProjLight()
+		{
+		}
+
+		// The projectile is gone: its slot is free. A second call finds it gone and does nothing.
+		public void Kill()
+		{
+			this.active = false;
+		}
+
+		// A friendly projectile hits the NPCs, a hostile one the players, that its hitbox overlaps
+		// and that it may hit again. Each hit takes damage from their life, makes them immune to
+		// it for 10 passes and uses up one penetrate; a penetrate of -1 never runs out.
+		public void Damage()
+		{
+			Rectangle hitbox = new Rectangle((int)this.position.X, (int)this.position.Y, this.width, this.height);
+			if (this.friendly)
+			{
+				for (int n = 0; n < 200 && this.penetrate != 0; n++)
+				{
+					NPC npc = Main.npc[n];
+					if (npc.active && !npc.friendly && this.npcImmune[n] == 0 && hitbox.Intersects(new Rectangle((int)npc.position.X, (int)npc.position.Y, npc.width, npc.height)))
+					{
+						npc.life -= this.damage;
+						this.npcImmune[n] = 10;
+						this.UsePenetrate();
+					}
+				}
+			}
+			if (this.hostile)
+			{
+				for (int p = 0; p < 255 && this.penetrate != 0; p++)
+				{
+					Player player = Main.player[p];
+					if (player.active && this.playerImmune[p] == 0 && hitbox.Intersects(new Rectangle((int)player.position.X, (int)player.position.Y, player.width, player.height)))
+					{
+						player.statLife -= this.damage;
+						this.playerImmune[p] = 10;
+						this.UsePenetrate();
+					}
+				}
+			}
+		}
+
+		private void UsePenetrate()
+		{
+			if (this.penetrate > 0)
+			{
+				this.penetrate--;
+			}
+		}
+
 		public void Update(int i)
 		{
 			if (!this.active)
