@@ -165,6 +165,8 @@ namespace Terraria
             {
                 projectile[i].Update(i);
             }
+        }
+
         // The player sprite: players, particle pools, the layer queue and the art DrawPlayer reads.
         // Slot 255 is "nobody"; each slot knows its own index.
         public static Player[] player = NewPlayers();

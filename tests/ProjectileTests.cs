@@ -9,15 +9,15 @@ namespace Terraria.Tests
 	public class ProjectileTests : IDisposable
 	{
 		private static readonly Vector2 Spot = new Vector2(1600f, 1600f);
+		private readonly Projectile[] projectiles = (Projectile[])Main.projectile.Clone();
+		private readonly NPC[] npcs = (NPC[])Main.npc.Clone();
+		private readonly Player[] players = (Player[])Main.player.Clone();
 
 		public void Dispose()
 		{
-			for (int i = 0; i < 3; i++)
-			{
-				Main.projectile[i] = new Projectile();
-				Main.npc[i] = new NPC();
-				Main.player[i] = new Player();
-			}
+			this.projectiles.CopyTo(Main.projectile, 0);
+			this.npcs.CopyTo(Main.npc, 0);
+			this.players.CopyTo(Main.player, 0);
 			Array.Clear(Main.tile);
 		}
 
@@ -105,41 +105,32 @@ namespace Terraria.Tests
 		[Fact]
 		public void HitsEachOverlappingFoeOnceAndUsesUpItsPenetrate()
 		{
-			NPC first = Main.npc[0];
-			NPC townsfolk = Main.npc[1];
-			foreach (NPC npc in new NPC[] { first, townsfolk, Main.npc[2] })
+			NPC[] npcs = new NPC[3];
+			for (int n = 0; n < 3; n++)
 			{
-				npc.active = true;
-				npc.life = 100;
-				npc.position = Spot;
-				npc.width = 20;
-				npc.height = 20;
+				npcs[n] = new NPC { active = n < 2, life = 100, position = Spot, width = 20, height = 20, friendly = n == 1 };
+				Main.npc[n] = npcs[n];
 			}
-			townsfolk.friendly = true;
-			Main.npc[2].active = false;
 			Projectile friendly = Shoot(0, Spot, Vector2.Zero);
 			friendly.friendly = true;
 			friendly.damage = 10;
 			friendly.penetrate = 2;
-			Player player = Main.player[1];
-			player.active = true;
-			player.statLife = 100;
-			player.position = Spot;
-			player.width = 20;
-			player.height = 42;
+			Player player = new Player { whoAmI = 1, active = true, position = Spot };
+			Main.player[1] = player;
 			Projectile hostile = Shoot(1, Spot, Vector2.Zero);
 			hostile.hostile = true;
 			hostile.damage = 7;
 			hostile.penetrate = -1;
 			Main.UpdateProjectiles();
 			Main.UpdateProjectiles();
-			Assert.Equal(90, first.life);
-			Assert.Equal(100, townsfolk.life);
+			// The friendly townsfolk (npcs[1]) is never hit.
+			Assert.Equal(90, npcs[0].life);
+			Assert.Equal(100, npcs[1].life);
 			Assert.Equal(1, friendly.penetrate);
 			Assert.Equal(93, player.statLife);
-			Main.npc[2].active = true;
+			npcs[2].active = true;
 			Main.UpdateProjectiles();
-			Assert.Equal(90, Main.npc[2].life);
+			Assert.Equal(90, npcs[2].life);
 			Assert.False(friendly.active);
 			Assert.True(hostile.active);
 		}
@@ -147,9 +138,8 @@ namespace Terraria.Tests
 		[Fact]
 		public void AMinionOverItsOwnersSlotsKillsItself()
 		{
-			Player owner = Main.player[Main.myPlayer];
-			owner.active = true;
-			owner.maxMinions = 1;
+			Player owner = new Player { whoAmI = Main.myPlayer, active = true, maxMinions = 1 };
+			Main.player[Main.myPlayer] = owner;
 			Projectile[] minions = { Shoot(0, Spot, Vector2.Zero), Shoot(1, Spot, Vector2.Zero) };
 			foreach (Projectile minion in minions)
 			{
