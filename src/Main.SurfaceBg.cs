@@ -2396,7 +2396,7 @@ namespace Terraria
 																																						{
 																																							num = 220;
 																																							num3 = 34;
-																																							num4 = 9;
+																																							num4 = 10;
 																																							menuOffY[num4 - 1] = 8;
 																																							for (int num14 = 0; num14 < num4; num14++)
 																																							{
@@ -2822,7 +2822,7 @@ namespace Terraria
 																																												{
 																																													num = 176;
 																																													num3 = 30;
-																																													num4 = 15;
+																																													num4 = 16;
 																																													// Element order must match the setKey indices 0..13
 																																													// and the label rows, because the captured key is
 																																													// stored by that index.

@@ -1,4 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Terraria.GameContent;
+using Terraria.UI;
 
 namespace Terraria
 {
@@ -70,18 +79,20 @@ namespace Terraria
         {
             instance = this;
             graphics = new GraphicsDeviceManager(this);
-            graphics.PreferredBackBufferWidth = 800;
-            graphics.PreferredBackBufferHeight = 600;
+            graphics.PreferredBackBufferWidth = 1024;
+            graphics.PreferredBackBufferHeight = 768;
             base.IsMouseVisible = false;
         }
 
         protected override void LoadContent()
         {
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
+            LoadMenuContent();
         }
 
         protected override void Update(GameTime gameTime)
         {
+            UpdateMenuInput(gameTime);
             if (!gameMenu)
             {
                 CritterCages();
@@ -92,7 +103,565 @@ namespace Terraria
         protected override void Draw(GameTime gameTime)
         {
             base.GraphicsDevice.Clear(Color.Black);
+            DrawMenuFrame(gameTime);
             base.Draw(gameTime);
+        }
+
+        // The title menu: its state, input, art, settings and the frame DrawMenu draws in.
+        public static bool IsEngineLoaded;
+        public static event Action OnEngineLoad;
+        public static int menuMode;
+        public static int selectedMenu = -1;
+        public static int selectedMenu2 = -1;
+        public static int focusMenu = -1;
+        // Mode 27 fills rows 0 to 15.
+        public static int maxMenuItems = 16;
+        public static int menuSkip;
+        public static int textBlinkerCount;
+        public static int textBlinkerState;
+        public static int setKey = -1;
+        public static bool slimeRain;
+        public static bool render;
+        public static bool chatMode;
+        public static bool grabSky;
+        public static bool dayTime = true;
+        public static bool autoPass;
+        public static bool autoPause;
+        public static bool autoSave = true;
+        public static bool blockMouse;
+        public static bool eclipse;
+        public static bool pumpkinMoon;
+        public static bool snowMoon;
+        public static bool expertMode;
+        public static bool inputTextEnter;
+        public static bool mapEnabled = true;
+        public static bool menuMultiplayer;
+        public static bool menuServer;
+        public static bool mouseLeft;
+        public static bool mouseLeftRelease;
+        public static bool mouseRight;
+        public static bool mouseRightRelease;
+        public static bool owBack = true;
+        public static bool placementPreview = true;
+        public static bool showItemText = true;
+        public static bool showSpam;
+        public static bool terrariasFixedTiming = true;
+        public static bool cSmartToggle = true;
+        public static bool hasFocus = true;
+        public static bool ServerSideCharacter;
+        public static bool LogoT;
+        public static bool HidePassword;
+        public static int holyTiles;
+        public static int evilTiles;
+        public static int shroomTiles;
+        public static int bloodTiles;
+        public static int jungleTiles;
+        public static int numChatLines = 500;
+        public static Terraria.UI.Chat.ChatLine[] chatLine = new Terraria.UI.Chat.ChatLine[numChatLines];
+        public static int background;
+        public static Vector2 screenLastPosition;
+        public static double worldSurface;
+        public static int screenWidth = 1024;
+        public static int screenHeight = 768;
+        public static int mouseX;
+        public static int mouseY;
+        public static Color tileColor = Color.White;
+        public static Color selColor = Color.White;
+        public static Color mouseColor = new Color(255, 50, 95);
+        public static Color cursorColor = new Color(255, 50, 95);
+        public static float cursorScale = 1f;
+        // Label colours by menuState: 1 the middle difficulty, 2 the hardest, 3 a newer version,
+        // 4 to 6 an error.
+        public static Color mcColor = new Color(125, 125, 255);
+        public static Color hcColor = new Color(200, 125, 255);
+        public static Color highVersionColor = new Color(255, 255, 0);
+        public static Color errorColor = new Color(255, 0, 0);
+        public static float logoRotation;
+        public static float logoRotationDirection = 1f;
+        public static float logoRotationSpeed = 1f;
+        public static float logoScale = 1f;
+        public static float logoScaleDirection = 1f;
+        public static float logoScaleSpeed = 1f;
+        public static int LogoA = 255;
+        public static int LogoB;
+        public static Texture2D logoTexture;
+        public static Texture2D logo2Texture;
+        public static Texture2D hueTexture;
+        public static Texture2D colorBarTexture;
+        public static Texture2D colorBlipTexture;
+        public static Texture2D colorSliderTexture;
+        public static Texture2D fadeTexture;
+        public static Texture2D[] cursorTextures = new Texture2D[1];
+        public static SpriteFont fontDeathText;
+        public static SpriteFont fontMouseText;
+        // Layout values the menu reads by these names: a row spacing, a row offset and a row scale.
+        public static int realInventory = 58;
+        public static int offLimitBorderTiles = 40;
+        public static float _expertKnockBack = 0.9f;
+        public static int qaStyle;
+        public static int invasionProgressMode = 2;
+        public static int bgScroll;
+        public static float caveParallax = 0.88f;
+        public static int grabColorSlider;
+        public static float hBar = -1f;
+        public static float sBar = -1f;
+        public static float lBar = 1f;
+        public static float[] menuItemScale = new float[maxMenuItems];
+        public static bool[] menuWide = new bool[maxMenuItems];
+        public static int selectedPlayer;
+        public static int selectedWorld;
+        public static int fadeCounter;
+        public static int maxCharSelectHair = 51;
+        public static int numDisplayModes;
+        public static int[] displayWidth = new int[0];
+        public static int[] displayHeight = new int[0];
+        public static int PendingResolutionWidth = 1024;
+        public static int PendingResolutionHeight = 768;
+        public static string statusText = "";
+        public static string libPath = "";
+        public static string worldName = "";
+        public static string worldPathName = "";
+        public static string newWorldName = "";
+        public static string cUp;
+        public static string cDown;
+        public static string cLeft;
+        public static string cRight;
+        public static string cJump;
+        public static string cThrowItem;
+        public static string cInv;
+        public static string cHeal;
+        public static string cMana;
+        public static string cBuff;
+        public static string cHook;
+        public static string cTorch;
+        public static string cSmart;
+        public static string cMount;
+        public static string cMapStyle;
+        public static string cMapFull;
+        public static string cMapZoomIn;
+        public static string cMapZoomOut;
+        public static string cMapAlphaUp;
+        public static string cMapAlphaDown;
+        public static float soundVolume = 1f;
+        public static float musicVolume = 0.75f;
+        public static float ambientVolume = 0.75f;
+        // The servers last joined, newest first.
+        public static string[] recentWorld = new string[7];
+        public static string[] recentIP = new string[7];
+        public static int[] recentPort = new int[7];
+        public static System.Diagnostics.Process tServer = new System.Diagnostics.Process();
+        public static KeyboardState keyState;
+        public static Player PendingPlayer = new Player();
+        public string getIP = "127.0.0.1";
+        public string getPort = "7777";
+        public static Terraria.Net.ServerMode MenuServerMode;
+        public static Terraria.IO.WorldFileData ActiveWorldFileData;
+        // Saved characters and worlds: read from SavePath by the characters and worlds issues.
+        public static List<Terraria.IO.PlayerFileData> PlayerList = new List<Terraria.IO.PlayerFileData>();
+        public static List<Terraria.IO.WorldFileData> WorldList = new List<Terraria.IO.WorldFileData>();
+        public static UserInterface MenuUI = new UserInterface();
+        public static UIState AchievementsMenu = new UIAchievementsMenu();
+        public UIState _characterSelectMenu = new UIState();
+        public UIState _worldSelectMenu = new UIState();
+        // The settings file, the players and the worlds live here.
+        public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Program");
+        // Text typed since the last GetInputText, with '\b' for each backspace.
+        private static StringBuilder typedText = new StringBuilder();
+        private static int fpsCount;
+        private static int fpsShown;
+        private static double fpsSecond;
+
+        private void LoadMenuContent()
+        {
+            base.Content.RootDirectory = "Content";
+            fontDeathText = base.Content.Load<SpriteFont>("Fonts/DeathText");
+            fontMouseText = base.Content.Load<SpriteFont>("Fonts/MouseText");
+            // No art exists: each texture is blank white, of the size the menu measures. The two
+            // logos share one size because the night logo is drawn with the day logo's rectangle.
+            logoTexture = BlankTexture(480, 140);
+            logo2Texture = BlankTexture(480, 140);
+            hueTexture = BlankTexture(178, 16);
+            colorBarTexture = BlankTexture(178, 16);
+            colorBlipTexture = BlankTexture(1, 8);
+            colorSliderTexture = BlankTexture(6, 22);
+            cursorTextures[0] = BlankTexture(14, 14);
+            fadeTexture = BlankTexture(1, 1);
+            List<DisplayMode> modes = new List<DisplayMode>(GraphicsAdapter.DefaultAdapter.SupportedDisplayModes);
+            numDisplayModes = modes.Count;
+            displayWidth = new int[numDisplayModes];
+            displayHeight = new int[numDisplayModes];
+            for (int i = 0; i < numDisplayModes; i++)
+            {
+                displayWidth[i] = modes[i].Width;
+                displayHeight[i] = modes[i].Height;
+            }
+            ResetKeyBindings();
+            LoadSettings();
+            base.Window.TextInput += OnTextInput;
+        }
+
+        private Texture2D BlankTexture(int width, int height)
+        {
+            Texture2D texture = new Texture2D(base.GraphicsDevice, width, height);
+            Color[] pixels = new Color[width * height];
+            Array.Fill(pixels, Color.White);
+            texture.SetData(pixels);
+            return texture;
+        }
+
+        private void OnTextInput(object sender, TextInputEventArgs e)
+        {
+            // Other control characters (Enter, Tab, Escape) are keys, not text.
+            if (e.Character == '\b' || !char.IsControl(e.Character))
+            {
+                typedText.Append(e.Character);
+            }
+        }
+
+        /// <summary>
+        /// Returns oldString with the text typed since the last call appended; each backspace
+        /// deletes one character.
+        /// </summary>
+        public static string GetInputText(string oldString)
+        {
+            StringBuilder text = new StringBuilder(oldString);
+            foreach (char c in typedText.ToString())
+            {
+                if (c != '\b')
+                {
+                    text.Append(c);
+                }
+                else if (text.Length > 0)
+                {
+                    text.Length--;
+                }
+            }
+            typedText.Clear();
+            return text.ToString();
+        }
+
+        public static void clrInput()
+        {
+            typedText.Clear();
+        }
+
+        private void UpdateMenuInput(GameTime gameTime)
+        {
+            // The release latches hold whether the button was up on the previous frame; DrawMenu
+            // sets them again at its end.
+            mouseLeftRelease = !mouseLeft;
+            mouseRightRelease = !mouseRight;
+            MouseState mouse = Mouse.GetState();
+            mouseX = mouse.X;
+            mouseY = mouse.Y;
+            mouseLeft = mouse.LeftButton == ButtonState.Pressed;
+            mouseRight = mouse.RightButton == ButtonState.Pressed;
+            KeyboardState oldKeys = keyState;
+            keyState = Keyboard.GetState();
+            inputTextEnter = keyState.IsKeyDown(Keys.Enter) && !oldKeys.IsKeyDown(Keys.Enter);
+            hasFocus = base.IsActive;
+            screenWidth = base.GraphicsDevice.PresentationParameters.BackBufferWidth;
+            screenHeight = base.GraphicsDevice.PresentationParameters.BackBufferHeight;
+            cursorColor = mouseColor;
+            if (gameMenu)
+            {
+                MenuUI.Update(gameTime);
+            }
+        }
+
+        private void DrawMenuFrame(GameTime gameTime)
+        {
+            if (gameMenu)
+            {
+                // The sky is a plain colour; DrawMenu draws on it and ends the batch itself.
+                base.GraphicsDevice.Clear(new Color(100, 150, 255));
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
+                DrawMenu(gameTime);
+            }
+        }
+
+        /// <summary>
+        /// Draws the frames drawn in the last whole second at the top left.
+        /// </summary>
+        public void DrawFPS()
+        {
+            fpsCount++;
+            double now = DateTime.Now.TimeOfDay.TotalSeconds;
+            if (now - fpsSecond >= 1.0 || now < fpsSecond)
+            {
+                fpsShown = fpsCount;
+                fpsCount = 0;
+                fpsSecond = now;
+            }
+            spriteBatch.DrawString(fontMouseText, fpsShown + " fps", new Vector2(4f, 4f), Color.White);
+        }
+
+        /// <summary>
+        /// Draws a dark outline around the cursor; returns where the cursor sprite goes relative
+        /// to the mouse.
+        /// </summary>
+        public Vector2 DrawThickCursor(bool smart = false)
+        {
+            Color outline = smart ? Color.Black : new Color(20, 20, 20);
+            for (int i = 0; i < 4; i++)
+            {
+                Vector2 offset = new Vector2((i == 0) ? -2 : ((i == 1) ? 2 : 0), (i == 2) ? -2 : ((i == 3) ? 2 : 0));
+                spriteBatch.Draw(cursorTextures[0], new Vector2((float)mouseX, (float)mouseY) + offset, null, outline, 0f, default(Vector2), cursorScale, SpriteEffects.None, 0f);
+            }
+            return Vector2.Zero;
+        }
+
+        public static Vector3 rgbToHsl(Color newColor)
+        {
+            float r = (float)newColor.R / 255f;
+            float g = (float)newColor.G / 255f;
+            float b = (float)newColor.B / 255f;
+            float max = Math.Max(r, Math.Max(g, b));
+            float min = Math.Min(r, Math.Min(g, b));
+            float light = (max + min) / 2f;
+            if (max == min)
+            {
+                return new Vector3(0f, 0f, light);
+            }
+            float d = max - min;
+            float sat = (light > 0.5f) ? (d / (2f - max - min)) : (d / (max + min));
+            float hue;
+            if (max == r)
+            {
+                hue = (g - b) / d + ((g < b) ? 6f : 0f);
+            }
+            else if (max == g)
+            {
+                hue = (b - r) / d + 2f;
+            }
+            else
+            {
+                hue = (r - g) / d + 4f;
+            }
+            return new Vector3(hue / 6f, sat, light);
+        }
+
+        public static Color randColor()
+        {
+            return new Color(rand.Next(256), rand.Next(256), rand.Next(256));
+        }
+
+        public static void StopSlimeRain(bool announce = true)
+        {
+            // The title screen has no chat to announce the end in.
+            slimeRain = false;
+        }
+
+        public static void ToggleFullScreen()
+        {
+            graphics.IsFullScreen = !graphics.IsFullScreen;
+            graphics.ApplyChanges();
+        }
+
+        public static void SetResolution(int width, int height)
+        {
+            graphics.PreferredBackBufferWidth = width;
+            graphics.PreferredBackBufferHeight = height;
+            graphics.ApplyChanges();
+            PendingResolutionWidth = width;
+            PendingResolutionHeight = height;
+        }
+
+        public static void ResetKeyBindings()
+        {
+            cUp = "W";
+            cDown = "S";
+            cLeft = "A";
+            cRight = "D";
+            cJump = "Space";
+            cThrowItem = "T";
+            cInv = "Escape";
+            cHeal = "H";
+            cMana = "J";
+            cBuff = "B";
+            cHook = "E";
+            cTorch = "LeftShift";
+            cSmart = "LeftControl";
+            cMount = "R";
+            // The same map keys the map-key screen's reset gives.
+            cMapStyle = "Tab";
+            cMapFull = "M";
+            cMapZoomIn = "Add";
+            cMapZoomOut = "Subtract";
+            cMapAlphaUp = "PageUp";
+            cMapAlphaDown = "PageDown";
+        }
+
+        public static void LoadPlayers()
+        {
+        }
+
+        public static void ErasePlayer(int i)
+        {
+        }
+
+        public static void EraseWorld(int i)
+        {
+        }
+
+        public void QuitGame()
+        {
+            SaveSettings();
+            Exit();
+        }
+
+        private static string SettingsPath
+        {
+            get
+            {
+                return Path.Combine(SavePath, "settings.txt");
+            }
+        }
+
+        // Every value the menu changes, by name. Language is left out: it is written only once chosen.
+        private static List<KeyValuePair<string, object>> Settings()
+        {
+            List<KeyValuePair<string, object>> s = new List<KeyValuePair<string, object>>();
+            s.Add(new KeyValuePair<string, object>("FullScreen", graphics.IsFullScreen));
+            s.Add(new KeyValuePair<string, object>("Width", graphics.PreferredBackBufferWidth));
+            s.Add(new KeyValuePair<string, object>("Height", graphics.PreferredBackBufferHeight));
+            s.Add(new KeyValuePair<string, object>("Parallax", caveParallax));
+            s.Add(new KeyValuePair<string, object>("FrameSkip", terrariasFixedTiming));
+            s.Add(new KeyValuePair<string, object>("LightingMode", Lighting.lightMode));
+            s.Add(new KeyValuePair<string, object>("LightingThreads", Lighting.LightingThreads));
+            s.Add(new KeyValuePair<string, object>("Quality", qaStyle));
+            s.Add(new KeyValuePair<string, object>("Background", owBack));
+            s.Add(new KeyValuePair<string, object>("Autosave", autoSave));
+            s.Add(new KeyValuePair<string, object>("Autopause", autoPause));
+            s.Add(new KeyValuePair<string, object>("ItemText", showItemText));
+            s.Add(new KeyValuePair<string, object>("Map", mapEnabled));
+            s.Add(new KeyValuePair<string, object>("SmartCursor", cSmartToggle));
+            s.Add(new KeyValuePair<string, object>("InvasionProgress", invasionProgressMode));
+            s.Add(new KeyValuePair<string, object>("PlacementPreview", placementPreview));
+            s.Add(new KeyValuePair<string, object>("ChildSafetyDisabled", ChildSafety.Disabled));
+            s.Add(new KeyValuePair<string, object>("HighlightNewItems", ItemSlot.Options.HighlightNewItems));
+            s.Add(new KeyValuePair<string, object>("CursorColor", mouseColor.PackedValue));
+            s.Add(new KeyValuePair<string, object>("SoundVolume", soundVolume));
+            s.Add(new KeyValuePair<string, object>("MusicVolume", musicVolume));
+            s.Add(new KeyValuePair<string, object>("AmbientVolume", ambientVolume));
+            string[] keys = { cUp, cDown, cLeft, cRight, cJump, cThrowItem, cInv, cHeal, cMana, cBuff, cHook, cTorch, cSmart, cMount, cMapStyle, cMapFull, cMapZoomIn, cMapZoomOut, cMapAlphaUp, cMapAlphaDown };
+            for (int i = 0; i < keys.Length; i++)
+            {
+                s.Add(new KeyValuePair<string, object>("Key" + i, keys[i]));
+            }
+            for (int i = 0; i < recentWorld.Length; i++)
+            {
+                s.Add(new KeyValuePair<string, object>("RecentWorld" + i, recentWorld[i]));
+                s.Add(new KeyValuePair<string, object>("RecentIP" + i, recentIP[i]));
+                s.Add(new KeyValuePair<string, object>("RecentPort" + i, recentPort[i]));
+            }
+            return s;
+        }
+
+        /// <summary>
+        /// Writes the settings to SavePath as lines of name=value.
+        /// </summary>
+        public static void SaveSettings()
+        {
+            StringBuilder file = new StringBuilder();
+            if (Lang.lang >= 1)
+            {
+                file.Append("Language=").Append(Lang.lang).Append('\n');
+            }
+            foreach (KeyValuePair<string, object> setting in Settings())
+            {
+                file.Append(setting.Key).Append('=').Append(Convert.ToString(setting.Value, CultureInfo.InvariantCulture)).Append('\n');
+            }
+            Directory.CreateDirectory(SavePath);
+            File.WriteAllText(SettingsPath, file.ToString());
+        }
+
+        /// <summary>
+        /// Reads back what SaveSettings wrote; a value not in the file keeps its default. With no
+        /// saved language the program starts on the first-start language screen.
+        /// </summary>
+        public static void LoadSettings()
+        {
+            Dictionary<string, string> file = new Dictionary<string, string>();
+            if (File.Exists(SettingsPath))
+            {
+                foreach (string line in File.ReadAllLines(SettingsPath))
+                {
+                    int split = line.IndexOf('=');
+                    if (split > 0)
+                    {
+                        file[line.Substring(0, split)] = line.Substring(split + 1);
+                    }
+                }
+            }
+            string language;
+            if (file.TryGetValue("Language", out language))
+            {
+                Lang.lang = int.Parse(language);
+                Lang.setLang(false);
+            }
+            else
+            {
+                menuMode = 1212;
+            }
+            Dictionary<string, object> s = new Dictionary<string, object>();
+            foreach (KeyValuePair<string, object> setting in Settings())
+            {
+                string text;
+                s[setting.Key] = (file.TryGetValue(setting.Key, out text) && setting.Value != null) ? Convert.ChangeType(text, setting.Value.GetType(), CultureInfo.InvariantCulture) : (text ?? setting.Value);
+            }
+            graphics.IsFullScreen = (bool)s["FullScreen"];
+            SetResolution((int)s["Width"], (int)s["Height"]);
+            caveParallax = (float)s["Parallax"];
+            terrariasFixedTiming = (bool)s["FrameSkip"];
+            Lighting.lightMode = (int)s["LightingMode"];
+            Lighting.LightingThreads = (int)s["LightingThreads"];
+            qaStyle = (int)s["Quality"];
+            owBack = (bool)s["Background"];
+            autoSave = (bool)s["Autosave"];
+            autoPause = (bool)s["Autopause"];
+            showItemText = (bool)s["ItemText"];
+            mapEnabled = (bool)s["Map"];
+            cSmartToggle = (bool)s["SmartCursor"];
+            invasionProgressMode = (int)s["InvasionProgress"];
+            placementPreview = (bool)s["PlacementPreview"];
+            ChildSafety.Disabled = (bool)s["ChildSafetyDisabled"];
+            ItemSlot.Options.HighlightNewItems = (bool)s["HighlightNewItems"];
+            mouseColor.PackedValue = (uint)s["CursorColor"];
+            soundVolume = (float)s["SoundVolume"];
+            musicVolume = (float)s["MusicVolume"];
+            ambientVolume = (float)s["AmbientVolume"];
+            string[] keys = new string[20];
+            for (int i = 0; i < keys.Length; i++)
+            {
+                keys[i] = (string)s["Key" + i];
+            }
+            cUp = keys[0];
+            cDown = keys[1];
+            cLeft = keys[2];
+            cRight = keys[3];
+            cJump = keys[4];
+            cThrowItem = keys[5];
+            cInv = keys[6];
+            cHeal = keys[7];
+            cMana = keys[8];
+            cBuff = keys[9];
+            cHook = keys[10];
+            cTorch = keys[11];
+            cSmart = keys[12];
+            cMount = keys[13];
+            cMapStyle = keys[14];
+            cMapFull = keys[15];
+            cMapZoomIn = keys[16];
+            cMapZoomOut = keys[17];
+            cMapAlphaUp = keys[18];
+            cMapAlphaDown = keys[19];
+            for (int i = 0; i < recentWorld.Length; i++)
+            {
+                recentWorld[i] = (string)s["RecentWorld" + i];
+                recentIP[i] = (string)s["RecentIP" + i];
+                recentPort[i] = (int)s["RecentPort" + i];
+            }
         }
 
         /// <summary>

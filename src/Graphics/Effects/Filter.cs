@@ -1,0 +1,18 @@
+namespace Terraria.Graphics.Effects
+{
+	// Stand-in for a screen filter: it only keeps whether it is on, and draws nothing.
+	public class Filter
+	{
+		private bool active;
+
+		public bool IsActive()
+		{
+			return this.active;
+		}
+
+		public void Deactivate(params object[] args)
+		{
+			this.active = false;
+		}
+	}
+}
