@@ -264,7 +264,7 @@ namespace Terraria
         public UIState _characterSelectMenu = new UIState();
         public UIState _worldSelectMenu = new UIState();
         // The settings file, the players and the worlds live here.
-        public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Program");
+        public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Program");
         // Text typed since the last GetInputText, with '\b' for each backspace.
         private static StringBuilder typedText = new StringBuilder();
         private static int fpsCount;
@@ -286,6 +286,8 @@ namespace Terraria
             colorSliderTexture = BlankTexture(6, 22);
             cursorTextures[0] = BlankTexture(14, 14);
             fadeTexture = BlankTexture(1, 1);
+            // Items start at the rest size the menu shrinks unfocused items to.
+            Array.Fill(menuItemScale, 0.8f);
             List<DisplayMode> modes = new List<DisplayMode>(GraphicsAdapter.DefaultAdapter.SupportedDisplayModes);
             numDisplayModes = modes.Count;
             displayWidth = new int[numDisplayModes];
