@@ -664,6 +664,8 @@ namespace Terraria
                 recentIP[i] = (string)s["RecentIP" + i];
                 recentPort[i] = (int)s["RecentPort" + i];
             }
+        }
+
         // The player sprite: players, particle pools, the layer queue and the art DrawPlayer reads.
         // Slot 255 is "nobody"; each slot knows its own index.
         public static Player[] player = NewPlayers();
