@@ -18,6 +18,8 @@ namespace Terraria.UI
 			if (this.BackArea().Contains(Main.mouseX, Main.mouseY) && Main.mouseLeft && Main.mouseLeftRelease && Main.hasFocus)
 			{
 				Main.PlaySound(11, -1, -1, 1, 1f, 0f);
+				// The press is used up here, so the main menu's item under the mouse does not take it too.
+				Main.mouseLeftRelease = false;
 				Main.MenuUI.SetState(null);
 				Main.menuMode = 0;
 			}
