@@ -1,6 +1,6 @@
+// Stand-in for a sky effect: it only keeps whether it is on, and draws nothing.
 namespace Terraria.Graphics.Effects
 {
-	// Stand-in for a sky effect: it only keeps whether it is on, and draws nothing.
 	public class CustomSky
 	{
 		private bool active;

@@ -1,6 +1,6 @@
+// Stand-in for a screen filter: it only keeps whether it is on, and draws nothing.
 namespace Terraria.Graphics.Effects
 {
-	// Stand-in for a screen filter: it only keeps whether it is on, and draws nothing.
 	public class Filter
 	{
 		private bool active;

@@ -1,8 +1,8 @@
+// Stand-in for the screen-filter registry: named filters the menu switches off; they draw nothing.
 using System.Collections.Generic;
 
 namespace Terraria.Graphics.Effects
 {
-	// Stand-in for the screen-filter registry: named filters that switch on and off.
 	public class FilterManager
 	{
 		private Dictionary<string, Filter> filters = new Dictionary<string, Filter>();

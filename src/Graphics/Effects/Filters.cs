@@ -1,3 +1,4 @@
+// Stand-in for the screen filters: the registry of every filter the menu names.
 namespace Terraria.Graphics.Effects
 {
 	public static class Filters

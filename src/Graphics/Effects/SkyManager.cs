@@ -1,8 +1,8 @@
+// Stand-in for the sky registry: named skies the menu switches off; they draw nothing.
 using System.Collections.Generic;
 
 namespace Terraria.Graphics.Effects
 {
-	// Stand-in for the sky registry: named skies that switch on and off and draw nothing.
 	public class SkyManager
 	{
 		// Every sky the title screen switches off.
