@@ -87,8 +87,8 @@ namespace Terraria
         protected override void LoadContent()
         {
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
-            LoadMenuContent();
             LoadPlayerArt();
+            LoadMenuContent();
         }
 
         protected override void Update(GameTime gameTime)
@@ -668,117 +668,6 @@ namespace Terraria
             }
         }
 
-        // The player sprite: players, particle pools, the layer queue and the art DrawPlayer reads.
-        // Slot 255 is "nobody"; each slot knows its own index.
-        public static Player[] player = NewPlayers();
-        // The slot of the player this client plays.
-        public static int myPlayer;
-        public static Dust[] dust = NewDusts();
-        public static Gore[] gore = NewGores();
-        public static Projectile[] projectile = NewProjectiles();
-        // The layers of the player being drawn, and the particles it spawned (they turn with it).
-        public static System.Collections.Generic.List<Terraria.DataStructures.DrawData> playerDrawData = new System.Collections.Generic.List<Terraria.DataStructures.DrawData>();
-        public static System.Collections.Generic.List<int> playerDrawDust = new System.Collections.Generic.List<int>();
-        public static System.Collections.Generic.List<int> playerDrawGore = new System.Collections.Generic.List<int>();
-        // The world pixel at the screen's top-left.
-        public static Vector2 screenPosition;
-        public static bool gamePaused;
-        // The brightness of pulsing text and glows.
-        public static byte mouseTextColor = 255;
-        // A rainbow colour's channels.
-        public static int DiscoR = 255;
-        public static int DiscoG;
-        public static int DiscoB;
-        // Per body frame: where the off hand holds a balloon, from the hitbox's top-left.
-        public static Vector2[] OffsetsPlayerOffhand = new Vector2[20];
-        // DrawPlayer uses these as plain numbers: the hair skin-id base (8 x 15 player-sheet ids come first), a
-        // hair style that keeps its back hair, the wing with hover flames, the flames' first alpha and a glow mask.
-        public static int maxArmorHead = 120;
-        public static int maxMusicStands = 91;
-        public static int maxCloudTypes = 22;
-        public static int sectionHeight = 250;
-        public static int numArmorBody = 182;
-        // The plain sprite shader; applying its pass undoes any dye.
-        public static Microsoft.Xna.Framework.Graphics.Effect pixelShader;
-        // [skin variant 0 to 7, body part 0 to 14].
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[,] playerTextures = new Microsoft.Xna.Framework.Graphics.Texture2D[8, 15];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] playerHairTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[134];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] playerHairAltTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[134];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorHeadTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[193];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorBodyTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] femaleBodyTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorArmTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorLegTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[157];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accHandsOnTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[20];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accHandsOffTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[12];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accBackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[10];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accFrontTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[5];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accShoesTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accWaistTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[12];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accShieldTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[6];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accNeckTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accFaceTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accBalloonTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[5];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] wingsTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[47];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] BackPackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[8];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] FlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemFlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] gemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[7];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] extraTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[68];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] glowMaskTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[214];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D flyingCarpetTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D jackHatTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D pulleyTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D frozenTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D iceBarrierTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D beetleTexture;
-        // Blank white placeholders, one per size: no art exists.
-        private static System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D> placeholders = new System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D>();
-
-
-        private static Player[] NewPlayers()
-        {
-            Player[] players = new Player[256];
-            for (int i = 0; i < players.Length; i++)
-            {
-                players[i] = new Player();
-                players[i].whoAmI = i;
-            }
-            return players;
-        }
-
-        private static Dust[] NewDusts()
-        {
-            Dust[] dusts = new Dust[6000];
-            for (int i = 0; i < dusts.Length; i++)
-            {
-                dusts[i] = new Dust();
-            }
-            return dusts;
-        }
-
-        private static Gore[] NewGores()
-        {
-            Gore[] gores = new Gore[500];
-            for (int i = 0; i < gores.Length; i++)
-            {
-                gores[i] = new Gore();
-            }
-            return gores;
-        }
-
-        private static Projectile[] NewProjectiles()
-        {
-            Projectile[] projectiles = new Projectile[1000];
-            for (int i = 0; i < projectiles.Length; i++)
-            {
-                projectiles[i] = new Projectile();
-                projectiles[i].whoAmI = i;
-            }
-            return projectiles;
-        }
-
         // Projectiles and the world's tick.
         public static int maxTilesX = 4200;
         public static int maxTilesY = 1200;
@@ -905,7 +794,6 @@ namespace Terraria
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] BackPackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[8];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] FlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
-        // Filled by LoadItemFlames; null for items without a flame.
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemFlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] gemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[7];
         public static Microsoft.Xna.Framework.Graphics.Texture2D[] extraTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[68];
@@ -916,6 +804,9 @@ namespace Terraria
         public static Microsoft.Xna.Framework.Graphics.Texture2D frozenTexture;
         public static Microsoft.Xna.Framework.Graphics.Texture2D iceBarrierTexture;
         public static Microsoft.Xna.Framework.Graphics.Texture2D beetleTexture;
+        // Blank white placeholders, one per size: no art exists.
+        private static System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D> placeholders = new System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D>();
+
 
         private static Player[] NewPlayers()
         {
@@ -926,6 +817,37 @@ namespace Terraria
                 players[i].whoAmI = i;
             }
             return players;
+        }
+
+        private static Dust[] NewDusts()
+        {
+            Dust[] dusts = new Dust[6000];
+            for (int i = 0; i < dusts.Length; i++)
+            {
+                dusts[i] = new Dust();
+            }
+            return dusts;
+        }
+
+        private static Gore[] NewGores()
+        {
+            Gore[] gores = new Gore[500];
+            for (int i = 0; i < gores.Length; i++)
+            {
+                gores[i] = new Gore();
+            }
+            return gores;
+        }
+
+        private static Projectile[] NewProjectiles()
+        {
+            Projectile[] projectiles = new Projectile[1000];
+            for (int i = 0; i < projectiles.Length; i++)
+            {
+                projectiles[i] = new Projectile();
+                projectiles[i].whoAmI = i;
+            }
+            return projectiles;
         }
 
         // Fills the art DrawPlayer reads with placeholders made for this GraphicsDevice: sheets are 40 x 56 frames
