@@ -1,4 +1,4 @@
-namespace Terraria
+namespace Terraria.Net
 {
 	/// <summary>
 	/// A client slot of the server, as its console lists it.

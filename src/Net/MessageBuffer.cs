@@ -1,4 +1,4 @@
-namespace Terraria
+namespace Terraria.Net
 {
 	/// <summary>
 	/// A client's incoming messages; the server console shows how many it counted for spam.
