@@ -158,7 +158,7 @@ namespace Terraria
         public static int shroomTiles;
         public static int bloodTiles;
         public static int jungleTiles;
-        public static int numChatLines = 500;
+        public static int numChatLines = 10;
         public static Terraria.UI.Chat.ChatLine[] chatLine = new Terraria.UI.Chat.ChatLine[numChatLines];
         public static int background;
         public static Vector2 screenLastPosition;
@@ -406,11 +406,11 @@ namespace Terraria
         /// </summary>
         public Vector2 DrawThickCursor(bool smart = false)
         {
-            Color outline = smart ? Color.Black : new Color(20, 20, 20);
+            // The menu has no smart cursor, so both kinds get the same outline.
             for (int i = 0; i < 4; i++)
             {
                 Vector2 offset = new Vector2((i == 0) ? -2 : ((i == 1) ? 2 : 0), (i == 2) ? -2 : ((i == 3) ? 2 : 0));
-                spriteBatch.Draw(cursorTextures[0], new Vector2((float)mouseX, (float)mouseY) + offset, null, outline, 0f, default(Vector2), cursorScale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(cursorTextures[0], new Vector2((float)mouseX, (float)mouseY) + offset, null, new Color(20, 20, 20), 0f, default(Vector2), cursorScale, SpriteEffects.None, 0f);
             }
             return Vector2.Zero;
         }
