@@ -924,7 +924,7 @@ namespace Terraria
 														}
 														else
 														{
-															bool flag79 = menuMode == 6;
+															bool flag79 = menuMode == 16;
 															if (flag79)
 															{
 																num4 = 1;
@@ -3279,7 +3279,7 @@ namespace Terraria
 																																															}
 																																															else
 																																															{
-																																																bool flag321 = menuMode == 25;
+																																																bool flag321 = menuMode == 29;
 																																																if (flag321)
 																																																{
 																																																	num = 200;

@@ -78,6 +78,7 @@ namespace Terraria
         protected override void LoadContent()
         {
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
+            LoadWorlds();
         }
 
         protected override void Update(GameTime gameTime)
@@ -92,7 +93,96 @@ namespace Terraria
         protected override void Draw(GameTime gameTime)
         {
             base.GraphicsDevice.Clear(Color.Black);
+            DrawWorld();
             base.Draw(gameTime);
+        }
+
+        // The worlds: the saved list, the grid's size and spawn point, and drawing a world.
+        public static System.Collections.Generic.List<Terraria.IO.WorldFileData> WorldList = new System.Collections.Generic.List<Terraria.IO.WorldFileData>();
+        public static Terraria.IO.WorldFileData ActiveWorldFileData;
+        public Terraria.UI.UIState _worldSelectMenu = new Terraria.UI.UIWorldSelect();
+        public static int maxTilesX = 4200;
+        public static int maxTilesY = 1200;
+        // The surface line in tiles: the ground starts below it.
+        public static double worldSurface;
+        // The tile a player enters the world on: its top edge is where the feet stand.
+        public static int spawnTileX;
+        public static int spawnTileY;
+        public static Color groundColor = new Color(151, 107, 75);
+
+        // Local worlds, then cloud worlds, each folder in name order.
+        public static void LoadWorlds()
+        {
+            WorldList.Clear();
+            foreach (bool cloud in new bool[] { false, true })
+            {
+                string folder = Terraria.IO.WorldFile.GetWorldFolder(cloud);
+                if (System.IO.Directory.Exists(folder))
+                {
+                    string[] files = System.IO.Directory.GetFiles(folder, "*.wld");
+                    System.Array.Sort(files, System.StringComparer.OrdinalIgnoreCase);
+                    foreach (string file in files)
+                    {
+                        WorldList.Add(Terraria.IO.WorldFile.GetAllMetadata(file, cloud));
+                    }
+                }
+            }
+        }
+
+        // The backup goes with the world.
+        public static void EraseWorld(int i)
+        {
+            System.IO.File.Delete(WorldList[i].Path);
+            System.IO.File.Delete(WorldList[i].Path + ".bak");
+            LoadWorlds();
+        }
+
+        // In a world: the tiles on screen around the player, each active player, then the projectiles.
+        private void DrawWorld()
+        {
+            if (gameMenu)
+            {
+                return;
+            }
+            Player me = player[myPlayer];
+            screenPosition = new Vector2((float)(int)(me.Center.X - (float)(screenWidth / 2)), (float)(int)(me.Center.Y - (float)(screenHeight / 2)));
+            base.GraphicsDevice.Clear(new Color(100, 150, 255));
+            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Deferred, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            int left = System.Math.Max(0, (int)(screenPosition.X / 16f));
+            int right = System.Math.Min(maxTilesX, (int)((screenPosition.X + (float)screenWidth) / 16f) + 2);
+            int top = System.Math.Max(0, (int)(screenPosition.Y / 16f));
+            int bottom = System.Math.Min(maxTilesY, (int)((screenPosition.Y + (float)screenHeight) / 16f) + 2);
+            for (int x = left; x < right; x++)
+            {
+                for (int y = top; y < bottom; y++)
+                {
+                    if (tile[x, y] != null && tile[x, y].active)
+                    {
+                        spriteBatch.Draw(fadeTexture, new Rectangle(x * 16 - (int)screenPosition.X, y * 16 - (int)screenPosition.Y, 16, 16), groundColor);
+                    }
+                }
+            }
+            spriteBatch.End();
+            // Players are drawn in an Immediate batch, as the menu's preview is.
+            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            for (int i = 0; i < player.Length; i++)
+            {
+                if (player[i].active)
+                {
+                    player[i].PlayerFrame();
+                    DrawPlayer(player[i], player[i].position, 0f, Vector2.Zero, 0f);
+                }
+            }
+            spriteBatch.End();
+            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Deferred, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            for (int i = 0; i < projectile.Length; i++)
+            {
+                if (projectile[i].active)
+                {
+                    DrawProj(i);
+                }
+            }
+            spriteBatch.End();
         }
 
         /// <summary>

@@ -1,0 +1,22 @@
+using System.IO;
+
+namespace Terraria.Utilities
+{
+	/// <summary>
+	/// File operations for save files kept locally or in the cloud.
+	/// </summary>
+	public static class FileUtilities
+	{
+		// Cloud saves are plain files under Main.SavePath until the social platform's storage exists,
+		// so both kinds of path take the same route.
+		public static bool Exists(string path, bool cloud)
+		{
+			return File.Exists(path);
+		}
+
+		public static void Move(string source, string destination, bool cloud, bool overwrite = true)
+		{
+			File.Move(source, destination, overwrite);
+		}
+	}
+}
