@@ -96,6 +96,7 @@ namespace Terraria
             UpdateMenuInput(gameTime);
             if (!gameMenu)
             {
+                UpdateProjectiles();
                 CritterCages();
             }
             base.Update(gameTime);
@@ -113,8 +114,6 @@ namespace Terraria
         public static System.Collections.Generic.List<Terraria.IO.WorldFileData> WorldList = new System.Collections.Generic.List<Terraria.IO.WorldFileData>();
         public static Terraria.IO.WorldFileData ActiveWorldFileData;
         public Terraria.UI.UIState _worldSelectMenu = new Terraria.UI.UIWorldSelect();
-        public static int maxTilesX = 4200;
-        public static int maxTilesY = 1200;
         // The surface line in tiles: the ground starts below it.
         public static double worldSurface;
         // The tile a player enters the world on: its top edge is where the feet stand.
@@ -350,7 +349,7 @@ namespace Terraria
         public static UIState AchievementsMenu = new UIAchievementsMenu();
         public UIState _characterSelectMenu = new UIState();
         // The settings file, the players and the worlds live here.
-        public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Program");
+        public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Program");
         // Text typed since the last GetInputText, with '\b' for each backspace.
         private static StringBuilder typedText = new StringBuilder();
         private static int fpsCount;
@@ -372,6 +371,8 @@ namespace Terraria
             colorSliderTexture = BlankTexture(6, 22);
             cursorTextures[0] = BlankTexture(14, 14);
             fadeTexture = BlankTexture(1, 1);
+            // Items start at the rest size the menu shrinks unfocused items to.
+            Array.Fill(menuItemScale, 0.8f);
             List<DisplayMode> modes = new List<DisplayMode>(GraphicsAdapter.DefaultAdapter.SupportedDisplayModes);
             numDisplayModes = modes.Count;
             displayWidth = new int[numDisplayModes];
@@ -743,6 +744,186 @@ namespace Terraria
                 recentWorld[i] = (string)s["RecentWorld" + i];
                 recentIP[i] = (string)s["RecentIP" + i];
                 recentPort[i] = (int)s["RecentPort" + i];
+            }
+        }
+
+        // The player sprite: players, particle pools, the layer queue and the art DrawPlayer reads.
+        // Slot 255 is "nobody"; each slot knows its own index.
+        public static Player[] player = NewPlayers();
+        // The slot of the player this client plays.
+        public static int myPlayer;
+        public static Dust[] dust = NewDusts();
+        public static Gore[] gore = NewGores();
+        public static Projectile[] projectile = NewProjectiles();
+        // The layers of the player being drawn, and the particles it spawned (they turn with it).
+        public static System.Collections.Generic.List<Terraria.DataStructures.DrawData> playerDrawData = new System.Collections.Generic.List<Terraria.DataStructures.DrawData>();
+        public static System.Collections.Generic.List<int> playerDrawDust = new System.Collections.Generic.List<int>();
+        public static System.Collections.Generic.List<int> playerDrawGore = new System.Collections.Generic.List<int>();
+        // The world pixel at the screen's top-left.
+        public static Vector2 screenPosition;
+        public static bool gamePaused;
+        // The brightness of pulsing text and glows.
+        public static byte mouseTextColor = 255;
+        // A rainbow colour's channels.
+        public static int DiscoR = 255;
+        public static int DiscoG;
+        public static int DiscoB;
+        // Per body frame: where the off hand holds a balloon, from the hitbox's top-left.
+        public static Vector2[] OffsetsPlayerOffhand = new Vector2[20];
+        // DrawPlayer uses these as plain numbers: the hair skin-id base (8 x 15 player-sheet ids come first), a
+        // hair style that keeps its back hair, the wing with hover flames, the flames' first alpha and a glow mask.
+        public static int maxArmorHead = 120;
+        public static int maxMusicStands = 91;
+        public static int maxCloudTypes = 22;
+        public static int sectionHeight = 250;
+        public static int numArmorBody = 182;
+        // The plain sprite shader; applying its pass undoes any dye.
+        public static Microsoft.Xna.Framework.Graphics.Effect pixelShader;
+        // [skin variant 0 to 7, body part 0 to 14].
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[,] playerTextures = new Microsoft.Xna.Framework.Graphics.Texture2D[8, 15];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] playerHairTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[134];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] playerHairAltTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[134];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorHeadTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[193];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorBodyTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] femaleBodyTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorArmTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorLegTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[157];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accHandsOnTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[20];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accHandsOffTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[12];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accBackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[10];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accFrontTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[5];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accShoesTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accWaistTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[12];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accShieldTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[6];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accNeckTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accFaceTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accBalloonTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[5];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] wingsTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[47];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] BackPackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[8];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] FlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
+        // Filled by LoadItemFlames; null for items without a flame.
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemFlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] gemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[7];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] extraTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[68];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D[] glowMaskTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[214];
+        public static Microsoft.Xna.Framework.Graphics.Texture2D flyingCarpetTexture;
+        public static Microsoft.Xna.Framework.Graphics.Texture2D jackHatTexture;
+        public static Microsoft.Xna.Framework.Graphics.Texture2D pulleyTexture;
+        public static Microsoft.Xna.Framework.Graphics.Texture2D frozenTexture;
+        public static Microsoft.Xna.Framework.Graphics.Texture2D iceBarrierTexture;
+        public static Microsoft.Xna.Framework.Graphics.Texture2D beetleTexture;
+
+        private static Player[] NewPlayers()
+        {
+            Player[] players = new Player[256];
+            for (int i = 0; i < players.Length; i++)
+            {
+                players[i] = new Player();
+                players[i].whoAmI = i;
+            }
+            return players;
+        }
+
+        private static Dust[] NewDusts()
+        {
+            Dust[] dusts = new Dust[6000];
+            for (int i = 0; i < dusts.Length; i++)
+            {
+                dusts[i] = new Dust();
+            }
+            return dusts;
+        }
+
+        private static Gore[] NewGores()
+        {
+            Gore[] gores = new Gore[500];
+            for (int i = 0; i < gores.Length; i++)
+            {
+                gores[i] = new Gore();
+            }
+            return gores;
+        }
+
+        private static Projectile[] NewProjectiles()
+        {
+            Projectile[] projectiles = new Projectile[1000];
+            for (int i = 0; i < projectiles.Length; i++)
+            {
+                projectiles[i] = new Projectile();
+                projectiles[i].whoAmI = i;
+            }
+            return projectiles;
+        }
+
+        // Projectiles and the world's tick.
+        public static int maxTilesX = 4200;
+        public static int maxTilesY = 1200;
+        // The world grid, one cell per 16 x 16 px; a null cell is empty air.
+        public static Tile[,] tile = new Tile[maxTilesX, maxTilesY];
+        // The world's bounds in px: a projectile touching them vanishes.
+        public static float leftWorld = 0f;
+        public static float rightWorld = (float)(maxTilesX * 16);
+        public static float topWorld = 0f;
+        public static float bottomWorld = (float)(maxTilesY * 16);
+        public static NPC[] npc = System.Array.ConvertAll(new NPC[200], slot => new NPC());
+        // Per projectile type: the kind is a pet. Update reads it for every type below 9000.
+        public static bool[] projPet = new bool[9000];
+        // 0 single player, 1 client, 2 server.
+        public static int netMode;
+        // The chat, oldest line first.
+        public static System.Collections.Generic.List<(string text, Color color)> chatLines = new System.Collections.Generic.List<(string text, Color color)>();
+
+        // Nothing here hides the chat, so force changes nothing.
+        public static void NewText(string newText, byte R = 255, byte G = 255, byte B = 255, bool force = false)
+        {
+            chatLines.Add((newText, new Color(R, G, B)));
+        }
+
+        // Hue, saturation and luminosity from 0 to 1.
+        public static Color hslToRgb(float Hue, float Saturation, float Luminosity)
+        {
+            float q = Luminosity < 0.5f ? Luminosity * (1f + Saturation) : Luminosity + Saturation - Luminosity * Saturation;
+            float p = 2f * Luminosity - q;
+            return new Color(hueToRgb(p, q, Hue + 1f / 3f), hueToRgb(p, q, Hue), hueToRgb(p, q, Hue - 1f / 3f));
+        }
+
+        // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
+        private static float hueToRgb(float p, float q, float t)
+        {
+            t -= (float)System.Math.Floor(t);
+            if (t < 1f / 6f)
+            {
+                return p + (q - p) * 6f * t;
+            }
+            if (t < 0.5f)
+            {
+                return q;
+            }
+            if (t < 2f / 3f)
+            {
+                return p + (q - p) * (2f / 3f - t) * 6f;
+            }
+            return p;
+        }
+
+        // No sound art exists yet, so there is nothing to play.
+        public static void PlaySound(int type, int x = -1, int y = -1, int Style = 1, float volumeScale = 1f, float pitchOffset = 0f)
+        {
+        }
+
+        // One tick of the world's projectiles, slot by slot (Update skips a free slot). Update only
+        // adds to the owners' minion counts, so they start again from 0 each tick.
+        public static void UpdateProjectiles()
+        {
+            for (int i = 0; i < player.Length; i++)
+            {
+                player[i].numMinions = 0;
+                player[i].slotsMinions = 0f;
+            }
+            for (int i = 0; i < projectile.Length; i++)
+            {
+                projectile[i].Update(i);
             }
         }
 
