@@ -196,6 +196,13 @@ namespace Terraria
             spriteBatch.End();
         }
 
+        // No projectile art exists: a projectile is its box in blank white.
+        public void DrawProj(int i)
+        {
+            Projectile proj = projectile[i];
+            spriteBatch.Draw(fadeTexture, new Rectangle((int)(proj.position.X - screenPosition.X), (int)(proj.position.Y - screenPosition.Y), proj.width, proj.height), Color.White);
+        }
+
         // The title menu: its state, input, art, settings and the frame DrawMenu draws in.
         public static bool IsEngineLoaded;
         public static event Action OnEngineLoad;

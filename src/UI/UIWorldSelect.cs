@@ -124,22 +124,22 @@ namespace Terraria.UI
 			Main.menuMode = menuMode;
 		}
 
-		private int RowY(int row)
+		public int RowY(int row)
 		{
 			return FirstRowY + row * RowHeight;
 		}
 
-		private int NewY()
+		public int NewY()
 		{
 			return this.RowY(Rows) + 50;
 		}
 
-		private int PlayX()
+		public int PlayX()
 		{
 			return Main.screenWidth / 2 + 150;
 		}
 
-		private int DeleteX()
+		public int DeleteX()
 		{
 			return Main.screenWidth / 2 + 250;
 		}
