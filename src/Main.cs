@@ -169,6 +169,7 @@ namespace Terraria
             {
                 for (int y = top; y < bottom; y++)
                 {
+                    // No tile art exists: a block is the blank white texture in the ground's colour.
                     if (tile[x, y] != null && tile[x, y].active)
                     {
                         spriteBatch.Draw(fadeTexture, new Rectangle(x * 16 - (int)screenPosition.X, y * 16 - (int)screenPosition.Y, 16, 16), groundColor);
@@ -196,13 +197,6 @@ namespace Terraria
                 }
             }
             spriteBatch.End();
-        }
-
-        // No projectile art exists: a projectile is its box in blank white.
-        public void DrawProj(int i)
-        {
-            Projectile proj = projectile[i];
-            spriteBatch.Draw(fadeTexture, new Rectangle((int)(proj.position.X - screenPosition.X), (int)(proj.position.Y - screenPosition.Y), proj.width, proj.height), Color.White);
         }
 
         // The title menu: its state, input, art, settings and the frame DrawMenu draws in.
