@@ -88,6 +88,7 @@ namespace Terraria
         {
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
             LoadMenuContent();
+            LoadPlayers();
         }
 
         protected override void Update(GameTime gameTime)
@@ -171,10 +172,7 @@ namespace Terraria
         public static Color mouseColor = new Color(255, 50, 95);
         public static Color cursorColor = new Color(255, 50, 95);
         public static float cursorScale = 1f;
-        // Label colours by menuState: 1 the middle difficulty, 2 the hardest, 3 a newer version,
-        // 4 to 6 an error.
-        public static Color mcColor = new Color(125, 125, 255);
-        public static Color hcColor = new Color(200, 125, 255);
+        // Label colours by menuState: 3 a newer version, 4 to 6 an error.
         public static Color highVersionColor = new Color(255, 255, 0);
         public static Color errorColor = new Color(255, 0, 0);
         public static float logoRotation;
@@ -209,10 +207,8 @@ namespace Terraria
         public static float lBar = 1f;
         public static float[] menuItemScale = new float[maxMenuItems];
         public static bool[] menuWide = new bool[maxMenuItems];
-        public static int selectedPlayer;
         public static int selectedWorld;
         public static int fadeCounter;
-        public static int maxCharSelectHair = 51;
         public static int numDisplayModes;
         public static int[] displayWidth = new int[0];
         public static int[] displayHeight = new int[0];
@@ -252,17 +248,14 @@ namespace Terraria
         public static int[] recentPort = new int[7];
         public static System.Diagnostics.Process tServer = new System.Diagnostics.Process();
         public static KeyboardState keyState;
-        public static Player PendingPlayer = new Player();
         public string getIP = "127.0.0.1";
         public string getPort = "7777";
         public static Terraria.Net.ServerMode MenuServerMode;
         public static Terraria.IO.WorldFileData ActiveWorldFileData;
-        // Saved characters and worlds: read from SavePath by the characters and worlds issues.
-        public static List<Terraria.IO.PlayerFileData> PlayerList = new List<Terraria.IO.PlayerFileData>();
+        // Saved worlds: read from SavePath by the worlds issue.
         public static List<Terraria.IO.WorldFileData> WorldList = new List<Terraria.IO.WorldFileData>();
         public static UserInterface MenuUI = new UserInterface();
         public static UIState AchievementsMenu = new UIAchievementsMenu();
-        public UIState _characterSelectMenu = new UIState();
         public UIState _worldSelectMenu = new UIState();
         // The settings file, the players and the worlds live here.
         public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Program");
@@ -414,41 +407,6 @@ namespace Terraria
             return Vector2.Zero;
         }
 
-        public static Vector3 rgbToHsl(Color newColor)
-        {
-            float r = (float)newColor.R / 255f;
-            float g = (float)newColor.G / 255f;
-            float b = (float)newColor.B / 255f;
-            float max = Math.Max(r, Math.Max(g, b));
-            float min = Math.Min(r, Math.Min(g, b));
-            float light = (max + min) / 2f;
-            if (max == min)
-            {
-                return new Vector3(0f, 0f, light);
-            }
-            float d = max - min;
-            float sat = (light > 0.5f) ? (d / (2f - max - min)) : (d / (max + min));
-            float hue;
-            if (max == r)
-            {
-                hue = (g - b) / d + ((g < b) ? 6f : 0f);
-            }
-            else if (max == g)
-            {
-                hue = (b - r) / d + 2f;
-            }
-            else
-            {
-                hue = (r - g) / d + 4f;
-            }
-            return new Vector3(hue / 6f, sat, light);
-        }
-
-        public static Color randColor()
-        {
-            return new Color(rand.Next(256), rand.Next(256), rand.Next(256));
-        }
-
         public static void StopSlimeRain(bool announce = true)
         {
             // The title screen has no chat to announce the end in.
@@ -493,14 +451,6 @@ namespace Terraria
             cMapZoomOut = "Subtract";
             cMapAlphaUp = "PageUp";
             cMapAlphaDown = "PageDown";
-        }
-
-        public static void LoadPlayers()
-        {
-        }
-
-        public static void ErasePlayer(int i)
-        {
         }
 
         public static void EraseWorld(int i)
@@ -845,6 +795,97 @@ namespace Terraria
             {
                 projectile[i].Update(i);
             }
+        }
+
+        // Characters: the saved list, the character being made and the appearance helpers.
+        public static System.Collections.Generic.List<Terraria.IO.PlayerFileData> PlayerList = new System.Collections.Generic.List<Terraria.IO.PlayerFileData>();
+        public static Player PendingPlayer = new Player();
+        public Terraria.UI.UIState _characterSelectMenu = new Terraria.UI.CharacterSelectMenu();
+        public static int selectedPlayer;
+        // Every hair style the hair art holds can be chosen.
+        public static int maxCharSelectHair = 134;
+        // Label colours of the mediumcore (1) and hardcore (2) difficulties.
+        public static Color mcColor = new Color(125, 150, 255);
+        public static Color hcColor = new Color(255, 100, 100);
+
+        public static Color randColor()
+        {
+            return new Color(rand.Next(256), rand.Next(256), rand.Next(256));
+        }
+
+        // Hue, saturation and lightness, each 0..1, in X, Y and Z.
+        public static Vector3 rgbToHsl(Color newColor)
+        {
+            float r = newColor.R / 255f;
+            float g = newColor.G / 255f;
+            float b = newColor.B / 255f;
+            float max = System.Math.Max(r, System.Math.Max(g, b));
+            float min = System.Math.Min(r, System.Math.Min(g, b));
+            float light = (max + min) / 2f;
+            if (max == min)
+            {
+                return new Vector3(0f, 0f, light);
+            }
+            float delta = max - min;
+            float sat = light > 0.5f ? delta / (2f - max - min) : delta / (max + min);
+            float hue;
+            if (max == r)
+            {
+                hue = (g - b) / delta + (g < b ? 6f : 0f);
+            }
+            else if (max == g)
+            {
+                hue = (b - r) / delta + 2f;
+            }
+            else
+            {
+                hue = (r - g) / delta + 4f;
+            }
+            return new Vector3(hue / 6f, sat, light);
+        }
+
+        public static void LoadPlayers()
+        {
+            PlayerList.Clear();
+            string folder = System.IO.Path.Combine(SavePath, "Players");
+            if (!System.IO.Directory.Exists(folder))
+            {
+                return;
+            }
+            string[] files = System.IO.Directory.GetFiles(folder, "*.plr");
+            System.Array.Sort(files);
+            foreach (string file in files)
+            {
+                PlayerList.Add(Terraria.IO.PlayerFileData.Load(file));
+            }
+        }
+
+        public static void ErasePlayer(int i)
+        {
+            System.IO.File.Delete(PlayerList[i].Path);
+            LoadPlayers();
+        }
+
+        // Draws a text item in the title menu's outlined style, hit-tested as its items are, and
+        // says whether it was clicked this frame. A negative id makes a label that takes no focus.
+        public static bool MenuTextItem(string text, float x, float y, float scale, Color color, int id, ref int hovered)
+        {
+            bool hover = id >= 0 && hasFocus && mouseX > x - text.Length * 10 * scale && mouseX < x + text.Length * 10 * scale && mouseY > y && mouseY < y + 50f * scale;
+            if (hover)
+            {
+                hovered = id;
+            }
+            int alpha = hover || id < 0 ? 255 : 153;
+            Color fill = hover ? new Color(255, 215, 0, 255) : new Color(System.Math.Max(0, (color.R + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.G + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.B + 255) / 2 - (255 - alpha)), alpha);
+            Vector2 origin = fontDeathText.MeasureString(text) / 2f;
+            Vector2 position = new Vector2(x, y + origin.Y * scale);
+            float size = hover ? scale : scale * 0.8f;
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(-2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, -2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, 2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position, fill, 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            return hover && mouseLeftRelease && mouseLeft;
         }
 
         /// <summary>

@@ -37,6 +37,8 @@ namespace Terraria
 		public static bool MasterModeStatus;
 		public static PlayerEffect[] PlayerEffect = NewPlayerEffects();
 		public static string ModVersionText = "Mod v1.0";
+		// The creation screen's race item (0) and race-tail item (1) under the mouse last frame.
+		private static int raceFocus = -1;
 
 		private static PlayerEffect[] NewPlayerEffects()
 		{
@@ -62,8 +64,53 @@ namespace Terraria
 		{
 		}
 
+		/// <summary>
+		/// On the creation screen (mode 2): the pending character's race, and its tail or ears for the
+		/// races that have variants; a click moves each to the next one.
+		/// </summary>
 		public static void DrawOnMenu()
 		{
+			if (Main.menuMode != 2)
+			{
+				return;
+			}
+			Player player = Main.PendingPlayer;
+			float x = Main.screenWidth / 2 - 240;
+			int hovered = -1;
+			if (Main.MenuTextItem(player.race.Name, x, 220f, 0.75f, Color.White, 0, ref hovered))
+			{
+				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
+				player.race = Race.Races[(player.race.ID + 1) % Race.Races.Length];
+				player.RaceTail = 0;
+			}
+			int tails = TailCount(player.race.ID);
+			if (tails > 1 && Main.MenuTextItem((player.race.ID == 6 ? "Ears " : "Tail ") + (player.RaceTail + 1), x, 258f, 0.75f, Color.White, 1, ref hovered))
+			{
+				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
+				player.RaceTail = (player.RaceTail + 1) % tails;
+			}
+			if (hovered != -1 && hovered != raceFocus)
+			{
+				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
+			}
+			raceFocus = hovered;
+		}
+
+		// Tail or ear variants of a race: cat tails, fox tails (FoxSprites 4 and 5; 6 is the overlay),
+		// bunny ears (BunnySprites from 2).
+		private static int TailCount(int race)
+		{
+			switch (race)
+			{
+				case 3:
+					return CatTails.Length;
+				case 6:
+					return BunnySprites.Length - 2;
+				case 7:
+					return 2;
+				default:
+					return 1;
+			}
 		}
 
 		public static void AddLogEntry(string text, ConsoleColor color = ConsoleColor.Gray)

@@ -48,7 +48,6 @@ namespace Terraria.IO
 				Player player = new Player();
 				player.name = reader.ReadString();
 				player.difficulty = reader.ReadByte();
-				player.Male = reader.ReadBoolean();
 				player.hair = reader.ReadInt32();
 				player.skinVariant = reader.ReadInt32();
 				player.hairColor = ReadColor(reader);
@@ -58,7 +57,7 @@ namespace Terraria.IO
 				player.underShirtColor = ReadColor(reader);
 				player.pantsColor = ReadColor(reader);
 				player.shoeColor = ReadColor(reader);
-				player.race = Race.Races[reader.ReadInt32()];
+				player.race = NTModded.Race.Races[reader.ReadInt32()];
 				player.RaceTail = reader.ReadInt32();
 				PlayerFileData data = new PlayerFileData();
 				data.Player = player;
@@ -69,7 +68,7 @@ namespace Terraria.IO
 		}
 
 		/// <summary>
-		/// Writes every field character creation sets.
+		/// Writes every field character creation sets; the sex is part of skinVariant.
 		/// </summary>
 		public void Save()
 		{
@@ -77,7 +76,6 @@ namespace Terraria.IO
 			{
 				writer.Write(Player.name);
 				writer.Write(Player.difficulty);
-				writer.Write(Player.Male);
 				writer.Write(Player.hair);
 				writer.Write(Player.skinVariant);
 				WriteColor(writer, Player.hairColor);

@@ -38,11 +38,12 @@ namespace Terraria.UI
 				if (Main.MenuTextItem("Play", centre + 190f, y, 0.6f, Color.White, i * 2, ref hovered))
 				{
 					Main.PlaySound(10, -1, -1, 1, 1f, 0f);
+					player.whoAmI = Main.myPlayer;
 					Main.player[Main.myPlayer] = player;
 					// Joining asks for the server next; single player and hosting choose a world.
 					Main.menuMode = Main.menuMultiplayer && !Main.menuServer ? 13 : 6;
 				}
-				if (Main.MenuTextItem("Delete", centre + 290f, y, 0.6f, Color.White, i * 2 + 1, ref hovered))
+				if (Main.MenuTextItem(Lang.menu[104], centre + 290f, y, 0.6f, Color.White, i * 2 + 1, ref hovered))
 				{
 					Main.PlaySound(10, -1, -1, 1, 1f, 0f);
 					Main.selectedPlayer = skip + i;
@@ -59,7 +60,7 @@ namespace Terraria.UI
 				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
 				skip++;
 			}
-			if (Main.MenuTextItem("New", centre, bottom + 40f, 0.8f, Color.White, 102, ref hovered))
+			if (Main.MenuTextItem(Lang.menu[28], centre, bottom + 40f, 0.8f, Color.White, 102, ref hovered))
 			{
 				Main.PlaySound(10, -1, -1, 1, 1f, 0f);
 				Main.PendingPlayer = new Player();

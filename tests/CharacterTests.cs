@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using Microsoft.Xna.Framework;
+using Terraria.IO;
+using Xunit;
+
+namespace Terraria.Tests
+{
+	public class CharacterTests
+	{
+		// The real game, its device made by one RunOneFrame; Frame() draws as the program does.
+		private class CharacterGame : Main
+		{
+			public void Frame()
+			{
+				Draw(new GameTime());
+			}
+		}
+
+		private static CharacterGame game;
+
+		// A fresh game with no saved character, on a frame with the mouse away from every item.
+		private static CharacterGame Start()
+		{
+			Main.SavePath = Path.Combine(Path.GetTempPath(), "character-tests-" + Environment.ProcessId);
+			if (Directory.Exists(Main.SavePath))
+			{
+				Directory.Delete(Main.SavePath, true);
+			}
+			game = new CharacterGame();
+			game.RunOneFrame();
+			Lang.lang = 1;
+			Lang.setLang(false);
+			Main.LoadPlayers();
+			Main.hasFocus = true;
+			Main.mouseLeft = false;
+			Main.mouseX = -100;
+			Main.mouseY = -100;
+			return game;
+		}
+
+		// A left click on menu row n, as the previous frame's hit test leaves it.
+		private static void Click(int row)
+		{
+			Main.selectedMenu = row;
+			game.Frame();
+		}
+
+		// A press at (x, from the centre; y) on one frame, released on the next.
+		private static void ClickAt(int x, int y)
+		{
+			Main.mouseX = Main.screenWidth / 2 + x;
+			Main.mouseY = y;
+			Main.mouseLeft = true;
+			game.Frame();
+			Main.mouseLeft = false;
+			game.Frame();
+		}
+
+		[Fact]
+		public void Creation_SavesTheCharacterAndLoadsItBack_EmptyNameCannotBeAccepted()
+		{
+			using (Start())
+			{
+				Main.menuMode = 1;
+				game.Frame();
+				ClickAt(0, 490);
+				Assert.Equal(2, Main.menuMode);
+				Player pending = Main.PendingPlayer;
+				// The race item sits left of the rows; cat (3) has tails to choose from.
+				for (int i = 0; i < 3; i++)
+				{
+					ClickAt(-240, 230);
+				}
+				ClickAt(-240, 268);
+				ClickAt(-240, 268);
+				Assert.Equal(3, pending.race.ID);
+				Assert.Equal(2, pending.RaceTail);
+
+				Click(0);
+				Click(0);
+				Main.hBar = 0.3f;
+				Main.sBar = 0.8f;
+				Main.lBar = 0.5f;
+				game.Frame();
+				game.Frame();
+				Click(2);
+				Assert.Equal(1, pending.hair);
+				Assert.Equal(Main.hslToRgb(0.3f, 0.8f, 0.5f), pending.hairColor);
+				Click(5);
+				Click(3);
+				Assert.Equal(2, pending.difficulty);
+
+				Click(6);
+				Assert.Equal(3, Main.menuMode);
+				ClickAt(0, 450);
+				Assert.Equal(-1, Main.selectedMenu);
+				Main.inputTextEnter = true;
+				game.Frame();
+				Main.inputTextEnter = false;
+				Assert.Equal(3, Main.menuMode);
+				pending.name = "Ann ";
+				ClickAt(0, 450);
+				Assert.Equal(1, Main.menuMode);
+
+				PlayerFileData data = Assert.Single(Main.PlayerList);
+				Assert.StartsWith(Path.Combine(Main.SavePath, "Players"), data.Path);
+				Assert.True(File.Exists(data.Path));
+				Player loaded = data.Player;
+				Assert.Equal("Ann", loaded.name);
+				Assert.Equal(new object[] { 2, 3, 2, 1, pending.skinVariant }, new object[] { (int)loaded.difficulty, loaded.race.ID, loaded.RaceTail, loaded.hair, loaded.skinVariant });
+				Assert.Equal(new[] { pending.hairColor, pending.eyeColor, pending.skinColor, pending.shirtColor, pending.underShirtColor, pending.pantsColor, pending.shoeColor }, new[] { loaded.hairColor, loaded.eyeColor, loaded.skinColor, loaded.shirtColor, loaded.underShirtColor, loaded.pantsColor, loaded.shoeColor });
+				Main.menuMode = 0;
+				Main.PendingPlayer = new Player();
+			}
+		}
+
+		[Fact]
+		public void List_PlaysOrDeletesACharacter()
+		{
+			using (Start())
+			{
+				Player slot = Main.player[Main.myPlayer];
+				Player bo = new Player();
+				bo.name = "Bo";
+				PlayerFileData.CreateAndSave(bo);
+				Main.LoadPlayers();
+				Main.menuMode = 1;
+				game.Frame();
+				// Play: single player chooses a world, joining chooses a server.
+				ClickAt(190, 210);
+				Assert.Equal(6, Main.menuMode);
+				Assert.Equal("Bo", Main.player[Main.myPlayer].name);
+				Main.menuMultiplayer = true;
+				Main.menuMode = 1;
+				game.Frame();
+				ClickAt(190, 210);
+				Assert.Equal(13, Main.menuMode);
+				Main.menuMultiplayer = false;
+
+				Main.menuMode = 1;
+				game.Frame();
+				string path = Main.PlayerList[0].Path;
+				ClickAt(290, 210);
+				Assert.Equal(5, Main.menuMode);
+				Click(1);
+				Assert.Equal(1, Main.menuMode);
+				Assert.False(File.Exists(path));
+				Assert.Empty(Main.PlayerList);
+				Main.player[Main.myPlayer] = slot;
+				Main.menuMode = 0;
+			}
+		}
+	}
+}
