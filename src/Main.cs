@@ -729,166 +729,6 @@ namespace Terraria
             return projectiles;
         }
 
-        // Projectiles and the world's tick.
-        public static int maxTilesX = 4200;
-        public static int maxTilesY = 1200;
-        // The world grid, one cell per 16 x 16 px; a null cell is empty air.
-        public static Tile[,] tile = new Tile[maxTilesX, maxTilesY];
-        // The world's bounds in px: a projectile touching them vanishes.
-        public static float leftWorld = 0f;
-        public static float rightWorld = (float)(maxTilesX * 16);
-        public static float topWorld = 0f;
-        public static float bottomWorld = (float)(maxTilesY * 16);
-        public static NPC[] npc = System.Array.ConvertAll(new NPC[200], slot => new NPC());
-        // Per projectile type: the kind is a pet. Update reads it for every type below 9000.
-        public static bool[] projPet = new bool[9000];
-        // 0 single player, 1 client, 2 server.
-        public static int netMode;
-        // The chat, oldest line first.
-        public static System.Collections.Generic.List<(string text, Color color)> chatLines = new System.Collections.Generic.List<(string text, Color color)>();
-
-        // Nothing here hides the chat, so force changes nothing.
-        public static void NewText(string newText, byte R = 255, byte G = 255, byte B = 255, bool force = false)
-        {
-            chatLines.Add((newText, new Color(R, G, B)));
-        }
-
-        // Hue, saturation and luminosity from 0 to 1.
-        public static Color hslToRgb(float Hue, float Saturation, float Luminosity)
-        {
-            float q = Luminosity < 0.5f ? Luminosity * (1f + Saturation) : Luminosity + Saturation - Luminosity * Saturation;
-            float p = 2f * Luminosity - q;
-            return new Color(hueToRgb(p, q, Hue + 1f / 3f), hueToRgb(p, q, Hue), hueToRgb(p, q, Hue - 1f / 3f));
-        }
-
-        // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
-        private static float hueToRgb(float p, float q, float t)
-        {
-            t -= (float)System.Math.Floor(t);
-            if (t < 1f / 6f)
-            {
-                return p + (q - p) * 6f * t;
-            }
-            if (t < 0.5f)
-            {
-                return q;
-            }
-            if (t < 2f / 3f)
-            {
-                return p + (q - p) * (2f / 3f - t) * 6f;
-            }
-            return p;
-        }
-
-        // No sound art exists yet, so there is nothing to play.
-        public static void PlaySound(int type, int x = -1, int y = -1, int Style = 1, float volumeScale = 1f, float pitchOffset = 0f)
-        {
-        }
-
-        // One tick of the world's projectiles, slot by slot (Update skips a free slot). Update only
-        // adds to the owners' minion counts, so they start again from 0 each tick.
-        public static void UpdateProjectiles()
-        {
-            for (int i = 0; i < player.Length; i++)
-            {
-                player[i].numMinions = 0;
-                player[i].slotsMinions = 0f;
-            }
-            for (int i = 0; i < projectile.Length; i++)
-            {
-                projectile[i].Update(i);
-            }
-        }
-
-        // Characters: the saved list, the character being made and the appearance helpers.
-        public static System.Collections.Generic.List<Terraria.IO.PlayerFileData> PlayerList = new System.Collections.Generic.List<Terraria.IO.PlayerFileData>();
-        public static Player PendingPlayer = new Player();
-        public Terraria.UI.UIState _characterSelectMenu = new Terraria.UI.CharacterSelectMenu();
-        public static int selectedPlayer;
-        // Every hair style the hair art holds can be chosen.
-        public static int maxCharSelectHair = 134;
-        // Label colours of the mediumcore (1) and hardcore (2) difficulties.
-        public static Color mcColor = new Color(125, 150, 255);
-        public static Color hcColor = new Color(255, 100, 100);
-
-        public static Color randColor()
-        {
-            return new Color(rand.Next(256), rand.Next(256), rand.Next(256));
-        }
-
-        // Hue, saturation and lightness, each 0..1, in X, Y and Z.
-        public static Vector3 rgbToHsl(Color newColor)
-        {
-            float r = newColor.R / 255f;
-            float g = newColor.G / 255f;
-            float b = newColor.B / 255f;
-            float max = System.Math.Max(r, System.Math.Max(g, b));
-            float min = System.Math.Min(r, System.Math.Min(g, b));
-            float light = (max + min) / 2f;
-            if (max == min)
-            {
-                return new Vector3(0f, 0f, light);
-            }
-            float delta = max - min;
-            float sat = light > 0.5f ? delta / (2f - max - min) : delta / (max + min);
-            float hue;
-            if (max == r)
-            {
-                hue = (g - b) / delta + (g < b ? 6f : 0f);
-            }
-            else if (max == g)
-            {
-                hue = (b - r) / delta + 2f;
-            }
-            else
-            {
-                hue = (r - g) / delta + 4f;
-            }
-            return new Vector3(hue / 6f, sat, light);
-        }
-
-        public static void LoadPlayers()
-        {
-            PlayerList.Clear();
-            string folder = System.IO.Path.Combine(SavePath, "Players");
-            if (!System.IO.Directory.Exists(folder))
-            {
-                return;
-            }
-            string[] files = System.IO.Directory.GetFiles(folder, "*.plr");
-            System.Array.Sort(files);
-            foreach (string file in files)
-            {
-                PlayerList.Add(Terraria.IO.PlayerFileData.Load(file));
-            }
-        }
-
-        public static void ErasePlayer(int i)
-        {
-            System.IO.File.Delete(PlayerList[i].Path);
-            LoadPlayers();
-        }
-
-        // Draws a text item in the title menu's outlined style, hit-tested as its items are, and
-        // says whether it was clicked this frame. A negative id makes a label that takes no focus.
-        public static bool MenuTextItem(string text, float x, float y, float scale, Color color, int id, ref int hovered)
-        {
-            bool hover = id >= 0 && hasFocus && mouseX > x - text.Length * 10 * scale && mouseX < x + text.Length * 10 * scale && mouseY > y && mouseY < y + 50f * scale;
-            if (hover)
-            {
-                hovered = id;
-            }
-            int alpha = hover || id < 0 ? 255 : 153;
-            Color fill = hover ? new Color(255, 215, 0, 255) : new Color(System.Math.Max(0, (color.R + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.G + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.B + 255) / 2 - (255 - alpha)), alpha);
-            Vector2 origin = fontDeathText.MeasureString(text) / 2f;
-            Vector2 position = new Vector2(x, y + origin.Y * scale);
-            float size = hover ? scale : scale * 0.8f;
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(-2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, -2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, 2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position, fill, 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            return hover && mouseLeftRelease && mouseLeft;
         // Fills the art DrawPlayer reads with placeholders made for this GraphicsDevice: sheets are 40 x 56 frames
         // stacked, 20 for the player, armor, hair and race sheets.
         private void LoadPlayerArt()
@@ -1099,6 +939,168 @@ namespace Terraria
             Projectile proj = projectile[i];
             Rectangle box = new Rectangle((int)(proj.position.X - screenPosition.X), (int)(proj.position.Y - screenPosition.Y + proj.gfxOffY), proj.width, proj.height);
             spriteBatch.Draw(Placeholder(1), box, Color.White);
+        }
+
+        // Projectiles and the world's tick.
+        public static int maxTilesX = 4200;
+        public static int maxTilesY = 1200;
+        // The world grid, one cell per 16 x 16 px; a null cell is empty air.
+        public static Tile[,] tile = new Tile[maxTilesX, maxTilesY];
+        // The world's bounds in px: a projectile touching them vanishes.
+        public static float leftWorld = 0f;
+        public static float rightWorld = (float)(maxTilesX * 16);
+        public static float topWorld = 0f;
+        public static float bottomWorld = (float)(maxTilesY * 16);
+        public static NPC[] npc = System.Array.ConvertAll(new NPC[200], slot => new NPC());
+        // Per projectile type: the kind is a pet. Update reads it for every type below 9000.
+        public static bool[] projPet = new bool[9000];
+        // 0 single player, 1 client, 2 server.
+        public static int netMode;
+        // The chat, oldest line first.
+        public static System.Collections.Generic.List<(string text, Color color)> chatLines = new System.Collections.Generic.List<(string text, Color color)>();
+
+        // Nothing here hides the chat, so force changes nothing.
+        public static void NewText(string newText, byte R = 255, byte G = 255, byte B = 255, bool force = false)
+        {
+            chatLines.Add((newText, new Color(R, G, B)));
+        }
+
+        // Hue, saturation and luminosity from 0 to 1.
+        public static Color hslToRgb(float Hue, float Saturation, float Luminosity)
+        {
+            float q = Luminosity < 0.5f ? Luminosity * (1f + Saturation) : Luminosity + Saturation - Luminosity * Saturation;
+            float p = 2f * Luminosity - q;
+            return new Color(hueToRgb(p, q, Hue + 1f / 3f), hueToRgb(p, q, Hue), hueToRgb(p, q, Hue - 1f / 3f));
+        }
+
+        // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
+        private static float hueToRgb(float p, float q, float t)
+        {
+            t -= (float)System.Math.Floor(t);
+            if (t < 1f / 6f)
+            {
+                return p + (q - p) * 6f * t;
+            }
+            if (t < 0.5f)
+            {
+                return q;
+            }
+            if (t < 2f / 3f)
+            {
+                return p + (q - p) * (2f / 3f - t) * 6f;
+            }
+            return p;
+        }
+
+        // No sound art exists yet, so there is nothing to play.
+        public static void PlaySound(int type, int x = -1, int y = -1, int Style = 1, float volumeScale = 1f, float pitchOffset = 0f)
+        {
+        }
+
+        // One tick of the world's projectiles, slot by slot (Update skips a free slot). Update only
+        // adds to the owners' minion counts, so they start again from 0 each tick.
+        public static void UpdateProjectiles()
+        {
+            for (int i = 0; i < player.Length; i++)
+            {
+                player[i].numMinions = 0;
+                player[i].slotsMinions = 0f;
+            }
+            for (int i = 0; i < projectile.Length; i++)
+            {
+                projectile[i].Update(i);
+            }
+        }
+
+        // Characters: the saved list, the character being made and the appearance helpers.
+        public static System.Collections.Generic.List<Terraria.IO.PlayerFileData> PlayerList = new System.Collections.Generic.List<Terraria.IO.PlayerFileData>();
+        public static Player PendingPlayer = new Player();
+        public Terraria.UI.UIState _characterSelectMenu = new Terraria.UI.CharacterSelectMenu();
+        public static int selectedPlayer;
+        // Every hair style the hair art holds can be chosen.
+        public static int maxCharSelectHair = 134;
+        // Label colours of the mediumcore (1) and hardcore (2) difficulties.
+        public static Color mcColor = new Color(125, 150, 255);
+        public static Color hcColor = new Color(255, 100, 100);
+
+        public static Color randColor()
+        {
+            return new Color(rand.Next(256), rand.Next(256), rand.Next(256));
+        }
+
+        // Hue, saturation and lightness, each 0..1, in X, Y and Z.
+        public static Vector3 rgbToHsl(Color newColor)
+        {
+            float r = newColor.R / 255f;
+            float g = newColor.G / 255f;
+            float b = newColor.B / 255f;
+            float max = System.Math.Max(r, System.Math.Max(g, b));
+            float min = System.Math.Min(r, System.Math.Min(g, b));
+            float light = (max + min) / 2f;
+            if (max == min)
+            {
+                return new Vector3(0f, 0f, light);
+            }
+            float delta = max - min;
+            float sat = light > 0.5f ? delta / (2f - max - min) : delta / (max + min);
+            float hue;
+            if (max == r)
+            {
+                hue = (g - b) / delta + (g < b ? 6f : 0f);
+            }
+            else if (max == g)
+            {
+                hue = (b - r) / delta + 2f;
+            }
+            else
+            {
+                hue = (r - g) / delta + 4f;
+            }
+            return new Vector3(hue / 6f, sat, light);
+        }
+
+        public static void LoadPlayers()
+        {
+            PlayerList.Clear();
+            string folder = System.IO.Path.Combine(SavePath, "Players");
+            if (!System.IO.Directory.Exists(folder))
+            {
+                return;
+            }
+            string[] files = System.IO.Directory.GetFiles(folder, "*.plr");
+            System.Array.Sort(files);
+            foreach (string file in files)
+            {
+                PlayerList.Add(Terraria.IO.PlayerFileData.Load(file));
+            }
+        }
+
+        public static void ErasePlayer(int i)
+        {
+            System.IO.File.Delete(PlayerList[i].Path);
+            LoadPlayers();
+        }
+
+        // Draws a text item in the title menu's outlined style, hit-tested as its items are, and
+        // says whether it was clicked this frame. A negative id makes a label that takes no focus.
+        public static bool MenuTextItem(string text, float x, float y, float scale, Color color, int id, ref int hovered)
+        {
+            bool hover = id >= 0 && hasFocus && mouseX > x - text.Length * 10 * scale && mouseX < x + text.Length * 10 * scale && mouseY > y && mouseY < y + 50f * scale;
+            if (hover)
+            {
+                hovered = id;
+            }
+            int alpha = hover || id < 0 ? 255 : 153;
+            Color fill = hover ? new Color(255, 215, 0, 255) : new Color(System.Math.Max(0, (color.R + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.G + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.B + 255) / 2 - (255 - alpha)), alpha);
+            Vector2 origin = fontDeathText.MeasureString(text) / 2f;
+            Vector2 position = new Vector2(x, y + origin.Y * scale);
+            float size = hover ? scale : scale * 0.8f;
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(-2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, -2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, 2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            spriteBatch.DrawString(fontDeathText, text, position, fill, 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            return hover && mouseLeftRelease && mouseLeft;
         }
 
         /// <summary>
