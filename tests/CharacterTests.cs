@@ -64,7 +64,7 @@ namespace Terraria.Tests
 			{
 				Main.menuMode = 1;
 				game.Frame();
-				ClickAt(0, 490);
+				ClickAt(0, 520);
 				Assert.Equal(2, Main.menuMode);
 				Player pending = Main.PendingPlayer;
 				// The race item sits left of the rows; cat (3) has tails to choose from.
@@ -128,20 +128,20 @@ namespace Terraria.Tests
 				Main.menuMode = 1;
 				game.Frame();
 				// Play: single player chooses a world, joining chooses a server.
-				ClickAt(190, 210);
+				ClickAt(190, 240);
 				Assert.Equal(6, Main.menuMode);
 				Assert.Equal("Bo", Main.player[Main.myPlayer].name);
 				Main.menuMultiplayer = true;
 				Main.menuMode = 1;
 				game.Frame();
-				ClickAt(190, 210);
+				ClickAt(190, 240);
 				Assert.Equal(13, Main.menuMode);
 				Main.menuMultiplayer = false;
 
 				Main.menuMode = 1;
 				game.Frame();
 				string path = Main.PlayerList[0].Path;
-				ClickAt(290, 210);
+				ClickAt(290, 240);
 				Assert.Equal(5, Main.menuMode);
 				Click(1);
 				Assert.Equal(1, Main.menuMode);

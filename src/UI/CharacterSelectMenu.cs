@@ -14,7 +14,7 @@ namespace Terraria.UI
 	{
 		// Rows shown at once; the arrows scroll by one row.
 		private const int Rows = 6;
-		private const float Top = 200f;
+		private const float Top = 230f;
 		private const float Spacing = 40f;
 
 		private int skip;
