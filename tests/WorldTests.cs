@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Terraria.IO;
-using Terraria.UI;
 using Xunit;
 
 namespace Terraria.Tests
@@ -60,21 +59,14 @@ namespace Terraria.Tests
 			return game;
 		}
 
-		private static UIWorldSelect List()
+		// A left click at x from the screen's centre and y, as the program's frames see it.
+		private static void ClickAt(int x, int y)
 		{
-			return (UIWorldSelect)game._worldSelectMenu;
-		}
-
-		// A left click at (x, y) on the world list, as Main.Update hands it to the UI state.
-		private static void ClickList(int x, int y)
-		{
-			Main.mouseX = x;
+			Main.mouseX = Main.screenWidth / 2 + x;
 			Main.mouseY = y;
 			Main.mouseLeft = true;
-			Main.mouseLeftRelease = true;
-			Main.MenuUI.Update(new GameTime());
+			game.Frame();
 			Main.mouseLeft = false;
-			Main.mouseX = -100;
 			game.Frame();
 		}
 
@@ -110,9 +102,10 @@ namespace Terraria.Tests
 			return Main.ActiveWorldFileData;
 		}
 
+		// The world list's rows start at y 230, 40 apart; Play sits 190 right of the centre.
 		private static void PlayRow(int row)
 		{
-			ClickList(List().PlayX(), List().RowY(row));
+			ClickAt(190, 240 + row * 40);
 			WaitWhileBusy();
 		}
 
@@ -121,7 +114,7 @@ namespace Terraria.Tests
 		{
 			using (Start())
 			{
-				ClickList(Main.screenWidth / 2, List().NewY());
+				ClickAt(0, 520);
 				Assert.Equal(29, Main.menuMode);
 				Click(2);
 				Assert.Equal(-7, Main.menuMode);
@@ -163,7 +156,7 @@ namespace Terraria.Tests
 				WorldFileData data = MakeWorld("Beta");
 				WorldFile.SaveWorld();
 				Assert.True(File.Exists(data.Path + ".bak"));
-				ClickList(List().DeleteX(), List().RowY(0));
+				ClickAt(290, 240);
 				Assert.Equal(9, Main.menuMode);
 				Click(1);
 				Assert.Equal(6, Main.menuMode);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Terraria.IO;
@@ -5,108 +6,90 @@ using Terraria.IO;
 namespace Terraria.UI
 {
 	/// <summary>
-	/// The world list (mode 888 after mode 6): each saved world with Play and Delete, then New and
-	/// Back. Six worlds show at a time; the arrows page through the rest.
+	/// The world list of mode 888 (mode 6 hands over to it): play or delete a saved world, make a new
+	/// one, or go back to the characters. It is laid out and clicked as the character list is: clicks
+	/// act while drawing, so the press cannot also select an item of the next screen.
 	/// </summary>
 	public class UIWorldSelect : UIState
 	{
-		private const int TitleY = 220;
-		private const int FirstRowY = 290;
-		private const int RowHeight = 40;
+		// Rows shown at once; the arrows scroll by one row.
 		private const int Rows = 6;
-		private const float RowScale = 0.6f;
-		private int skip;
+		private const float Top = 230f;
+		private const float Spacing = 40f;
 
-		public override void Update(GameTime gameTime)
-		{
-			// A click is a press that was up on the frame before, as in the menu's own hit test.
-			if (!Main.mouseLeft || !Main.mouseLeftRelease || !Main.hasFocus)
-			{
-				return;
-			}
-			for (int row = 0; row < Rows && this.skip + row < Main.WorldList.Count; row++)
-			{
-				int i = this.skip + row;
-				if (this.Area("Play", this.PlayX(), this.RowY(row), RowScale).Contains(Main.mouseX, Main.mouseY))
-				{
-					this.Play(Main.WorldList[i]);
-					return;
-				}
-				if (this.Area("Delete", this.DeleteX(), this.RowY(row), RowScale).Contains(Main.mouseX, Main.mouseY))
-				{
-					Main.PlaySound(10, -1, -1, 1, 1f, 0f);
-					Main.selectedWorld = i;
-					this.Leave(9);
-					return;
-				}
-			}
-			if (this.skip > 0 && this.Area("▲", Main.screenWidth / 2, FirstRowY - RowHeight, RowScale).Contains(Main.mouseX, Main.mouseY))
-			{
-				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
-				this.skip -= Rows;
-			}
-			else if (this.skip + Rows < Main.WorldList.Count && this.Area("▼", Main.screenWidth / 2, this.RowY(Rows), RowScale).Contains(Main.mouseX, Main.mouseY))
-			{
-				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
-				this.skip += Rows;
-			}
-			else if (this.Area("New", Main.screenWidth / 2, this.NewY(), 1f).Contains(Main.mouseX, Main.mouseY))
-			{
-				// The name screen shows newWorldName, so a new world starts with an empty name.
-				Main.PlaySound(10, -1, -1, 1, 1f, 0f);
-				Main.newWorldName = "";
-				this.Leave(29);
-			}
-			else if (this.Area(Lang.menu[5], Main.screenWidth / 2, this.NewY() + 50, 1f).Contains(Main.mouseX, Main.mouseY))
-			{
-				Main.PlaySound(11, -1, -1, 1, 1f, 0f);
-				this.Leave(1);
-			}
-		}
+		private int skip;
+		// The item under the mouse last frame, so the hover tick sounds once per item.
+		private int focus = -1;
 
 		public override void Draw(SpriteBatch spriteBatch)
 		{
-			this.DrawItem(spriteBatch, "Select World", Main.screenWidth / 2, TitleY, 1f, Color.White, false);
-			// Worlds deleted from under the list leave the page empty: go back to the first page.
-			if (this.skip >= Main.WorldList.Count)
+			List<WorldFileData> list = Main.WorldList;
+			float centre = Main.screenWidth / 2;
+			float bottom = Top + Spacing * Rows;
+			int hovered = -1;
+			skip = System.Math.Max(0, System.Math.Min(skip, list.Count - Rows));
+			for (int i = 0; i < Rows && skip + i < list.Count; i++)
 			{
-				this.skip = 0;
+				WorldFileData data = list[skip + i];
+				float y = Top + Spacing * i;
+				// Master worlds are expert worlds too; both take the hardest colour, as the world list of mode 8 does.
+				Color color = data.IsExpertMode ? Main.hcColor : Color.White;
+				string label = data.Name + "  (" + (data.IsMasterMode ? "Master" : data.IsExpertMode ? "Expert" : "Normal") + ")";
+				Main.MenuTextItem(label, centre - 90f, y, 0.6f, color, -1, ref hovered);
+				if (Main.MenuTextItem("Play", centre + 190f, y, 0.6f, Color.White, i * 2, ref hovered))
+				{
+					Play(data);
+				}
+				if (Main.MenuTextItem(Lang.menu[104], centre + 290f, y, 0.6f, Color.White, i * 2 + 1, ref hovered))
+				{
+					Main.PlaySound(10, -1, -1, 1, 1f, 0f);
+					Main.selectedWorld = skip + i;
+					Main.menuMode = 9;
+				}
 			}
-			for (int row = 0; row < Rows && this.skip + row < Main.WorldList.Count; row++)
+			if (skip > 0 && Main.MenuTextItem("▲", centre, Top - 35f, 0.6f, Color.White, 100, ref hovered))
 			{
-				WorldFileData data = Main.WorldList[this.skip + row];
-				string name = data.Name + (data.IsMasterMode ? " (Master)" : (data.IsExpertMode ? " (Expert)" : ""));
-				Color color = data.IsExpertMode || data.IsMasterMode ? Main.hcColor : Color.White;
-				this.DrawItem(spriteBatch, name, Main.screenWidth / 2 - 100, this.RowY(row), RowScale, color, false);
-				this.DrawItem(spriteBatch, "Play", this.PlayX(), this.RowY(row), RowScale, Color.Gray, true);
-				this.DrawItem(spriteBatch, "Delete", this.DeleteX(), this.RowY(row), RowScale, Color.Gray, true);
+				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
+				skip--;
 			}
-			if (this.skip > 0)
+			if (skip + Rows < list.Count && Main.MenuTextItem("▼", centre, bottom, 0.6f, Color.White, 101, ref hovered))
 			{
-				this.DrawItem(spriteBatch, "▲", Main.screenWidth / 2, FirstRowY - RowHeight, RowScale, Color.Gray, true);
+				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
+				skip++;
 			}
-			if (this.skip + Rows < Main.WorldList.Count)
+			if (Main.MenuTextItem(Lang.menu[28], centre, bottom + 40f, 0.8f, Color.White, 102, ref hovered))
 			{
-				this.DrawItem(spriteBatch, "▼", Main.screenWidth / 2, this.RowY(Rows), RowScale, Color.Gray, true);
+				// The name screen shows newWorldName as it stands, so a new world starts unnamed.
+				Main.PlaySound(10, -1, -1, 1, 1f, 0f);
+				Main.newWorldName = "";
+				Main.menuMode = 29;
 			}
-			this.DrawItem(spriteBatch, "New", Main.screenWidth / 2, this.NewY(), 1f, Color.Gray, true);
-			this.DrawItem(spriteBatch, Lang.menu[5], Main.screenWidth / 2, this.NewY() + 50, 1f, Color.Gray, true);
+			if (Main.MenuTextItem(Lang.menu[5], centre, bottom + 90f, 0.8f, Color.White, 103, ref hovered))
+			{
+				Main.PlaySound(11, -1, -1, 1, 1f, 0f);
+				Main.menuMode = 1;
+			}
+			if (hovered != -1 && hovered != focus)
+			{
+				Main.PlaySound(12, -1, -1, 1, 1f, 0f);
+			}
+			focus = hovered;
 		}
 
-		// Play enters the world; hosting first asks for the server's options or its password.
-		private void Play(WorldFileData data)
+		// Single player enters the world; hosting first asks for the server's options or its password.
+		private static void Play(WorldFileData data)
 		{
 			Main.PlaySound(10, -1, -1, 1, 1f, 0f);
 			Main.ActiveWorldFileData = data;
 			Main.worldPathName = data.Path;
 			if (!Main.menuServer)
 			{
-				this.Leave(10);
+				Main.menuMode = 10;
 				WorldGen.playWorld();
 			}
 			else if (Terraria.Social.SocialAPI.Network != null)
 			{
-				this.Leave(889);
+				Main.menuMode = 889;
 			}
 			else
 			{
@@ -114,51 +97,8 @@ namespace Terraria.UI
 				Main.clrInput();
 				Netplay.ServerPassword = "";
 				Main.autoPass = false;
-				this.Leave(30);
+				Main.menuMode = 30;
 			}
-		}
-
-		private void Leave(int menuMode)
-		{
-			Main.MenuUI.SetState(null);
-			Main.menuMode = menuMode;
-		}
-
-		public int RowY(int row)
-		{
-			return FirstRowY + row * RowHeight;
-		}
-
-		public int NewY()
-		{
-			return this.RowY(Rows) + 50;
-		}
-
-		public int PlayX()
-		{
-			return Main.screenWidth / 2 + 150;
-		}
-
-		public int DeleteX()
-		{
-			return Main.screenWidth / 2 + 250;
-		}
-
-		private Rectangle Area(string text, int x, int y, float scale)
-		{
-			Vector2 size = Main.fontDeathText.MeasureString(text) * scale;
-			return new Rectangle(x - (int)size.X / 2, y - (int)size.Y / 2, (int)size.X, (int)size.Y);
-		}
-
-		// Clickable items turn gold under the mouse.
-		private void DrawItem(SpriteBatch spriteBatch, string text, int x, int y, float scale, Color color, bool button)
-		{
-			if (button && this.Area(text, x, y, scale).Contains(Main.mouseX, Main.mouseY))
-			{
-				color = new Color(255, 215, 0);
-			}
-			Vector2 origin = Main.fontDeathText.MeasureString(text) / 2f;
-			Utils.DrawBorderStringFourWay(spriteBatch, Main.fontDeathText, text, (float)x, (float)y, color, Color.Black, origin, scale);
 		}
 	}
 }
