@@ -78,7 +78,7 @@ namespace Terraria.Tests
 			Netplay.ServerPassword = "secret";
 			NetMessage.SendData(38, -1, -1, Netplay.ServerPassword, 0, 0f, 0f, 0f, 0, 0, 0);
 			Main.menuMode = 14;
-			WaitFor(() => Main.statusText.Contains("Test World"));
+			WaitFor(() => ("" + Main.statusText).Contains("Test World"));
 			Assert.Equal(1, Main.netMode);
 			// The server moves to the front once; the ones before its old row move down one.
 			Assert.Equal(new string[] { "Test World", "W0", "W1", "W2", "W4", "W5", "W6" }, Main.recentWorld);
@@ -121,7 +121,7 @@ namespace Terraria.Tests
 			Netplay.ServerPassword = "secret";
 			Main.menuMode = 10;
 			Netplay.StartTcpClient();
-			WaitFor(() => Main.statusText.Contains("Test World"));
+			WaitFor(() => ("" + Main.statusText).Contains("Test World"));
 			// Cancel (mode 14 / netMode 1), as the menu does it.
 			Netplay.disconnect = true;
 			Netplay.Connection.Socket.Close();
