@@ -4,30 +4,74 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace Terraria.Tests
 {
-	public class NetplayTests : IDisposable
+	public class NetplayTests : IClassFixture<NetplayTests.MenuGame>, IDisposable
 	{
-		// Starts the server stand-in by its bare file name, as the menu does (mode 30), on a free port.
+		// One real game for the class (each GL context made and dropped is a chance for the
+		// software renderer to stall); Frame() draws as the program does.
+		public class MenuGame : Main
+		{
+			public MenuGame()
+			{
+				Main.SavePath = Path.Combine(Path.GetTempPath(), "netplay-tests-" + Environment.ProcessId);
+				RunOneFrame();
+			}
+
+			public void Frame()
+			{
+				Draw(new GameTime());
+			}
+		}
+
+		private static readonly string world = Path.Combine(Path.GetTempPath(), "netplay-tests.wld");
+		private readonly MenuGame game;
+
+		public NetplayTests(MenuGame game)
+		{
+			this.game = game;
+			Lang.lang = 1;
+			Lang.setLang(false);
+			Main.mouseX = -100;
+			Main.mouseY = -100;
+			// The settings loaded at start may hold an earlier run's servers.
+			Array.Clear(Main.recentWorld);
+			Array.Clear(Main.recentIP);
+			Array.Clear(Main.recentPort);
+			// The world file starts with the world's name, as BinaryWriter.Write(string) writes it.
+			using (BinaryWriter writer = new BinaryWriter(File.Create(world)))
+			{
+				writer.Write("Test World");
+				writer.Write(12345);
+			}
+		}
+
+		public void Dispose()
+		{
+			Netplay.disconnect = true;
+			WaitFor(() => Main.netMode == 0);
+			Netplay.ServerPassword = "";
+			Netplay.ListenPort = 7777;
+			Main.autoPass = false;
+			Main.menuMode = 0;
+			Main.statusText = "";
+			Main.tServer = new Process();
+		}
+
+		// The server stand-in by the file name the menu starts, with the menu's arguments, on a free port.
 		private static Process StartServer(out int port)
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			string world = Path.Combine(Path.GetTempPath(), "netplay-tests.wld");
-			using (BinaryWriter writer = new BinaryWriter(File.Create(world)))
-			{
-				writer.Write("Test World");
-				writer.Write(12345);
-			}
 			Process server = new Process();
 			server.StartInfo.FileName = typeof(Main).Namespace + "Server.exe";
 			server.StartInfo.Arguments = "-autoshutdown -password \"secret\" -lang 1 -world \"" + world + "\" -port " + port;
 			server.StartInfo.UseShellExecute = false;
-			server.StartInfo.CreateNoWindow = true;
 			server.Start();
 			return server;
 		}
@@ -41,22 +85,29 @@ namespace Terraria.Tests
 			Assert.True(condition(), "gave up waiting; statusText: " + Main.statusText);
 		}
 
-		public void Dispose()
+		private void Click(int row)
 		{
-			Netplay.disconnect = true;
-			Netplay.ServerPassword = "";
-			Netplay.ListenPort = 7777;
-			Main.autoPass = false;
-			Main.menuMode = 0;
-			Main.statusText = "";
-			Array.Clear(Main.recentWorld);
-			Array.Clear(Main.recentIP);
-			Array.Clear(Main.recentPort);
-			WaitFor(() => Main.netMode == 0);
+			Main.selectedMenu = row;
+			game.Frame();
+		}
+
+		// Modes 13 and 131: the address, then the port; the client starts and the server asks the password.
+		private void JoinTo(string address, int port)
+		{
+			Main.menuMode = 13;
+			game.getIP = address;
+			game.Frame();
+			Click(9);
+			Assert.Equal(131, Main.menuMode);
+			game.getPort = port.ToString();
+			game.Frame();
+			Click(2);
+			WaitFor(() => Main.menuMode == 31);
+			Assert.Equal(1, Main.netMode);
 		}
 
 		[Fact]
-		public void JoinByAddressAndPort_AsksThePasswordThenApprovesWithTheWorldName()
+		public void JoinByAddressAndPort_WithThePasswordIsApprovedWithTheWorldName()
 		{
 			for (int i = 0; i < 7; i++)
 			{
@@ -67,29 +118,22 @@ namespace Terraria.Tests
 			using Process server = StartServer(out int port);
 			Main.recentIP[3] = "127.0.0.1";
 			Main.recentPort[3] = port;
-			// Modes 13 and 131: the address, then the port.
-			Main.autoPass = false;
-			Netplay.ListenPort = port;
-			Assert.True(Netplay.SetRemoteIP("127.0.0.1"));
-			Netplay.StartTcpClient();
-			// Mode 31: the server asked; Accept sends the typed password and waits in mode 14.
-			WaitFor(() => Main.menuMode == 31);
-			Assert.Equal(1, Main.netMode);
+			JoinTo("127.0.0.1", port);
+			// Mode 31: Accept sends the typed password and waits in mode 14.
 			Netplay.ServerPassword = "secret";
-			NetMessage.SendData(38, -1, -1, Netplay.ServerPassword, 0, 0f, 0f, 0f, 0, 0, 0);
-			Main.menuMode = 14;
-			WaitFor(() => ("" + Main.statusText).Contains("Test World"));
+			game.Frame();
+			Click(2);
+			Assert.Equal(14, Main.menuMode);
+			WaitFor(() => Main.statusText.Contains("Test World"));
 			Assert.Equal(1, Main.netMode);
 			// The server moves to the front once; the ones before its old row move down one.
 			Assert.Equal(new string[] { "Test World", "W0", "W1", "W2", "W4", "W5", "W6" }, Main.recentWorld);
 			Assert.Equal("127.0.0.1", Main.recentIP[0]);
 			Assert.Equal(port, Main.recentPort[0]);
-			// Mode 31's Back only sets disconnect: the client drops netMode and the server, its
-			// last client gone, ends by itself (-autoshutdown).
-			Netplay.disconnect = true;
-			WaitFor(() => Main.netMode == 0);
+			// Cancel: its last client gone, the server ends by itself (-autoshutdown).
+			Click(1);
+			Assert.Equal(0, Main.netMode);
 			Assert.True(server.WaitForExit(10000));
-			Assert.Equal(14, Main.menuMode);
 		}
 
 		[Fact]
@@ -97,13 +141,17 @@ namespace Terraria.Tests
 		{
 			Assert.False(Netplay.SetRemoteIP(""));
 			Assert.False(Netplay.SetRemoteIP("no such host"));
+			Main.menuMode = 131;
+			game.getIP = "";
+			game.Frame();
+			Click(2);
+			Assert.Equal(131, Main.menuMode);
 			using Process server = StartServer(out int port);
 			// A host name resolves; the stand-in listens on IPv4 loopback only.
-			Assert.True(Netplay.SetRemoteIP("localhost"));
-			Netplay.ListenPort = port;
-			Main.autoPass = true;
+			JoinTo("localhost", port);
 			Netplay.ServerPassword = "wrong";
-			Netplay.StartTcpClient();
+			game.Frame();
+			Click(2);
 			WaitFor(() => Main.menuMode == 15);
 			Assert.Equal("Incorrect password.", Main.statusText);
 			Assert.Equal(0, Main.netMode);
@@ -112,28 +160,24 @@ namespace Terraria.Tests
 		}
 
 		[Fact]
-		public void Cancel_ClosesTheSocketAndKillsTheLocalServer()
+		public void HostAndPlay_StartsTheServerConnectsAndCancelKillsIt()
 		{
-			Main.tServer = StartServer(out int port);
-			Netplay.ListenPort = port;
-			Netplay.SetRemoteIP("127.0.0.1");
-			Main.autoPass = true;
+			Main.worldPathName = world;
+			Main.ActiveWorldFileData = new IO.WorldFileData();
+			Main.menuMode = 30;
 			Netplay.ServerPassword = "secret";
-			Main.menuMode = 10;
-			Netplay.StartTcpClient();
-			WaitFor(() => ("" + Main.statusText).Contains("Test World"));
-			// Cancel (mode 14 / netMode 1), as the menu does it.
-			Netplay.disconnect = true;
-			Netplay.Connection.Socket.Close();
-			Main.menuMode = 0;
-			Main.netMode = 0;
-			Main.tServer.Kill();
-			Assert.True(Main.tServer.WaitForExit(10000));
+			game.Frame();
+			Click(2);
+			Assert.Equal(10, Main.menuMode);
+			WaitFor(() => Main.statusText.Contains("Test World"));
+			Assert.Equal(1, Main.netMode);
+			Process server = Main.tServer;
+			Click(1);
+			Assert.True(server.WaitForExit(10000));
 			// The closed socket is no lost connection: the menu stays where Cancel put it.
 			Thread.Sleep(300);
 			Assert.Equal(0, Main.menuMode);
 			Assert.Equal(0, Main.netMode);
-			Main.tServer = new Process();
 		}
 	}
 }
