@@ -1,9 +1,9 @@
 using System.Net.Sockets;
 
-namespace Terraria
+namespace Terraria.Net
 {
 	/// <summary>
-	/// The client's connection to its server.
+	/// The client's connection to its server; the menu's Cancel closes its socket.
 	/// </summary>
 	public class RemoteServer
 	{
