@@ -970,7 +970,8 @@ namespace Terraria
         {
             float q = Luminosity < 0.5f ? Luminosity * (1f + Saturation) : Luminosity + Saturation - Luminosity * Saturation;
             float p = 2f * Luminosity - q;
-            return new Color(hueToRgb(p, q, Hue + 1f / 3f), hueToRgb(p, q, Hue), hueToRgb(p, q, Hue - 1f / 3f));
+            // Rounded, not cut as Color's float constructor does, so a colour survives rgbToHsl and back.
+            return new Color((int)Math.Round(255f * hueToRgb(p, q, Hue + 1f / 3f)), (int)Math.Round(255f * hueToRgb(p, q, Hue)), (int)Math.Round(255f * hueToRgb(p, q, Hue - 1f / 3f)));
         }
 
         // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
@@ -1013,12 +1014,12 @@ namespace Terraria
         }
 
         // Characters: the saved list, the character being made and the appearance helpers.
-        public static System.Collections.Generic.List<Terraria.IO.PlayerFileData> PlayerList = new System.Collections.Generic.List<Terraria.IO.PlayerFileData>();
+        public static List<Terraria.IO.PlayerFileData> PlayerList = new List<Terraria.IO.PlayerFileData>();
         public static Player PendingPlayer = new Player();
-        public Terraria.UI.UIState _characterSelectMenu = new Terraria.UI.CharacterSelectMenu();
+        public UIState _characterSelectMenu = new CharacterSelectMenu();
         public static int selectedPlayer;
         // Every hair style the hair art holds can be chosen.
-        public static int maxCharSelectHair = 134;
+        public static int maxCharSelectHair = playerHairTexture.Length;
         // Label colours of the mediumcore (1) and hardcore (2) difficulties.
         public static Color mcColor = new Color(125, 150, 255);
         public static Color hcColor = new Color(255, 100, 100);
@@ -1034,8 +1035,8 @@ namespace Terraria
             float r = newColor.R / 255f;
             float g = newColor.G / 255f;
             float b = newColor.B / 255f;
-            float max = System.Math.Max(r, System.Math.Max(g, b));
-            float min = System.Math.Min(r, System.Math.Min(g, b));
+            float max = Math.Max(r, Math.Max(g, b));
+            float min = Math.Min(r, Math.Min(g, b));
             float light = (max + min) / 2f;
             if (max == min)
             {
@@ -1062,13 +1063,13 @@ namespace Terraria
         public static void LoadPlayers()
         {
             PlayerList.Clear();
-            string folder = System.IO.Path.Combine(SavePath, "Players");
-            if (!System.IO.Directory.Exists(folder))
+            string folder = Path.Combine(SavePath, "Players");
+            if (!Directory.Exists(folder))
             {
                 return;
             }
-            string[] files = System.IO.Directory.GetFiles(folder, "*.plr");
-            System.Array.Sort(files);
+            string[] files = Directory.GetFiles(folder, "*.plr");
+            Array.Sort(files);
             foreach (string file in files)
             {
                 PlayerList.Add(Terraria.IO.PlayerFileData.Load(file));
@@ -1077,12 +1078,13 @@ namespace Terraria
 
         public static void ErasePlayer(int i)
         {
-            System.IO.File.Delete(PlayerList[i].Path);
+            File.Delete(PlayerList[i].Path);
             LoadPlayers();
         }
 
-        // Draws a text item in the title menu's outlined style, hit-tested as its items are, and
-        // says whether it was clicked this frame. A negative id makes a label that takes no focus.
+        // Draws a text item in the title menu's style (four black copies 2 px off, then the text) and
+        // hit-tests it as the menu does; true when it was clicked this frame. A negative id makes a
+        // label that takes no focus.
         public static bool MenuTextItem(string text, float x, float y, float scale, Color color, int id, ref int hovered)
         {
             bool hover = id >= 0 && hasFocus && mouseX > x - text.Length * 10 * scale && mouseX < x + text.Length * 10 * scale && mouseY > y && mouseY < y + 50f * scale;
@@ -1090,16 +1092,16 @@ namespace Terraria
             {
                 hovered = id;
             }
+            // Unfocused items are dimmed as the menu's items at rest size are.
             int alpha = hover || id < 0 ? 255 : 153;
-            Color fill = hover ? new Color(255, 215, 0, 255) : new Color(System.Math.Max(0, (color.R + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.G + 255) / 2 - (255 - alpha)), System.Math.Max(0, (color.B + 255) / 2 - (255 - alpha)), alpha);
+            Color fill = hover ? new Color(255, 215, 0) : new Color(Math.Max(0, (color.R + 255) / 2 - (255 - alpha)), Math.Max(0, (color.G + 255) / 2 - (255 - alpha)), Math.Max(0, (color.B + 255) / 2 - (255 - alpha)), alpha);
             Vector2 origin = fontDeathText.MeasureString(text) / 2f;
             Vector2 position = new Vector2(x, y + origin.Y * scale);
-            float size = hover ? scale : scale * 0.8f;
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(-2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(2f, 0f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, -2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position + new Vector2(0f, 2f), new Color(0, 0, 0, alpha), 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
-            spriteBatch.DrawString(fontDeathText, text, position, fill, 0f, origin, size, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0f);
+            for (int i = 0; i < 5; i++)
+            {
+                Vector2 offset = new Vector2((i == 0) ? -2 : ((i == 1) ? 2 : 0), (i == 2) ? -2 : ((i == 3) ? 2 : 0));
+                spriteBatch.DrawString(fontDeathText, text, position + offset, (i == 4) ? fill : new Color(0, 0, 0, alpha), 0f, origin, hover ? scale : scale * 0.8f, SpriteEffects.None, 0f);
+            }
             return hover && mouseLeftRelease && mouseLeft;
         }
 

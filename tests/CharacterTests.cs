@@ -87,6 +87,14 @@ namespace Terraria.Tests
 				Click(2);
 				Assert.Equal(1, pending.hair);
 				Assert.Equal(Main.hslToRgb(0.3f, 0.8f, 0.5f), pending.hairColor);
+				// The sliders start at the colour being edited and leave it as it was.
+				Color eyes = pending.eyeColor;
+				game.Frame();
+				Click(1);
+				game.Frame();
+				game.Frame();
+				Click(2);
+				Assert.Equal(eyes, pending.eyeColor);
 				Click(5);
 				Click(3);
 				Assert.Equal(2, pending.difficulty);
