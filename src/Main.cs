@@ -87,10 +87,9 @@ namespace Terraria
         protected override void LoadContent()
         {
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
-            LoadMenuContent();
-            LoadPlayers();
             LoadPlayerArt();
             LoadMenuContent();
+            LoadPlayers();
         }
 
         protected override void Update(GameTime gameTime)
@@ -648,7 +647,8 @@ namespace Terraria
         {
             float q = Luminosity < 0.5f ? Luminosity * (1f + Saturation) : Luminosity + Saturation - Luminosity * Saturation;
             float p = 2f * Luminosity - q;
-            return new Color(hueToRgb(p, q, Hue + 1f / 3f), hueToRgb(p, q, Hue), hueToRgb(p, q, Hue - 1f / 3f));
+            // Rounded, not cut as Color's float constructor does, so a colour survives rgbToHsl and back.
+            return new Color((int)Math.Round(255f * hueToRgb(p, q, Hue + 1f / 3f)), (int)Math.Round(255f * hueToRgb(p, q, Hue)), (int)Math.Round(255f * hueToRgb(p, q, Hue - 1f / 3f)));
         }
 
         // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
@@ -1011,78 +1011,6 @@ namespace Terraria
             Projectile proj = projectile[i];
             Rectangle box = new Rectangle((int)(proj.position.X - screenPosition.X), (int)(proj.position.Y - screenPosition.Y + proj.gfxOffY), proj.width, proj.height);
             spriteBatch.Draw(Placeholder(1), box, Color.White);
-        }
-
-        // Projectiles and the world's tick.
-        public static int maxTilesX = 4200;
-        public static int maxTilesY = 1200;
-        // The world grid, one cell per 16 x 16 px; a null cell is empty air.
-        public static Tile[,] tile = new Tile[maxTilesX, maxTilesY];
-        // The world's bounds in px: a projectile touching them vanishes.
-        public static float leftWorld = 0f;
-        public static float rightWorld = (float)(maxTilesX * 16);
-        public static float topWorld = 0f;
-        public static float bottomWorld = (float)(maxTilesY * 16);
-        public static NPC[] npc = System.Array.ConvertAll(new NPC[200], slot => new NPC());
-        // Per projectile type: the kind is a pet. Update reads it for every type below 9000.
-        public static bool[] projPet = new bool[9000];
-        // 0 single player, 1 client, 2 server.
-        public static int netMode;
-        // The chat, oldest line first.
-        public static System.Collections.Generic.List<(string text, Color color)> chatLines = new System.Collections.Generic.List<(string text, Color color)>();
-
-        // Nothing here hides the chat, so force changes nothing.
-        public static void NewText(string newText, byte R = 255, byte G = 255, byte B = 255, bool force = false)
-        {
-            chatLines.Add((newText, new Color(R, G, B)));
-        }
-
-        // Hue, saturation and luminosity from 0 to 1.
-        public static Color hslToRgb(float Hue, float Saturation, float Luminosity)
-        {
-            float q = Luminosity < 0.5f ? Luminosity * (1f + Saturation) : Luminosity + Saturation - Luminosity * Saturation;
-            float p = 2f * Luminosity - q;
-            // Rounded, not cut as Color's float constructor does, so a colour survives rgbToHsl and back.
-            return new Color((int)Math.Round(255f * hueToRgb(p, q, Hue + 1f / 3f)), (int)Math.Round(255f * hueToRgb(p, q, Hue)), (int)Math.Round(255f * hueToRgb(p, q, Hue - 1f / 3f)));
-        }
-
-        // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
-        private static float hueToRgb(float p, float q, float t)
-        {
-            t -= (float)System.Math.Floor(t);
-            if (t < 1f / 6f)
-            {
-                return p + (q - p) * 6f * t;
-            }
-            if (t < 0.5f)
-            {
-                return q;
-            }
-            if (t < 2f / 3f)
-            {
-                return p + (q - p) * (2f / 3f - t) * 6f;
-            }
-            return p;
-        }
-
-        // No sound art exists yet, so there is nothing to play.
-        public static void PlaySound(int type, int x = -1, int y = -1, int Style = 1, float volumeScale = 1f, float pitchOffset = 0f)
-        {
-        }
-
-        // One tick of the world's projectiles, slot by slot (Update skips a free slot). Update only
-        // adds to the owners' minion counts, so they start again from 0 each tick.
-        public static void UpdateProjectiles()
-        {
-            for (int i = 0; i < player.Length; i++)
-            {
-                player[i].numMinions = 0;
-                player[i].slotsMinions = 0f;
-            }
-            for (int i = 0; i < projectile.Length; i++)
-            {
-                projectile[i].Update(i);
-            }
         }
 
         // Characters: the saved list, the character being made and the appearance helpers.
