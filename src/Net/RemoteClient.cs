@@ -1,7 +1,7 @@
-namespace Terraria
+namespace Terraria.Net
 {
 	/// <summary>
-	/// A client slot of the server, as its console lists it.
+	/// One row of the server console: a client slot of a server this program runs.
 	/// </summary>
 	public class RemoteClient
 	{
