@@ -7,6 +7,7 @@ namespace Terraria
 	{
 		public static void Main(string[] args)
 		{
+			if (System.Array.IndexOf(args, "-social") >= 0) Terraria.Social.SocialAPI.Initialize();
 			using (Main game = new Main())
 			{
 				game.Run();

@@ -1,10 +1,13 @@
 namespace Terraria.Social
 {
 	/// <summary>
-	/// Cloud saves through the social platform; written with the multiplayer issue.
+	/// The social platform's cloud storage: a new world is saved there when EnabledByDefault is on.
 	/// </summary>
 	public abstract class CloudSocialModule
 	{
 		public bool EnabledByDefault;
+
+		// Where cloud saves are kept; cloud paths are full paths inside it.
+		public abstract string Folder { get; }
 	}
 }

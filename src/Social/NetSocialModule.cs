@@ -4,12 +4,14 @@ using Terraria.Net;
 namespace Terraria.Social
 {
 	/// <summary>
-	/// Joining and hosting through the social platform; written with the multiplayer issue.
+	/// Hosting and joining through the social platform.
 	/// </summary>
 	public abstract class NetSocialModule
 	{
+		// Ends a join that is still waiting for its server (mode 882).
 		public abstract void CancelJoin();
 
+		// Starts the local server with the host options as the platform runs it.
 		public abstract void LaunchLocalServer(Process process, ServerMode mode);
 	}
 }

@@ -39,10 +39,14 @@ namespace Terraria.Stubs
 					case "-port":
 						port = Convert.ToInt32(args[++i]);
 						break;
-					// The stand-in has no cloud: a cloud world is read from its path like a local one.
+					// The cloud is a folder on this machine: a cloud world is read from its path like a local one.
 					case "-world":
 					case "-cloudworld":
 						worldPath = args[++i];
+						break;
+					// The host options of the social platform's stand-in: reported, as no lobby exists to open.
+					case "-servermode":
+						Console.WriteLine("Host options: " + (ServerMode)Convert.ToInt32(args[++i]) + ".");
 						break;
 					// The language and the extra library change nothing here.
 					case "-lang":
