@@ -89,6 +89,7 @@ namespace Terraria
             spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
             LoadPlayerArt();
             LoadMenuContent();
+            LoadWorlds();
         }
 
         protected override void Update(GameTime gameTime)
@@ -106,7 +107,94 @@ namespace Terraria
         {
             base.GraphicsDevice.Clear(Color.Black);
             DrawMenuFrame(gameTime);
+            DrawWorld();
             base.Draw(gameTime);
+        }
+
+        // The worlds: the saved list, the grid's size and spawn point, and drawing a world.
+        public static System.Collections.Generic.List<Terraria.IO.WorldFileData> WorldList = new System.Collections.Generic.List<Terraria.IO.WorldFileData>();
+        public static Terraria.IO.WorldFileData ActiveWorldFileData;
+        public Terraria.UI.UIState _worldSelectMenu = new Terraria.UI.UIWorldSelect();
+        // The surface line in tiles: the ground starts below it.
+        public static double worldSurface;
+        // The tile a player enters the world on: its top edge is where the feet stand.
+        public static int spawnTileX;
+        public static int spawnTileY;
+        public static Color groundColor = new Color(151, 107, 75);
+
+        // Local worlds, then cloud worlds, each folder in name order.
+        public static void LoadWorlds()
+        {
+            WorldList.Clear();
+            foreach (bool cloud in new bool[] { false, true })
+            {
+                string folder = Terraria.IO.WorldFile.GetWorldFolder(cloud);
+                if (System.IO.Directory.Exists(folder))
+                {
+                    string[] files = System.IO.Directory.GetFiles(folder, "*.wld");
+                    System.Array.Sort(files, System.StringComparer.OrdinalIgnoreCase);
+                    foreach (string file in files)
+                    {
+                        WorldList.Add(Terraria.IO.WorldFile.GetAllMetadata(file, cloud));
+                    }
+                }
+            }
+        }
+
+        // The backup goes with the world.
+        public static void EraseWorld(int i)
+        {
+            System.IO.File.Delete(WorldList[i].Path);
+            System.IO.File.Delete(WorldList[i].Path + ".bak");
+            LoadWorlds();
+        }
+
+        // In a world: the tiles on screen around the player, each active player, then the projectiles.
+        private void DrawWorld()
+        {
+            if (gameMenu)
+            {
+                return;
+            }
+            Player me = player[myPlayer];
+            screenPosition = new Vector2((float)(int)(me.Center.X - (float)(screenWidth / 2)), (float)(int)(me.Center.Y - (float)(screenHeight / 2)));
+            base.GraphicsDevice.Clear(new Color(100, 150, 255));
+            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Deferred, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            int left = System.Math.Max(0, (int)(screenPosition.X / 16f));
+            int right = System.Math.Min(maxTilesX, (int)((screenPosition.X + (float)screenWidth) / 16f) + 2);
+            int top = System.Math.Max(0, (int)(screenPosition.Y / 16f));
+            int bottom = System.Math.Min(maxTilesY, (int)((screenPosition.Y + (float)screenHeight) / 16f) + 2);
+            for (int x = left; x < right; x++)
+            {
+                for (int y = top; y < bottom; y++)
+                {
+                    if (tile[x, y] != null && tile[x, y].active)
+                    {
+                        spriteBatch.Draw(fadeTexture, new Rectangle(x * 16 - (int)screenPosition.X, y * 16 - (int)screenPosition.Y, 16, 16), groundColor);
+                    }
+                }
+            }
+            spriteBatch.End();
+            // Players are drawn in an Immediate batch, as the menu's preview is.
+            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            for (int i = 0; i < player.Length; i++)
+            {
+                if (player[i].active)
+                {
+                    player[i].PlayerFrame();
+                    DrawPlayer(player[i], player[i].position, 0f, Vector2.Zero, 0f);
+                }
+            }
+            spriteBatch.End();
+            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Deferred, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            for (int i = 0; i < projectile.Length; i++)
+            {
+                if (projectile[i].active)
+                {
+                    DrawProj(i);
+                }
+            }
+            spriteBatch.End();
         }
 
         // The title menu: its state, input, art, settings and the frame DrawMenu draws in.
@@ -162,7 +250,6 @@ namespace Terraria
         public static Terraria.UI.Chat.ChatLine[] chatLine = new Terraria.UI.Chat.ChatLine[numChatLines];
         public static int background;
         public static Vector2 screenLastPosition;
-        public static double worldSurface;
         public static int screenWidth = 1024;
         public static int screenHeight = 768;
         public static int mouseX;
@@ -257,14 +344,11 @@ namespace Terraria
         public string getIP = "127.0.0.1";
         public string getPort = "7777";
         public static Terraria.Net.ServerMode MenuServerMode;
-        public static Terraria.IO.WorldFileData ActiveWorldFileData;
         // Saved characters and worlds: read from SavePath by the characters and worlds issues.
         public static List<Terraria.IO.PlayerFileData> PlayerList = new List<Terraria.IO.PlayerFileData>();
-        public static List<Terraria.IO.WorldFileData> WorldList = new List<Terraria.IO.WorldFileData>();
         public static UserInterface MenuUI = new UserInterface();
         public static UIState AchievementsMenu = new UIAchievementsMenu();
         public UIState _characterSelectMenu = new UIState();
-        public UIState _worldSelectMenu = new UIState();
         // The settings file, the players and the worlds live here.
         public static string SavePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Program");
         // Text typed since the last GetInputText, with '\b' for each backspace.
@@ -501,10 +585,6 @@ namespace Terraria
         }
 
         public static void ErasePlayer(int i)
-        {
-        }
-
-        public static void EraseWorld(int i)
         {
         }
 

@@ -3,21 +3,20 @@ using System.IO;
 namespace Terraria.Utilities
 {
 	/// <summary>
-	/// File operations on local files; cloud files need the social platform, which is absent.
+	/// File operations for save files kept locally or in the cloud.
 	/// </summary>
 	public static class FileUtilities
 	{
+		// Cloud saves are plain files under Main.SavePath until the social platform's storage exists,
+		// so both kinds of path take the same route.
 		public static bool Exists(string path, bool cloud)
 		{
-			return !cloud && File.Exists(path);
+			return File.Exists(path);
 		}
 
 		public static void Move(string source, string destination, bool cloud, bool overwrite = true)
 		{
-			if (!cloud)
-			{
-				File.Move(source, destination, overwrite);
-			}
+			File.Move(source, destination, overwrite);
 		}
 	}
 }
