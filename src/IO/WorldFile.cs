@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Terraria.Social;
 using Terraria.Utilities;
 
 namespace Terraria.IO
@@ -33,10 +34,14 @@ namespace Terraria.IO
 			return data;
 		}
 
-		// Cloud worlds sit under Main.SavePath until the social platform's storage exists.
+		// Cloud worlds sit in the cloud's folder; without a cloud there is none (null), so none is listed.
 		public static string GetWorldFolder(bool cloudSave)
 		{
-			return cloudSave ? Path.Combine(Main.SavePath, "Cloud", "Worlds") : Path.Combine(Main.SavePath, "Worlds");
+			if (!cloudSave)
+			{
+				return Path.Combine(Main.SavePath, "Worlds");
+			}
+			return SocialAPI.Cloud == null ? null : Path.Combine(SocialAPI.Cloud.Folder, "Worlds");
 		}
 
 		// A file whose header cannot be read is still listed, by its file name, so that it can be

@@ -7,7 +7,7 @@ namespace Terraria.Utilities
 	/// </summary>
 	public static class FileUtilities
 	{
-		// Cloud saves are plain files under Main.SavePath until the social platform's storage exists,
+		// Cloud saves are plain files in the cloud's folder (SocialAPI.Cloud.Folder, under Main.SavePath),
 		// so both kinds of path take the same route.
 		public static bool Exists(string path, bool cloud)
 		{
