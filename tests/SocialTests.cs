@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Terraria.IO;
 using Terraria.Net;
 using Terraria.Social;
 using Xunit;
@@ -54,6 +55,19 @@ namespace Terraria.Tests
 		private static void Click(int row)
 		{
 			Main.selectedMenu = row;
+			game.Frame();
+		}
+
+		// A press at (x, from the centre; y) on one frame, released on the next.
+		private static void ClickAt(int x, int y)
+		{
+			Main.mouseX = Main.screenWidth / 2 + x;
+			Main.mouseY = y;
+			Main.mouseLeft = true;
+			game.Frame();
+			Main.mouseLeft = false;
+			Main.mouseX = -100;
+			Main.mouseY = -100;
 			game.Frame();
 		}
 
@@ -108,6 +122,7 @@ namespace Terraria.Tests
 			Netplay.ListenPort = 7777;
 			Main.menuMode = 0;
 			Main.statusText = "";
+			Main.player[Main.myPlayer] = new Player();
 			// Joining the hosted world put it on the recent list.
 			Array.Clear(Main.recentWorld);
 			Array.Clear(Main.recentIP);
@@ -137,6 +152,9 @@ namespace Terraria.Tests
 		public void HostAndPlay_PassesThroughTheHostOptions_TheServerGetsThem()
 		{
 			Start(true);
+			Player bo = new Player();
+			bo.name = "Bo";
+			PlayerFileData.CreateAndSave(bo);
 			CreateWorld("Sky");
 			// Mode 12 with a platform: join, join a friend, host, back.
 			Main.menuMode = 12;
@@ -144,17 +162,10 @@ namespace Terraria.Tests
 			Click(2);
 			Assert.Equal(1, Main.menuMode);
 			Assert.True(Main.menuServer);
-			// The character list goes on to the world list; Play there, when hosting, opens the host options.
-			Main.menuMode = 6;
+			// Play on the character list, then on the world list: hosting opens the host options.
 			game.Frame();
-			Main.mouseX = Main.screenWidth / 2 + 150;
-			Main.mouseY = 290;
-			Main.mouseLeft = true;
-			Main.mouseLeftRelease = true;
-			Main.MenuUI.Update(new GameTime());
-			Main.mouseLeft = false;
-			Main.mouseX = -100;
-			Main.mouseY = -100;
+			ClickAt(190, 240);
+			ClickAt(190, 240);
 			Assert.Equal(889, Main.menuMode);
 			game.Frame();
 			Assert.Equal(ServerMode.None, Main.MenuServerMode);
