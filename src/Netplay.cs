@@ -153,6 +153,12 @@ namespace Terraria
 					}
 					int msgType;
 					BinaryReader reader = MessageFrame.Read(stream, out msgType);
+					// The password screen's Accept sends 38 and only then sets mode 14, so a reply
+					// waits for the screen to close rather than be overwritten.
+					while (Main.menuMode == 31 && !disconnect)
+					{
+						Thread.Sleep(10);
+					}
 					if (msgType == 37 && Main.autoPass)
 					{
 						SendToServer(38, ServerPassword, 0, 0f, 0f, 0f);

@@ -1,9 +1,9 @@
 using System.Net.Sockets;
 
-namespace Terraria.Net
+namespace Terraria
 {
 	/// <summary>
-	/// The client's connection to the server it joins.
+	/// The client's connection to its server.
 	/// </summary>
 	public class RemoteServer
 	{

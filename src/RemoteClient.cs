@@ -1,7 +1,7 @@
-namespace Terraria.Net
+namespace Terraria
 {
 	/// <summary>
-	/// One row of the server console: a client slot of a server this program runs.
+	/// A client slot of the server, as its console lists it.
 	/// </summary>
 	public class RemoteClient
 	{
