@@ -12,11 +12,18 @@ using Xunit;
 
 namespace Terraria.Tests
 {
-	public class SocialTests : IDisposable
+	public class SocialTests : IClassFixture<SocialTests.SocialGame>, IDisposable
 	{
-		// The real game, its device made by one RunOneFrame; Frame() draws as the program does.
-		private class SocialGame : Main
+		// One real game for the class (each GL context made and dropped is a chance for the software
+		// renderer to stall); Frame() draws as the program does.
+		public class SocialGame : Main
 		{
+			public SocialGame()
+			{
+				Main.SavePath = Path.Combine(Path.GetTempPath(), "social-tests-" + Environment.ProcessId);
+				RunOneFrame();
+			}
+
 			public void Frame()
 			{
 				Draw(new GameTime());
@@ -25,20 +32,15 @@ namespace Terraria.Tests
 
 		private static SocialGame game;
 
-		// A fresh game saving to an empty temporary folder, started as Program does with or without -social.
-		private static SocialGame Start(bool social)
+		// An empty save folder, on a frame with the mouse away from every item.
+		public SocialTests(SocialGame fixture)
 		{
-			if (social)
-			{
-				SocialAPI.Initialize();
-			}
+			game = fixture;
 			Main.SavePath = Path.Combine(Path.GetTempPath(), "social-tests-" + Environment.ProcessId);
 			if (Directory.Exists(Main.SavePath))
 			{
 				Directory.Delete(Main.SavePath, true);
 			}
-			game = new SocialGame();
-			game.RunOneFrame();
 			Lang.lang = 1;
 			Lang.setLang(false);
 			Main.hasFocus = true;
@@ -48,7 +50,6 @@ namespace Terraria.Tests
 			// A small world is made in a moment.
 			Main.maxTilesX = 200;
 			Main.maxTilesY = 100;
-			return game;
 		}
 
 		// A left click on menu row n, as the previous frame's hit test leaves it.
@@ -130,13 +131,13 @@ namespace Terraria.Tests
 			Main.maxTilesX = 4200;
 			Main.maxTilesY = 1200;
 			WorldGen.setWorldSize();
-			game.Dispose();
 		}
 
 		[Fact]
 		public void NewWorld_IsSavedAsACloudWorldInTheCloudFolder()
 		{
-			Start(true);
+			// Started as Program does with -social.
+			SocialAPI.Initialize();
 			CreateWorld("Sky");
 			string folder = Path.Combine(Main.SavePath, "Cloud", "Worlds");
 			Assert.True(Main.ActiveWorldFileData.IsCloudSave);
@@ -151,7 +152,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void HostAndPlay_PassesThroughTheHostOptions_TheServerGetsThem()
 		{
-			Start(true);
+			SocialAPI.Initialize();
 			Player bo = new Player();
 			bo.name = "Bo";
 			PlayerFileData.CreateAndSave(bo);
@@ -190,7 +191,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void JoinAFriend_ShowsMode882_ThenJoinsLikeAnAddress_CancelEndsAPendingJoin()
 		{
-			Start(true);
+			SocialAPI.Initialize();
 			Netplay.ListenPort = FreePort();
 			string world = Path.Combine(Directory.CreateDirectory(Main.SavePath).FullName, "friend.wld");
 			using (BinaryWriter writer = new BinaryWriter(File.Create(world)))
@@ -238,7 +239,6 @@ namespace Terraria.Tests
 		[Fact]
 		public void WithoutThePlatform_ModulesAreNullAndTheMenusTakeThePlainPaths()
 		{
-			Start(false);
 			Assert.Null(SocialAPI.Network);
 			Assert.Null(SocialAPI.Cloud);
 			Assert.Null(SocialAPI.Friends);
