@@ -12,35 +12,33 @@ using Xunit;
 
 namespace Terraria.Tests
 {
-	public class SocialTests : IClassFixture<SocialTests.SocialGame>, IDisposable
+	public class SocialTests : IDisposable
 	{
-		// One real game for the class (each GL context made and dropped is a chance for the software
-		// renderer to stall); Frame() draws as the program does.
-		public class SocialGame : Main
+		// The real game; Frame() draws as the program does.
+		private class SocialGame : Main
 		{
-			public SocialGame()
-			{
-				Main.SavePath = Path.Combine(Path.GetTempPath(), "social-tests-" + Environment.ProcessId);
-				RunOneFrame();
-			}
-
 			public void Frame()
 			{
 				Draw(new GameTime());
 			}
 		}
 
+		// Made once and never disposed: disposing a game can hang in SDL while another lives.
 		private static SocialGame game;
 
 		// An empty save folder, on a frame with the mouse away from every item.
-		public SocialTests(SocialGame fixture)
+		public SocialTests()
 		{
-			game = fixture;
 			Main.SavePath = Path.Combine(Path.GetTempPath(), "social-tests-" + Environment.ProcessId);
 			if (Directory.Exists(Main.SavePath))
 			{
 				Directory.Delete(Main.SavePath, true);
 			}
+			if (game == null)
+			{
+				game = new SocialGame();
+			}
+			game.RunOneFrame();
 			Lang.lang = 1;
 			Lang.setLang(false);
 			Main.hasFocus = true;
