@@ -1,69 +1,19 @@
-using System;
 using System.IO;
 using Microsoft.Xna.Framework;
 using Terraria.IO;
 using Xunit;
+using static Terraria.Tests.TestGame;
 
 namespace Terraria.Tests
 {
 	public class CharacterTests
 	{
-		// The real game, its device made by one RunOneFrame; Frame() draws as the program does.
-		private class CharacterGame : Main
-		{
-			public void Frame()
-			{
-				Draw(new GameTime());
-			}
-		}
-
-		private static CharacterGame game;
-
-		// The game (made once: disposing a game can hang in SDL while another lives) with no saved
-		// character, on a frame with the mouse away from every item.
-		private static void Start()
-		{
-			Main.SavePath = Path.Combine(Path.GetTempPath(), "character-tests-" + Environment.ProcessId);
-			if (Directory.Exists(Main.SavePath))
-			{
-				Directory.Delete(Main.SavePath, true);
-			}
-			if (game == null)
-			{
-				game = new CharacterGame();
-			}
-			game.RunOneFrame();
-			Lang.lang = 1;
-			Lang.setLang(false);
-			Main.LoadPlayers();
-			Main.hasFocus = true;
-			Main.mouseLeft = false;
-			Main.mouseX = -100;
-			Main.mouseY = -100;
-		}
-
-		// A left click on menu row n, as the previous frame's hit test leaves it.
-		private static void Click(int row)
-		{
-			Main.selectedMenu = row;
-			game.Frame();
-		}
-
-		// A press at (x, from the centre; y) on one frame, released on the next.
-		private static void ClickAt(int x, int y)
-		{
-			Main.mouseX = Main.screenWidth / 2 + x;
-			Main.mouseY = y;
-			Main.mouseLeft = true;
-			game.Frame();
-			Main.mouseLeft = false;
-			game.Frame();
-		}
+		private static TestGame game;
 
 		[Fact]
 		public void Creation_SavesTheCharacterAndLoadsItBack_EmptyNameCannotBeAccepted()
 		{
-			Start();
+			game = Start("character-tests");
 			Main.menuMode = 1;
 			game.Frame();
 			ClickAt(0, 520);
@@ -127,7 +77,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void List_PlaysOrDeletesACharacter()
 		{
-			Start();
+			game = Start("character-tests");
 			Player slot = Main.player[Main.myPlayer];
 			Player bo = new Player();
 			bo.name = "Bo";

@@ -10,29 +10,16 @@ namespace Terraria.Tests
 {
 	public class DrawPlayerTests
 	{
-		private static Main game;
-
-		// One game for all tests: its first frame makes the GraphicsDevice and loads the art.
-		private static Main Game()
-		{
-			if (game == null)
-			{
-				game = new Main();
-				game.RunOneFrame();
-			}
-			return game;
-		}
-
 		// A texture of its own, so a test can tell where it was queued.
 		private static Texture2D Marked()
 		{
-			return new Texture2D(Game().GraphicsDevice, 40, 1120);
+			return new Texture2D(TestGame.Get().GraphicsDevice, 40, 1120);
 		}
 
 		// Queues and draws the player as the menu preview does, in an Immediate batch; returns the queued textures.
 		private static List<Texture2D> Draw(Player player)
 		{
-			Main main = Game();
+			Main main = TestGame.Get();
 			Main.spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
 			main.DrawPlayer(player, player.position, 0f, Vector2.Zero, 0f);
 			Main.spriteBatch.End();
@@ -72,7 +59,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void DefaultHuman_QueuesItsLayersInOrderAndDraws()
 		{
-			Game();
+			TestGame.Get();
 			Texture2D[] marks = Enumerable.Range(0, 15).Select(n => Marked()).ToArray();
 			Texture2D[] originals = MarkSkinVariant(0, marks);
 			Texture2D hair = Main.playerHairTexture[0];
@@ -102,7 +89,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void Fox_QueuesItsOwnTailHeadAndEarsWithTheirOverlays()
 		{
-			Game();
+			TestGame.Get();
 			ModSprite[] originals = MarkFox();
 			try
 			{
@@ -133,7 +120,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void Skin_ReplacesAPartAndDropsTheFoxOverlay_NullHidesARacePartButNeverALayer()
 		{
-			Game();
+			TestGame.Get();
 			ModSprite[] originals = MarkFox();
 			try
 			{
@@ -168,7 +155,7 @@ namespace Terraria.Tests
 		[Fact]
 		public void BurningPlayer_SpawnsFlamesInFreeDustSlots_AndAFullPoolStillGivesASlot()
 		{
-			Game();
+			TestGame.Get();
 			System.Random rand = Main.rand;
 			Main.rand = new System.Random(1);
 			try

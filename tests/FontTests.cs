@@ -14,25 +14,21 @@ namespace Terraria.Tests
 			int lang = Lang.lang;
 			string[] menu = (string[])Lang.menu.Clone();
 			string[] inter = (string[])Lang.inter.Clone();
-			using (Main game = new Main())
+			Main game = TestGame.Get();
+			SpriteFont[] fonts = { game.Content.Load<SpriteFont>("Fonts/DeathText"), game.Content.Load<SpriteFont>("Fonts/MouseText") };
+			// The menu's own literals beyond ASCII: the language rows and headers, the paging arrows, the footer.
+			List<string> texts = new List<string> { "▲", "▼", "Wählen Sie die Sprache", "Sélectionnez la langue", "Française", "Español", "©" };
+			for (int i = 1; i <= 5; i++)
 			{
-				game.RunOneFrame();
-				game.Content.RootDirectory = "Content";
-				SpriteFont[] fonts = { game.Content.Load<SpriteFont>("Fonts/DeathText"), game.Content.Load<SpriteFont>("Fonts/MouseText") };
-				// The menu's own literals beyond ASCII: the language rows and headers, the paging arrows, the footer.
-				List<string> texts = new List<string> { "▲", "▼", "Wählen Sie die Sprache", "Sélectionnez la langue", "Française", "Español", "©" };
-				for (int i = 1; i <= 5; i++)
+				Lang.lang = i;
+				Lang.setLang(false);
+				texts.AddRange(Lang.menu.Concat(Lang.inter).Where(s => s != null));
+			}
+			foreach (SpriteFont font in fonts)
+			{
+				foreach (string text in texts)
 				{
-					Lang.lang = i;
-					Lang.setLang(false);
-					texts.AddRange(Lang.menu.Concat(Lang.inter).Where(s => s != null));
-				}
-				foreach (SpriteFont font in fonts)
-				{
-					foreach (string text in texts)
-					{
-						Assert.True(font.MeasureString(text).X > 0f, text);
-					}
+					Assert.True(font.MeasureString(text).X > 0f, text);
 				}
 			}
 			Lang.lang = lang;

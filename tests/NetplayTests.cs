@@ -4,40 +4,20 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Microsoft.Xna.Framework;
 using Xunit;
+using static Terraria.Tests.TestGame;
 
 namespace Terraria.Tests
 {
-	public class NetplayTests : IClassFixture<NetplayTests.MenuGame>, IDisposable
+	public class NetplayTests : IDisposable
 	{
-		// One real game for the class (each GL context made and dropped is a chance for the
-		// software renderer to stall); Frame() draws as the program does.
-		public class MenuGame : Main
-		{
-			public MenuGame()
-			{
-				Main.SavePath = Path.Combine(Path.GetTempPath(), "netplay-tests-" + Environment.ProcessId);
-				RunOneFrame();
-			}
-
-			public void Frame()
-			{
-				Draw(new GameTime());
-			}
-		}
-
 		private static readonly string world = Path.Combine(Path.GetTempPath(), "netplay-tests.wld");
-		private readonly MenuGame game;
+		private readonly TestGame game;
 
-		public NetplayTests(MenuGame game)
+		public NetplayTests()
 		{
-			this.game = game;
-			Lang.lang = 1;
-			Lang.setLang(false);
-			Main.mouseX = -100;
-			Main.mouseY = -100;
-			// The settings loaded at start may hold an earlier run's servers.
+			game = Start("netplay-tests");
+			// Earlier tests may have left servers on the recent list.
 			Array.Clear(Main.recentWorld);
 			Array.Clear(Main.recentIP);
 			Array.Clear(Main.recentPort);
@@ -74,21 +54,6 @@ namespace Terraria.Tests
 			server.StartInfo.UseShellExecute = false;
 			server.Start();
 			return server;
-		}
-
-		private static void WaitFor(Func<bool> condition)
-		{
-			for (int t = 0; t < 300 && !condition(); t++)
-			{
-				Thread.Sleep(50);
-			}
-			Assert.True(condition(), "gave up waiting; statusText: " + Main.statusText);
-		}
-
-		private void Click(int row)
-		{
-			Main.selectedMenu = row;
-			game.Frame();
 		}
 
 		// Modes 13 and 131: the address, then the port; the client starts and the server asks the password.

@@ -4,61 +4,29 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Microsoft.Xna.Framework;
 using Terraria.IO;
 using Terraria.Net;
 using Terraria.Social;
 using Xunit;
+using static Terraria.Tests.TestGame;
 
 namespace Terraria.Tests
 {
 	public class SocialTests : IDisposable
 	{
-		// The real game; Frame() draws as the program does.
-		private class SocialGame : Main
-		{
-			public void Frame()
-			{
-				Draw(new GameTime());
-			}
-		}
-
-		// Made once and never disposed: disposing a game can hang in SDL while another lives.
-		private static SocialGame game;
+		private static TestGame game;
 
 		// An empty save folder, on a frame with the mouse away from every item.
 		public SocialTests()
 		{
-			Main.SavePath = Path.Combine(Path.GetTempPath(), "social-tests-" + Environment.ProcessId);
-			if (Directory.Exists(Main.SavePath))
-			{
-				Directory.Delete(Main.SavePath, true);
-			}
-			if (game == null)
-			{
-				game = new SocialGame();
-			}
-			game.RunOneFrame();
-			Lang.lang = 1;
-			Lang.setLang(false);
-			Main.hasFocus = true;
-			Main.mouseLeft = false;
-			Main.mouseX = -100;
-			Main.mouseY = -100;
+			game = Start("social-tests");
 			// A small world is made in a moment.
 			Main.maxTilesX = 200;
 			Main.maxTilesY = 100;
 		}
 
-		// A left click on menu row n, as the previous frame's hit test leaves it.
-		private static void Click(int row)
-		{
-			Main.selectedMenu = row;
-			game.Frame();
-		}
-
-		// A press at (x, from the centre; y) on one frame, released on the next.
-		private static void ClickAt(int x, int y)
+		// A press at (x, from the centre; y) on one frame, released on the next with the mouse away.
+		private static void ClickAwayAt(int x, int y)
 		{
 			Main.mouseX = Main.screenWidth / 2 + x;
 			Main.mouseY = y;
@@ -68,15 +36,6 @@ namespace Terraria.Tests
 			Main.mouseX = -100;
 			Main.mouseY = -100;
 			game.Frame();
-		}
-
-		private static void WaitFor(Func<bool> condition)
-		{
-			for (int t = 0; t < 300 && !condition(); t++)
-			{
-				Thread.Sleep(50);
-			}
-			Assert.True(condition(), "gave up waiting; statusText: " + Main.statusText);
 		}
 
 		// Mode 7: the name, then Accept; the world is made in the background and the menu goes to the list.
@@ -163,8 +122,8 @@ namespace Terraria.Tests
 			Assert.True(Main.menuServer);
 			// Play on the character list, then on the world list: hosting opens the host options.
 			game.Frame();
-			ClickAt(190, 240);
-			ClickAt(190, 240);
+			ClickAwayAt(190, 240);
+			ClickAwayAt(190, 240);
 			Assert.Equal(889, Main.menuMode);
 			game.Frame();
 			Assert.Equal(ServerMode.None, Main.MenuServerMode);

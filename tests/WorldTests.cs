@@ -2,24 +2,15 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
-using Microsoft.Xna.Framework;
 using Terraria.IO;
 using Xunit;
+using static Terraria.Tests.TestGame;
 
 namespace Terraria.Tests
 {
 	public class WorldTests : IDisposable
 	{
-		// The real game, its device made by one RunOneFrame; Frame() draws as the program does.
-		private class WorldGame : Main
-		{
-			public void Frame()
-			{
-				Draw(new GameTime());
-			}
-		}
-
-		private static WorldGame game;
+		private static TestGame game;
 
 		// The other tests expect the default grid, the title screen and a fresh player.
 		public void Dispose()
@@ -34,47 +25,16 @@ namespace Terraria.Tests
 			Main.player[Main.myPlayer] = new Player();
 		}
 
-		// A fresh game with no saved world, on the world list, the mouse away from every item.
-		private static WorldGame Start()
+		// The game with no saved world, on the world list, the mouse away from every item.
+		private static void Start()
 		{
-			Main.SavePath = Path.Combine(Path.GetTempPath(), "world-tests-" + Environment.ProcessId);
-			if (Directory.Exists(Main.SavePath))
-			{
-				Directory.Delete(Main.SavePath, true);
-			}
-			game = new WorldGame();
-			game.RunOneFrame();
-			Lang.lang = 1;
-			Lang.setLang(false);
-			Main.hasFocus = true;
-			Main.mouseLeft = false;
-			Main.mouseX = -100;
-			Main.mouseY = -100;
+			game = TestGame.Start("world-tests");
 			Main.gameMenu = true;
 			Main.menuServer = false;
 			Main.menuMode = 6;
 			game.Frame();
 			Assert.Equal(888, Main.menuMode);
 			Assert.Same(game._worldSelectMenu, Main.MenuUI.CurrentState);
-			return game;
-		}
-
-		// A left click at x from the screen's centre and y, as the program's frames see it.
-		private static void ClickAt(int x, int y)
-		{
-			Main.mouseX = Main.screenWidth / 2 + x;
-			Main.mouseY = y;
-			Main.mouseLeft = true;
-			game.Frame();
-			Main.mouseLeft = false;
-			game.Frame();
-		}
-
-		// A left click on row n of a DrawMenu screen, as the previous frame's hit test leaves it.
-		private static void Click(int row)
-		{
-			Main.selectedMenu = row;
-			game.Frame();
 		}
 
 		// Draws frames until the background thread has moved the menu on from mode 10.
@@ -112,87 +72,81 @@ namespace Terraria.Tests
 		[Fact]
 		public void CreateWorld_ThroughSizeDifficultyAndName_ThenPlayIt()
 		{
-			using (Start())
-			{
-				ClickAt(0, 520);
-				Assert.Equal(29, Main.menuMode);
-				Click(2);
-				Assert.Equal(-7, Main.menuMode);
-				Click(4);
-				Assert.Equal(7, Main.menuMode);
-				Main.newWorldName = "Alpha";
-				game.Frame();
-				Click(2);
-				WaitWhileBusy();
-				Assert.Equal(6, Main.menuMode);
-				WorldFileData data = Assert.Single(Main.WorldList);
-				Assert.Equal("Alpha", data.Name);
-				Assert.True(File.Exists(data.Path));
-				Assert.Equal(6400, data.WorldSizeX);
-				Assert.Equal(1800, data.WorldSizeY);
-				Assert.True(data.IsExpertMode && data.IsMasterMode);
+			Start();
+			ClickAt(0, 520);
+			Assert.Equal(29, Main.menuMode);
+			Click(2);
+			Assert.Equal(-7, Main.menuMode);
+			Click(4);
+			Assert.Equal(7, Main.menuMode);
+			Main.newWorldName = "Alpha";
+			game.Frame();
+			Click(2);
+			WaitWhileBusy();
+			Assert.Equal(6, Main.menuMode);
+			WorldFileData data = Assert.Single(Main.WorldList);
+			Assert.Equal("Alpha", data.Name);
+			Assert.True(File.Exists(data.Path));
+			Assert.Equal(6400, data.WorldSizeX);
+			Assert.Equal(1800, data.WorldSizeY);
+			Assert.True(data.IsExpertMode && data.IsMasterMode);
 
-				// Played, the world comes from its file and the character stands on the ground at the spawn point.
-				game.Frame();
-				Main.tile = new Tile[1, 1];
-				Player player = Main.player[Main.myPlayer];
-				PlayRow(0);
-				Assert.False(Main.gameMenu);
-				Assert.Equal(data.Path, Main.worldPathName);
-				Assert.True(Main.tile[Main.spawnTileX, Main.spawnTileY].solid);
-				Assert.Null(Main.tile[Main.spawnTileX, Main.spawnTileY - 1]);
-				Assert.Equal(Main.spawnTileY * 16f, player.position.Y + player.height);
-				Assert.Equal(Main.spawnTileX * 16f + 8f, player.Center.X);
-				Assert.True(player.active);
-				game.Frame();
-			}
+			// Played, the world comes from its file and the character stands on the ground at the spawn point.
+			game.Frame();
+			Main.tile = new Tile[1, 1];
+			Player player = Main.player[Main.myPlayer];
+			PlayRow(0);
+			Assert.False(Main.gameMenu);
+			Assert.Equal(data.Path, Main.worldPathName);
+			Assert.True(Main.tile[Main.spawnTileX, Main.spawnTileY].solid);
+			Assert.Null(Main.tile[Main.spawnTileX, Main.spawnTileY - 1]);
+			Assert.Equal(Main.spawnTileY * 16f, player.position.Y + player.height);
+			Assert.Equal(Main.spawnTileX * 16f + 8f, player.Center.X);
+			Assert.True(player.active);
+			game.Frame();
 		}
 
 		[Fact]
 		public void DeleteWorld_RemovesFileAndBackup()
 		{
-			using (Start())
-			{
-				WorldFileData data = MakeWorld("Beta");
-				WorldFile.SaveWorld();
-				Assert.True(File.Exists(data.Path + ".bak"));
-				ClickAt(290, 240);
-				Assert.Equal(9, Main.menuMode);
-				Click(1);
-				Assert.Equal(6, Main.menuMode);
-				Assert.False(File.Exists(data.Path));
-				Assert.False(File.Exists(data.Path + ".bak"));
-				Assert.Empty(Main.WorldList);
-			}
+			Start();
+			WorldFileData data = MakeWorld("Beta");
+			WorldFile.SaveWorld();
+			Assert.True(File.Exists(data.Path + ".bak"));
+			ClickAt(290, 240);
+			Assert.Equal(9, Main.menuMode);
+			Click(1);
+			Assert.Equal(6, Main.menuMode);
+			Assert.False(File.Exists(data.Path));
+			Assert.False(File.Exists(data.Path + ".bak"));
+			Assert.Empty(Main.WorldList);
 		}
 
 		[Fact]
 		public void DamagedWorld_WithBackupRestores_WithoutBackupCannotLoad()
 		{
-			using (Start())
-			{
-				WorldFileData data = MakeWorld("Gamma");
-				WorldFile.SaveWorld();
-				// The file ends inside its tiles.
-				byte[] bytes = File.ReadAllBytes(data.Path);
-				File.WriteAllBytes(data.Path, bytes[..(bytes.Length / 2)]);
-				PlayRow(0);
-				Assert.Equal(200, Main.menuMode);
-				Assert.True(Main.gameMenu);
-				game.Frame();
-				Click(1);
-				WaitWhileBusy();
-				Assert.False(Main.gameMenu);
-				Assert.False(File.Exists(data.Path + ".bak"));
-				Assert.True(Main.tile[Main.spawnTileX, Main.spawnTileY].solid);
+			Start();
+			WorldFileData data = MakeWorld("Gamma");
+			WorldFile.SaveWorld();
+			// The file ends inside its tiles.
+			byte[] bytes = File.ReadAllBytes(data.Path);
+			File.WriteAllBytes(data.Path, bytes[..(bytes.Length / 2)]);
+			PlayRow(0);
+			Assert.Equal(200, Main.menuMode);
+			Assert.True(Main.gameMenu);
+			game.Frame();
+			Click(1);
+			WaitWhileBusy();
+			Assert.False(Main.gameMenu);
+			Assert.False(File.Exists(data.Path + ".bak"));
+			Assert.True(Main.tile[Main.spawnTileX, Main.spawnTileY].solid);
 
-				Main.gameMenu = true;
-				File.WriteAllBytes(data.Path, bytes[..(bytes.Length / 2)]);
-				Main.menuMode = 6;
-				game.Frame();
-				PlayRow(0);
-				Assert.Equal(201, Main.menuMode);
-			}
+			Main.gameMenu = true;
+			File.WriteAllBytes(data.Path, bytes[..(bytes.Length / 2)]);
+			Main.menuMode = 6;
+			game.Frame();
+			PlayRow(0);
+			Assert.Equal(201, Main.menuMode);
 		}
 	}
 }
