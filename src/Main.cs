@@ -15,7 +15,7 @@ namespace Terraria
     {
         public static Main instance;
         public static GraphicsDeviceManager graphics;
-        public static Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch;
+        public static SpriteBatch spriteBatch;
         public static System.Random rand = new System.Random();
         // True on the title screen; false while a world is played.
         public static bool gameMenu = true;
@@ -86,7 +86,7 @@ namespace Terraria
 
         protected override void LoadContent()
         {
-            spriteBatch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(base.GraphicsDevice);
+            spriteBatch = new SpriteBatch(base.GraphicsDevice);
             LoadPlayerArt();
             LoadMenuContent();
             LoadPlayers();
@@ -113,7 +113,7 @@ namespace Terraria
         }
 
         // The worlds: the saved list, the grid's size and spawn point, and drawing a world.
-        public static System.Collections.Generic.List<Terraria.IO.WorldFileData> WorldList = new System.Collections.Generic.List<Terraria.IO.WorldFileData>();
+        public static List<Terraria.IO.WorldFileData> WorldList = new List<Terraria.IO.WorldFileData>();
         public static Terraria.IO.WorldFileData ActiveWorldFileData;
         public Terraria.UI.UIState _worldSelectMenu = new Terraria.UI.UIWorldSelect();
         // The surface line in tiles: the ground starts below it.
@@ -130,10 +130,10 @@ namespace Terraria
             foreach (bool cloud in new bool[] { false, true })
             {
                 string folder = Terraria.IO.WorldFile.GetWorldFolder(cloud);
-                if (System.IO.Directory.Exists(folder))
+                if (Directory.Exists(folder))
                 {
-                    string[] files = System.IO.Directory.GetFiles(folder, "*.wld");
-                    System.Array.Sort(files, System.StringComparer.OrdinalIgnoreCase);
+                    string[] files = Directory.GetFiles(folder, "*.wld");
+                    Array.Sort(files, StringComparer.OrdinalIgnoreCase);
                     foreach (string file in files)
                     {
                         WorldList.Add(Terraria.IO.WorldFile.GetAllMetadata(file, cloud));
@@ -145,8 +145,8 @@ namespace Terraria
         // The backup goes with the world.
         public static void EraseWorld(int i)
         {
-            System.IO.File.Delete(WorldList[i].Path);
-            System.IO.File.Delete(WorldList[i].Path + ".bak");
+            File.Delete(WorldList[i].Path);
+            File.Delete(WorldList[i].Path + ".bak");
             LoadWorlds();
         }
 
@@ -160,11 +160,11 @@ namespace Terraria
             Player me = player[myPlayer];
             screenPosition = new Vector2((float)(int)(me.Center.X - (float)(screenWidth / 2)), (float)(int)(me.Center.Y - (float)(screenHeight / 2)));
             base.GraphicsDevice.Clear(new Color(100, 150, 255));
-            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Deferred, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
-            int left = System.Math.Max(0, (int)(screenPosition.X / 16f));
-            int right = System.Math.Min(maxTilesX, (int)((screenPosition.X + (float)screenWidth) / 16f) + 2);
-            int top = System.Math.Max(0, (int)(screenPosition.Y / 16f));
-            int bottom = System.Math.Min(maxTilesY, (int)((screenPosition.Y + (float)screenHeight) / 16f) + 2);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
+            int left = Math.Max(0, (int)(screenPosition.X / 16f));
+            int right = Math.Min(maxTilesX, (int)((screenPosition.X + (float)screenWidth) / 16f) + 2);
+            int top = Math.Max(0, (int)(screenPosition.Y / 16f));
+            int bottom = Math.Min(maxTilesY, (int)((screenPosition.Y + (float)screenHeight) / 16f) + 2);
             for (int x = left; x < right; x++)
             {
                 for (int y = top; y < bottom; y++)
@@ -178,7 +178,7 @@ namespace Terraria
             }
             spriteBatch.End();
             // Players are drawn in an Immediate batch, as the menu's preview is.
-            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
             for (int i = 0; i < player.Length; i++)
             {
                 if (player[i].active)
@@ -188,7 +188,7 @@ namespace Terraria
                 }
             }
             spriteBatch.End();
-            spriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Deferred, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, Microsoft.Xna.Framework.Graphics.DepthStencilState.None, Microsoft.Xna.Framework.Graphics.RasterizerState.CullCounterClockwise);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
             for (int i = 0; i < projectile.Length; i++)
             {
                 if (projectile[i].active)
@@ -708,13 +708,13 @@ namespace Terraria
         public static float rightWorld = (float)(maxTilesX * 16);
         public static float topWorld = 0f;
         public static float bottomWorld = (float)(maxTilesY * 16);
-        public static NPC[] npc = System.Array.ConvertAll(new NPC[200], slot => new NPC());
+        public static NPC[] npc = Array.ConvertAll(new NPC[200], slot => new NPC());
         // Per projectile type: the kind is a pet. Update reads it for every type below 9000.
         public static bool[] projPet = new bool[9000];
         // 0 single player, 1 client, 2 server.
         public static int netMode;
         // The chat, oldest line first.
-        public static System.Collections.Generic.List<(string text, Color color)> chatLines = new System.Collections.Generic.List<(string text, Color color)>();
+        public static List<(string text, Color color)> chatLines = new List<(string text, Color color)>();
 
         // Nothing here hides the chat, so force changes nothing.
         public static void NewText(string newText, byte R = 255, byte G = 255, byte B = 255, bool force = false)
@@ -734,7 +734,7 @@ namespace Terraria
         // One channel of hslToRgb; t is the hue moved by the channel's third of the colour wheel.
         private static float hueToRgb(float p, float q, float t)
         {
-            t -= (float)System.Math.Floor(t);
+            t -= (float)Math.Floor(t);
             if (t < 1f / 6f)
             {
                 return p + (q - p) * 6f * t;
@@ -779,9 +779,9 @@ namespace Terraria
         public static Gore[] gore = NewGores();
         public static Projectile[] projectile = NewProjectiles();
         // The layers of the player being drawn, and the particles it spawned (they turn with it).
-        public static System.Collections.Generic.List<Terraria.DataStructures.DrawData> playerDrawData = new System.Collections.Generic.List<Terraria.DataStructures.DrawData>();
-        public static System.Collections.Generic.List<int> playerDrawDust = new System.Collections.Generic.List<int>();
-        public static System.Collections.Generic.List<int> playerDrawGore = new System.Collections.Generic.List<int>();
+        public static List<Terraria.DataStructures.DrawData> playerDrawData = new List<Terraria.DataStructures.DrawData>();
+        public static List<int> playerDrawDust = new List<int>();
+        public static List<int> playerDrawGore = new List<int>();
         // The world pixel at the screen's top-left.
         public static Vector2 screenPosition;
         public static bool gamePaused;
@@ -801,42 +801,42 @@ namespace Terraria
         public static int sectionHeight = 250;
         public static int numArmorBody = 182;
         // The plain sprite shader; applying its pass undoes any dye.
-        public static Microsoft.Xna.Framework.Graphics.Effect pixelShader;
+        public static Effect pixelShader;
         // [skin variant 0 to 7, body part 0 to 14].
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[,] playerTextures = new Microsoft.Xna.Framework.Graphics.Texture2D[8, 15];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] playerHairTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[134];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] playerHairAltTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[134];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorHeadTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[193];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorBodyTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] femaleBodyTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorArmTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[181];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] armorLegTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[157];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accHandsOnTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[20];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accHandsOffTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[12];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accBackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[10];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accFrontTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[5];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accShoesTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accWaistTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[12];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accShieldTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[6];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accNeckTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accFaceTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] accBalloonTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[5];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] wingsTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[47];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] BackPackTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[8];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] FlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[9];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] itemFlameTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[Terraria.ID.ItemID.Count];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] gemTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[7];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] extraTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[68];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D[] glowMaskTexture = new Microsoft.Xna.Framework.Graphics.Texture2D[214];
-        public static Microsoft.Xna.Framework.Graphics.Texture2D flyingCarpetTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D jackHatTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D pulleyTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D frozenTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D iceBarrierTexture;
-        public static Microsoft.Xna.Framework.Graphics.Texture2D beetleTexture;
+        public static Texture2D[,] playerTextures = new Texture2D[8, 15];
+        public static Texture2D[] playerHairTexture = new Texture2D[134];
+        public static Texture2D[] playerHairAltTexture = new Texture2D[134];
+        public static Texture2D[] armorHeadTexture = new Texture2D[193];
+        public static Texture2D[] armorBodyTexture = new Texture2D[181];
+        public static Texture2D[] femaleBodyTexture = new Texture2D[181];
+        public static Texture2D[] armorArmTexture = new Texture2D[181];
+        public static Texture2D[] armorLegTexture = new Texture2D[157];
+        public static Texture2D[] accHandsOnTexture = new Texture2D[20];
+        public static Texture2D[] accHandsOffTexture = new Texture2D[12];
+        public static Texture2D[] accBackTexture = new Texture2D[10];
+        public static Texture2D[] accFrontTexture = new Texture2D[5];
+        public static Texture2D[] accShoesTexture = new Texture2D[9];
+        public static Texture2D[] accWaistTexture = new Texture2D[12];
+        public static Texture2D[] accShieldTexture = new Texture2D[6];
+        public static Texture2D[] accNeckTexture = new Texture2D[9];
+        public static Texture2D[] accFaceTexture = new Texture2D[9];
+        public static Texture2D[] accBalloonTexture = new Texture2D[5];
+        public static Texture2D[] wingsTexture = new Texture2D[47];
+        public static Texture2D[] BackPackTexture = new Texture2D[8];
+        public static Texture2D[] FlameTexture = new Texture2D[9];
+        public static Texture2D[] itemTexture = new Texture2D[Terraria.ID.ItemID.Count];
+        public static Texture2D[] itemFlameTexture = new Texture2D[Terraria.ID.ItemID.Count];
+        public static Texture2D[] gemTexture = new Texture2D[7];
+        public static Texture2D[] extraTexture = new Texture2D[68];
+        public static Texture2D[] glowMaskTexture = new Texture2D[214];
+        public static Texture2D flyingCarpetTexture;
+        public static Texture2D jackHatTexture;
+        public static Texture2D pulleyTexture;
+        public static Texture2D frozenTexture;
+        public static Texture2D iceBarrierTexture;
+        public static Texture2D beetleTexture;
         // Blank white placeholders, one per size: no art exists.
-        private static System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D> placeholders = new System.Collections.Generic.Dictionary<Point, Microsoft.Xna.Framework.Graphics.Texture2D>();
+        private static Dictionary<Point, Texture2D> placeholders = new Dictionary<Point, Texture2D>();
 
 
         private static Player[] NewPlayers()
@@ -885,7 +885,7 @@ namespace Terraria
         // stacked, 20 for the player, armor, hair and race sheets.
         private void LoadPlayerArt()
         {
-            pixelShader = new Microsoft.Xna.Framework.Graphics.SpriteEffect(base.GraphicsDevice);
+            pixelShader = new SpriteEffect(base.GraphicsDevice);
             placeholders.Clear();
             for (int v = 0; v < 8; v++)
             {
@@ -946,22 +946,22 @@ namespace Terraria
         }
 
         // A blank white sheet of that many 40 x 56 frames stacked.
-        private static Microsoft.Xna.Framework.Graphics.Texture2D Placeholder(int frames)
+        private static Texture2D Placeholder(int frames)
         {
             Point size = new Point(40, 56 * frames);
-            Microsoft.Xna.Framework.Graphics.Texture2D texture;
+            Texture2D texture;
             if (!placeholders.TryGetValue(size, out texture))
             {
-                texture = new Microsoft.Xna.Framework.Graphics.Texture2D(instance.GraphicsDevice, size.X, size.Y);
+                texture = new Texture2D(instance.GraphicsDevice, size.X, size.Y);
                 Color[] white = new Color[size.X * size.Y];
-                System.Array.Fill(white, Color.White);
+                Array.Fill(white, Color.White);
                 texture.SetData(white);
                 placeholders[size] = texture;
             }
             return texture;
         }
 
-        private static void FillSheets(Microsoft.Xna.Framework.Graphics.Texture2D[] textures, int frames)
+        private static void FillSheets(Texture2D[] textures, int frames)
         {
             for (int i = 0; i < textures.Length; i++)
             {
@@ -978,7 +978,7 @@ namespace Terraria
         }
 
         // Art is made on first use: a slot that already holds a texture keeps it.
-        private static void LoadSheet(Microsoft.Xna.Framework.Graphics.Texture2D[] textures, int i, int frames)
+        private static void LoadSheet(Texture2D[] textures, int i, int frames)
         {
             if (textures[i] == null)
             {
