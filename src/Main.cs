@@ -106,7 +106,8 @@ namespace Terraria
 
         protected override void Draw(GameTime gameTime)
         {
-            base.GraphicsDevice.Clear(Color.Black);
+            // The sky behind the title screen and the world is a plain colour.
+            base.GraphicsDevice.Clear(new Color(100, 150, 255));
             DrawMenuFrame(gameTime);
             DrawWorld();
             base.Draw(gameTime);
@@ -159,7 +160,6 @@ namespace Terraria
             }
             Player me = player[myPlayer];
             screenPosition = new Vector2((float)(int)(me.Center.X - (float)(screenWidth / 2)), (float)(int)(me.Center.Y - (float)(screenHeight / 2)));
-            base.GraphicsDevice.Clear(new Color(100, 150, 255));
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
             int left = Math.Max(0, (int)(screenPosition.X / 16f));
             int right = Math.Min(maxTilesX, (int)((screenPosition.X + (float)screenWidth) / 16f) + 2);
@@ -454,8 +454,7 @@ namespace Terraria
         {
             if (gameMenu)
             {
-                // The sky is a plain colour; DrawMenu draws on it and ends the batch itself.
-                base.GraphicsDevice.Clear(new Color(100, 150, 255));
+                // DrawMenu draws on the sky and ends the batch itself.
                 spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
                 DrawMenu(gameTime);
             }
