@@ -1,5 +1,6 @@
 using System.IO;
 using Microsoft.Xna.Framework;
+using Terraria.Utilities;
 
 namespace Terraria.IO
 {
@@ -19,17 +20,7 @@ namespace Terraria.IO
 		{
 			string folder = System.IO.Path.Combine(Main.SavePath, "Players");
 			Directory.CreateDirectory(folder);
-			string stem = player.name;
-			foreach (char c in System.IO.Path.GetInvalidFileNameChars())
-			{
-				stem = stem.Replace(c, '_');
-			}
-			// Two characters may share a name; each keeps its own file.
-			string path = System.IO.Path.Combine(folder, stem + ".plr");
-			for (int i = 2; File.Exists(path); i++)
-			{
-				path = System.IO.Path.Combine(folder, stem + i + ".plr");
-			}
+			string path = FileUtilities.GetFreePath(folder, player.name, ".plr");
 			PlayerFileData data = new PlayerFileData();
 			data.Player = player;
 			data.Path = path;

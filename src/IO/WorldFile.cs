@@ -24,13 +24,7 @@ namespace Terraria.IO
 			data.Name = name;
 			data.IsCloudSave = cloudSave;
 			data.IsExpertMode = isExpertMode;
-			string stem = Path.Combine(GetWorldFolder(cloudSave), string.Join("_", name.Split(Path.GetInvalidFileNameChars())));
-			// Two worlds of one name get two files.
-			data.Path = stem + ".wld";
-			for (int i = 2; FileUtilities.Exists(data.Path, cloudSave); i++)
-			{
-				data.Path = stem + i + ".wld";
-			}
+			data.Path = FileUtilities.GetFreePath(GetWorldFolder(cloudSave), name, ".wld");
 			return data;
 		}
 

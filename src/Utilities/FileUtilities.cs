@@ -14,6 +14,19 @@ namespace Terraria.Utilities
 			return File.Exists(path);
 		}
 
+		// A file in the folder named after the save, each character a file name cannot hold made '_';
+		// two saves may share a name, so a taken path gets a number (Name2, Name3 ...).
+		public static string GetFreePath(string folder, string name, string extension)
+		{
+			string stem = Path.Combine(folder, string.Join("_", name.Split(Path.GetInvalidFileNameChars())));
+			string path = stem + extension;
+			for (int i = 2; File.Exists(path); i++)
+			{
+				path = stem + i + extension;
+			}
+			return path;
+		}
+
 		public static void Move(string source, string destination, bool cloud, bool overwrite = true)
 		{
 			File.Move(source, destination, overwrite);
