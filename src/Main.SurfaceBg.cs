@@ -3069,7 +3069,7 @@ namespace Terraria
 																																															{
 																																																PlaySound(12, -1, -1, 1, 1f, 0f);
 																																															}
-																																															menuString[0] = Lang.menu[91];
+																																															menuString[0] = Lang.menu[89];
 																																															menuHimes[9] = true;
 																																															bool flag298 = this.getIP != "";
 																																															if (flag298)

@@ -75,6 +75,9 @@ namespace Terraria.Tests
 			Start();
 			ClickAt(0, 520);
 			Assert.Equal(29, Main.menuMode);
+			// The size screen's header (Lang.menu[91]) asks for a size, not for the IP screen's address.
+			Assert.Equal("Choose World Size", Lang.menu[91]);
+			Assert.NotEqual(Lang.menu[89], Lang.menu[91]);
 			Click(2);
 			Assert.Equal(-7, Main.menuMode);
 			Click(4);
