@@ -428,18 +428,17 @@ namespace Terraria
 
         private void UpdateMenuInput(GameTime gameTime)
         {
-            // The release latches hold whether the button was up on the previous frame; DrawMenu
-            // sets them again at its end.
-            mouseLeftRelease = !mouseLeft;
-            mouseRightRelease = !mouseRight;
+            // The release latches hold whether the button was up on the previous drawn frame: only
+            // DrawMenu sets them, at its end. A press, and Enter, stays until a frame has drawn it,
+            // however many updates run before that frame.
             MouseState mouse = Mouse.GetState();
             mouseX = mouse.X;
             mouseY = mouse.Y;
-            mouseLeft = mouse.LeftButton == ButtonState.Pressed;
-            mouseRight = mouse.RightButton == ButtonState.Pressed;
+            mouseLeft = mouse.LeftButton == ButtonState.Pressed || (mouseLeft && mouseLeftRelease);
+            mouseRight = mouse.RightButton == ButtonState.Pressed || (mouseRight && mouseRightRelease);
             KeyboardState oldKeys = keyState;
             keyState = Keyboard.GetState();
-            inputTextEnter = keyState.IsKeyDown(Keys.Enter) && !oldKeys.IsKeyDown(Keys.Enter);
+            inputTextEnter |= keyState.IsKeyDown(Keys.Enter) && !oldKeys.IsKeyDown(Keys.Enter);
             hasFocus = base.IsActive;
             screenWidth = base.GraphicsDevice.PresentationParameters.BackBufferWidth;
             screenHeight = base.GraphicsDevice.PresentationParameters.BackBufferHeight;
@@ -457,6 +456,7 @@ namespace Terraria
                 // DrawMenu draws on the sky and ends the batch itself.
                 spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, SamplerState.PointClamp, DepthStencilState.None, RasterizerState.CullCounterClockwise);
                 DrawMenu(gameTime);
+                inputTextEnter = false;
             }
         }
 

@@ -1,3 +1,7 @@
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using Microsoft.Xna.Framework;
 using Xunit;
 using static Terraria.Tests.TestGame;
 
@@ -24,6 +28,69 @@ namespace Terraria.Tests
 			Main.mouseLeft = false;
 			Assert.Equal(row, Main.selectedMenu);
 			game.Frame();
+		}
+
+		// Moves or presses the display's pointer as a user's mouse does.
+		private static void Pointer(string command)
+		{
+			using Process xdotool = Process.Start("xdotool", command);
+			xdotool.WaitForExit();
+		}
+
+		// One turn of MonoGame's run loop: the window's events (the pointer's among them), then Tick,
+		// which runs as many fixed updates as the time since the last turn holds, then one draw.
+		private static void RunLoopOnce()
+		{
+			object platform = typeof(Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+			platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(platform, null);
+			game.Tick();
+		}
+
+		[Fact]
+		public void MainMenu_PressBeforeTwoUpdatesAndOneDraw_ClicksOnce()
+		{
+			game = Start("menu-tests");
+			Main.menuMode = 0;
+			game.Frame();
+			// Finds where Settings (row 3) takes focus.
+			for (int y = 0; y < Main.screenHeight && Main.focusMenu != 3; y += 4)
+			{
+				Main.mouseX = Main.screenWidth / 2;
+				Main.mouseY = y;
+				game.Frame();
+			}
+			Rectangle window = game.Window.ClientBounds;
+			int pointerX = Main.mouseX;
+			int pointerY = Main.mouseY;
+			// A warp alone is not seen as a motion, so the pointer lands with a relative move of 1 px.
+			Pointer("mousemove " + (window.X + pointerX - 1) + " " + (window.Y + pointerY) + " mousemove_relative 1 0");
+			// Turns until the game has seen the pointer there; the first turn also uses up the time
+			// that the other tests' frames let pass.
+			WaitFor(() =>
+			{
+				RunLoopOnce();
+				return Main.mouseX == pointerX && Main.mouseY == pointerY;
+			});
+			int twoUpdates = 2 * (int)game.TargetElapsedTime.TotalMilliseconds + 5;
+			try
+			{
+				Pointer("mousedown 1");
+				Thread.Sleep(twoUpdates);
+				RunLoopOnce();
+				Assert.Equal(3, Main.selectedMenu);
+				RunLoopOnce();
+				Assert.Equal(11, Main.menuMode);
+				// Still held, now over an item of the settings screen, the button does not click it.
+				RunLoopOnce();
+				RunLoopOnce();
+				Assert.Equal(11, Main.menuMode);
+			}
+			finally
+			{
+				Pointer("mouseup 1");
+			}
+			RunLoopOnce();
+			Main.menuMode = 0;
 		}
 
 		[Fact]
