@@ -11,8 +11,8 @@ namespace Terraria.Tests
 	{
 		private static TestGame game;
 
-		// Moves the mouse down the centre of the screen until row n takes focus, then clicks it.
-		private static void ClickByMouse(int row)
+		// Moves the mouse down the centre of the screen until row n takes focus.
+		private static void FocusByMouse(int row)
 		{
 			game.Frame();
 			for (int y = 0; y < Main.screenHeight && Main.focusMenu != row; y += 4)
@@ -22,6 +22,12 @@ namespace Terraria.Tests
 				game.Frame();
 			}
 			Assert.Equal(row, Main.focusMenu);
+		}
+
+		// Focuses row n by mouse, then clicks it.
+		private static void ClickByMouse(int row)
+		{
+			FocusByMouse(row);
 			Main.mouseLeft = true;
 			Main.mouseLeftRelease = true;
 			game.Frame();
@@ -51,14 +57,8 @@ namespace Terraria.Tests
 		{
 			game = Start("menu-tests");
 			Main.menuMode = 0;
-			game.Frame();
-			// Finds where Settings (row 3) takes focus.
-			for (int y = 0; y < Main.screenHeight && Main.focusMenu != 3; y += 4)
-			{
-				Main.mouseX = Main.screenWidth / 2;
-				Main.mouseY = y;
-				game.Frame();
-			}
+			// Settings is row 3.
+			FocusByMouse(3);
 			Rectangle window = game.Window.ClientBounds;
 			int pointerX = Main.mouseX;
 			int pointerY = Main.mouseY;
