@@ -137,9 +137,10 @@ namespace Terraria
 				{
 					Refuse("Could not connect to " + ServerIPText + ":" + ListenPort + ".");
 				}
+				// A try that started as Cancel came may have set netMode to 1 again.
+				Main.netMode = 0;
 				return;
 			}
-			Main.netMode = 1;
 			Main.statusText = "Connected to " + ServerIPText + ":" + ListenPort + ", asking to join...";
 			try
 			{
@@ -205,6 +206,9 @@ namespace Terraria
 			{
 				Socket socket = new Socket(ServerIP.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 				Connection.Socket = socket;
+				// From the first try the client counts as connecting: the menu offers Cancel, which
+				// closes this socket.
+				Main.netMode = 1;
 				try
 				{
 					if (socket.ConnectAsync(ServerIP, ListenPort).Wait(1000))
@@ -212,7 +216,7 @@ namespace Terraria
 						return socket;
 					}
 				}
-				catch (AggregateException)
+				catch (Exception e) when (e is AggregateException || e is ObjectDisposedException)
 				{
 				}
 				socket.Close();

@@ -41,13 +41,20 @@ namespace Terraria.Tests
 			Main.tServer = new Process();
 		}
 
-		// The server stand-in by the file name the menu starts, with the menu's arguments, on a free port.
-		private static Process StartServer(out int port)
+		// A loopback port that nothing listens on.
+		private static int FreePort()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
-			port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
+			return port;
+		}
+
+		// The server stand-in by the file name the menu starts, with the menu's arguments, on a free port.
+		private static Process StartServer(out int port)
+		{
+			port = FreePort();
 			Process server = new Process();
 			server.StartInfo.FileName = typeof(Main).Namespace + "Server.exe";
 			server.StartInfo.Arguments = "-autoshutdown -password \"secret\" -lang 1 -world \"" + world + "\" -port " + port;
@@ -56,8 +63,8 @@ namespace Terraria.Tests
 			return server;
 		}
 
-		// Modes 13 and 131: the address, then the port; the client starts and the server asks the password.
-		private void JoinTo(string address, int port)
+		// Modes 13 and 131: the address, then the port; the client starts.
+		private void StartJoin(string address, int port)
 		{
 			Main.menuMode = 13;
 			game.getIP = address;
@@ -67,6 +74,12 @@ namespace Terraria.Tests
 			game.getPort = port.ToString();
 			game.Frame();
 			Click(2);
+		}
+
+		// The join, until the server asks the password.
+		private void JoinTo(string address, int port)
+		{
+			StartJoin(address, port);
 			WaitFor(() => Main.menuMode == 31);
 			Assert.Equal(1, Main.netMode);
 		}
@@ -122,6 +135,28 @@ namespace Terraria.Tests
 			Assert.Equal(0, Main.netMode);
 			Assert.Null(Main.recentWorld[0]);
 			Assert.True(server.WaitForExit(10000));
+		}
+
+		[Fact]
+		public void JoinToNoServer_CancelWhileConnectingEndsIt_LeftAloneItFailsWithTheReason()
+		{
+			int port = FreePort();
+			StartJoin("127.0.0.1", port);
+			WaitFor(() => Main.netMode == 1);
+			game.Frame();
+			// Row 1 of the connecting screen is Cancel.
+			Click(1);
+			Assert.Equal(0, Main.menuMode);
+			Assert.Equal(0, Main.netMode);
+			// No refusal comes when the attempt's 10 s would have run out.
+			Thread.Sleep(10500);
+			Assert.Equal(0, Main.menuMode);
+			Assert.Equal(0, Main.netMode);
+
+			StartJoin("127.0.0.1", port);
+			WaitFor(() => Main.menuMode == 15);
+			Assert.Equal("Could not connect to 127.0.0.1:" + port + ".", Main.statusText);
+			Assert.Equal(0, Main.netMode);
 		}
 
 		[Fact]
