@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 using static Terraria.Tests.TestGame;
@@ -39,16 +37,6 @@ namespace Terraria.Tests
 			Main.menuMode = 0;
 			Main.statusText = "";
 			Main.tServer = new Process();
-		}
-
-		// A loopback port that nothing listens on.
-		private static int FreePort()
-		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
 		}
 
 		// The server stand-in by the file name the menu starts, with the menu's arguments, on a free port.

@@ -48,15 +48,6 @@ namespace Terraria.Tests
 			WaitFor(() => Main.menuMode == 6);
 		}
 
-		private static int FreePort()
-		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
-		}
-
 		public void Dispose()
 		{
 			Netplay.disconnect = true;

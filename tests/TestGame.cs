@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -66,6 +68,16 @@ namespace Terraria.Tests
 			game.Frame();
 			Main.mouseLeft = false;
 			game.Frame();
+		}
+
+		// A loopback port that nothing listens on.
+		public static int FreePort()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
 		}
 
 		public static void WaitFor(Func<bool> condition)
