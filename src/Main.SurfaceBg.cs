@@ -696,6 +696,7 @@ namespace Terraria
 												{
 													text = text + " -world \"" + worldPathName + "\"";
 												}
+												text = text + " -port " + Netplay.ListenPort;
 												tServer.StartInfo.FileName = "TerrariaServer.exe";
 												tServer.StartInfo.Arguments = text;
 												bool flag63 = libPath != "";

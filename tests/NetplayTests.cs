@@ -154,6 +154,8 @@ namespace Terraria.Tests
 			Main.ActiveWorldFileData = new IO.WorldFileData();
 			Main.menuMode = 30;
 			Netplay.ServerPassword = "secret";
+			// As a join to another port leaves it: the server is started on that port too.
+			Netplay.ListenPort = FreePort();
 			game.Frame();
 			Click(2);
 			Assert.Equal(10, Main.menuMode);
