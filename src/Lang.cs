@@ -115,6 +115,8 @@ namespace Terraria
 			(92, "Small", "Klein", "Piccolo", "Petit", "Pequeño"),
 			(93, "Medium", "Mittel", "Medio", "Moyen", "Mediano"),
 			(94, "Large", "Groß", "Grande", "Grand", "Grande"),
+			(95, "Smart Cursor: ", "Smart-Cursor: ", "Cursore intelligente: ", "Curseur intelligent : ", "Cursor inteligente: "),
+			(96, "Mount: ", "Reittier: ", "Cavalcatura: ", "Monture : ", "Montura: "),
 			(98, "Sound", "Klang", "Suoni", "Sons", "Sonido"),
 			(99, "Music", "Musik", "Musica", "Musique", "Música"),
 			(100, "Background: On", "Hintergrund: An", "Sfondo: Attivo", "Arrière-plan : Activé", "Fondo: Activado"),

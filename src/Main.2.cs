@@ -405,9 +405,7 @@ namespace Terraria
 			}
 			else if (drawPlayer.legs == 140)
 			{
-				// This piece uses 127 per piece. With two or more matching pieces the result
-				// passes 255 before the byte cast and wraps around.
-				byte b12 = (byte)(127 * (1 + num28));
+				byte b12 = (byte)(62.5f * (1 + num28));
 				num32 = 187;
 				color4 = new Color((int)b12, (int)b12, (int)b12, 0);
 				immuneAlphaPure8 = drawPlayer.GetImmuneAlphaPure(new Color((int)b12, (int)b12, (int)b12, 250), shadow);

@@ -2863,8 +2863,8 @@ namespace Terraria
 																																													menuString[9] = Lang.menu[83] + array3[9];
 																																													menuString[10] = Lang.menu[84] + array3[10];
 																																													menuString[11] = Lang.menu[85] + array3[11];
-																																													menuString[12] = Lang.menu[87] + array3[12];
-																																													menuString[13] = Lang.menu[88] + array3[13];
+																																													menuString[12] = Lang.menu[95] + array3[12];
+																																													menuString[13] = Lang.menu[96] + array3[13];
 																																													for (int num22 = 0; num22 < 14; num22++)
 																																													{
 																																														menuWide2[num22] = true;
