@@ -1,4 +1,4 @@
-// The mod namespace Main.2.cs imports; nothing is taken from it.
+// The mod namespace Main.DrawPlayer.cs imports; nothing is taken from it.
 namespace ISmooth
 {
 }

@@ -1,4 +1,4 @@
-// Stand-in for the dedicated game server that Host & Play starts (Main.SurfaceBg.cs, mode 30).
+// Stand-in for the dedicated game server that Host & Play starts (Main.DrawMenu.cs, mode 30).
 using System;
 using System.IO;
 using System.Net;
