@@ -473,20 +473,20 @@ namespace Terraria
 			{
 				// This set pulses with mouseTextColor. Shadow passes get a factor of 0, so
 				// afterimages of this set are black.
-				float num33 = (float)(int)mouseTextColor / 200f - 0.3f;
+				float num33 = mouseTextColor / 200f - 0.3f;
 				if (shadow != 0f)
 				{
 					num33 = 0f;
 				}
-				immuneAlphaPure5.R = (byte)((float)(int)immuneAlphaPure5.R * num33);
-				immuneAlphaPure5.G = (byte)((float)(int)immuneAlphaPure5.G * num33);
-				immuneAlphaPure5.B = (byte)((float)(int)immuneAlphaPure5.B * num33);
-				immuneAlphaPure6.R = (byte)((float)(int)immuneAlphaPure6.R * num33);
-				immuneAlphaPure6.G = (byte)((float)(int)immuneAlphaPure6.G * num33);
-				immuneAlphaPure6.B = (byte)((float)(int)immuneAlphaPure6.B * num33);
-				immuneAlphaPure8.R = (byte)((float)(int)immuneAlphaPure8.R * num33);
-				immuneAlphaPure8.G = (byte)((float)(int)immuneAlphaPure8.G * num33);
-				immuneAlphaPure8.B = (byte)((float)(int)immuneAlphaPure8.B * num33);
+				immuneAlphaPure5.R = (byte)(immuneAlphaPure5.R * num33);
+				immuneAlphaPure5.G = (byte)(immuneAlphaPure5.G * num33);
+				immuneAlphaPure5.B = (byte)(immuneAlphaPure5.B * num33);
+				immuneAlphaPure6.R = (byte)(immuneAlphaPure6.R * num33);
+				immuneAlphaPure6.G = (byte)(immuneAlphaPure6.G * num33);
+				immuneAlphaPure6.B = (byte)(immuneAlphaPure6.B * num33);
+				immuneAlphaPure8.R = (byte)(immuneAlphaPure8.R * num33);
+				immuneAlphaPure8.G = (byte)(immuneAlphaPure8.G * num33);
+				immuneAlphaPure8.B = (byte)(immuneAlphaPure8.B * num33);
 			}
 			if (drawPlayer.head == 193 && drawPlayer.body == 178 && drawPlayer.legs == 142)
 			{
@@ -497,15 +497,15 @@ namespace Terraria
 				{
 					num34 = 0f;
 				}
-				immuneAlphaPure5.R = (byte)((float)(int)immuneAlphaPure5.R * num34);
-				immuneAlphaPure5.G = (byte)((float)(int)immuneAlphaPure5.G * num34);
-				immuneAlphaPure5.B = (byte)((float)(int)immuneAlphaPure5.B * num34);
-				immuneAlphaPure6.R = (byte)((float)(int)immuneAlphaPure6.R * num34);
-				immuneAlphaPure6.G = (byte)((float)(int)immuneAlphaPure6.G * num34);
-				immuneAlphaPure6.B = (byte)((float)(int)immuneAlphaPure6.B * num34);
-				immuneAlphaPure8.R = (byte)((float)(int)immuneAlphaPure8.R * num34);
-				immuneAlphaPure8.G = (byte)((float)(int)immuneAlphaPure8.G * num34);
-				immuneAlphaPure8.B = (byte)((float)(int)immuneAlphaPure8.B * num34);
+				immuneAlphaPure5.R = (byte)(immuneAlphaPure5.R * num34);
+				immuneAlphaPure5.G = (byte)(immuneAlphaPure5.G * num34);
+				immuneAlphaPure5.B = (byte)(immuneAlphaPure5.B * num34);
+				immuneAlphaPure6.R = (byte)(immuneAlphaPure6.R * num34);
+				immuneAlphaPure6.G = (byte)(immuneAlphaPure6.G * num34);
+				immuneAlphaPure6.B = (byte)(immuneAlphaPure6.B * num34);
+				immuneAlphaPure8.R = (byte)(immuneAlphaPure8.R * num34);
+				immuneAlphaPure8.G = (byte)(immuneAlphaPure8.G * num34);
+				immuneAlphaPure8.B = (byte)(immuneAlphaPure8.B * num34);
 			}
 			// On afterimage passes, skin, eyes and hair become transparent, so only armor colors
 			// remain in the trail.
@@ -937,9 +937,9 @@ namespace Terraria
 					num62 = shadow * 0.5f;
 				}
 				num61 = num63;
-				immuneAlphaPure5 = new Color((int)(byte)((float)(int)immuneAlphaPure5.R * num62), (int)(byte)((float)(int)immuneAlphaPure5.G * num62), (int)(byte)((float)(int)immuneAlphaPure5.B * num63), (int)(byte)((float)(int)immuneAlphaPure5.A * num62));
-				immuneAlphaPure6 = new Color((int)(byte)((float)(int)immuneAlphaPure6.R * num62), (int)(byte)((float)(int)immuneAlphaPure6.G * num62), (int)(byte)((float)(int)immuneAlphaPure6.B * num63), (int)(byte)((float)(int)immuneAlphaPure6.A * num62));
-				immuneAlphaPure8 = new Color((int)(byte)((float)(int)immuneAlphaPure8.R * num62), (int)(byte)((float)(int)immuneAlphaPure8.G * num62), (int)(byte)((float)(int)immuneAlphaPure8.B * num63), (int)(byte)((float)(int)immuneAlphaPure8.A * num62));
+				immuneAlphaPure5 = new Color((byte)(immuneAlphaPure5.R * num62), (byte)(immuneAlphaPure5.G * num62), (byte)(immuneAlphaPure5.B * num63), (byte)(immuneAlphaPure5.A * num62));
+				immuneAlphaPure6 = new Color((byte)(immuneAlphaPure6.R * num62), (byte)(immuneAlphaPure6.G * num62), (byte)(immuneAlphaPure6.B * num63), (byte)(immuneAlphaPure6.A * num62));
+				immuneAlphaPure8 = new Color((byte)(immuneAlphaPure8.R * num62), (byte)(immuneAlphaPure8.G * num62), (byte)(immuneAlphaPure8.B * num63), (byte)(immuneAlphaPure8.A * num62));
 				// Body and glow colors use the square of the stealth value, so they fade faster
 				// than armor. Example: 0.5 becomes 0.25.
 				num62 *= num62;
@@ -976,9 +976,9 @@ namespace Terraria
 					num64 = shadow * 0.5f;
 				}
 				num61 = num65;
-				immuneAlphaPure5 = new Color((int)(byte)((float)(int)immuneAlphaPure5.R * num64), (int)(byte)((float)(int)immuneAlphaPure5.G * num64), (int)(byte)((float)(int)immuneAlphaPure5.B * num65), (int)(byte)((float)(int)immuneAlphaPure5.A * num64));
-				immuneAlphaPure6 = new Color((int)(byte)((float)(int)immuneAlphaPure6.R * num64), (int)(byte)((float)(int)immuneAlphaPure6.G * num64), (int)(byte)((float)(int)immuneAlphaPure6.B * num65), (int)(byte)((float)(int)immuneAlphaPure6.A * num64));
-				immuneAlphaPure8 = new Color((int)(byte)((float)(int)immuneAlphaPure8.R * num64), (int)(byte)((float)(int)immuneAlphaPure8.G * num64), (int)(byte)((float)(int)immuneAlphaPure8.B * num65), (int)(byte)((float)(int)immuneAlphaPure8.A * num64));
+				immuneAlphaPure5 = new Color((byte)(immuneAlphaPure5.R * num64), (byte)(immuneAlphaPure5.G * num64), (byte)(immuneAlphaPure5.B * num65), (byte)(immuneAlphaPure5.A * num64));
+				immuneAlphaPure6 = new Color((byte)(immuneAlphaPure6.R * num64), (byte)(immuneAlphaPure6.G * num64), (byte)(immuneAlphaPure6.B * num65), (byte)(immuneAlphaPure6.A * num64));
+				immuneAlphaPure8 = new Color((byte)(immuneAlphaPure8.R * num64), (byte)(immuneAlphaPure8.G * num64), (byte)(immuneAlphaPure8.B * num65), (byte)(immuneAlphaPure8.A * num64));
 				num64 *= num64;
 				immuneAlpha2 = Color.Multiply(immuneAlpha2, num64);
 				immuneAlpha3 = Color.Multiply(immuneAlpha3, num64);
@@ -2015,7 +2015,7 @@ namespace Terraria
 					num79 = 0.03f;
 				}
 				float num80 = (1f + num79 * 10f) / 11f;
-				color9 = new Color((int)(byte)((float)(int)color9.R * num79), (int)(byte)((float)(int)color9.G * num79), (int)(byte)((float)(int)color9.B * num80), (int)(byte)((float)(int)color9.A * num79));
+				color9 = new Color((byte)(color9.R * num79), (byte)(color9.G * num79), (byte)(color9.B * num80), (byte)(color9.A * num79));
 			}
 			if (drawPlayer.setVortex && drawPlayer.inventory[drawPlayer.selectedItem].ranged)
 			{
