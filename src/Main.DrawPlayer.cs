@@ -2258,7 +2258,7 @@ namespace Terraria
 				playerDrawData.Add(drawData);
 			}
 			// The upper bound keeps Item.claw from being indexed beyond its length.
-			if (drawPlayer.inventory[drawPlayer.selectedItem].type > -1 && drawPlayer.inventory[drawPlayer.selectedItem].type < 4603 && Item.claw[drawPlayer.inventory[drawPlayer.selectedItem].type] && shadow == 0f && !drawPlayer.frozen && (drawPlayer.itemAnimation > 0 || (drawPlayer.inventory[drawPlayer.selectedItem].holdStyle > 0 && !drawPlayer.pulley)) && drawPlayer.inventory[drawPlayer.selectedItem].type > 0 && !drawPlayer.dead && !drawPlayer.inventory[drawPlayer.selectedItem].noUseGraphic && (!drawPlayer.wet || !drawPlayer.inventory[drawPlayer.selectedItem].noWet))
+			if (drawPlayer.inventory[drawPlayer.selectedItem].type > -1 && drawPlayer.inventory[drawPlayer.selectedItem].type < ItemID.Count && Item.claw[drawPlayer.inventory[drawPlayer.selectedItem].type] && shadow == 0f && !drawPlayer.frozen && (drawPlayer.itemAnimation > 0 || (drawPlayer.inventory[drawPlayer.selectedItem].holdStyle > 0 && !drawPlayer.pulley)) && drawPlayer.inventory[drawPlayer.selectedItem].type > 0 && !drawPlayer.dead && !drawPlayer.inventory[drawPlayer.selectedItem].noUseGraphic && (!drawPlayer.wet || !drawPlayer.inventory[drawPlayer.selectedItem].noWet))
 			{
 				Rectangle sourceRectangle = new Rectangle(0, 0, itemTexture[drawPlayer.inventory[drawPlayer.selectedItem].type].Width, itemTexture[drawPlayer.inventory[drawPlayer.selectedItem].type].Height);
 				if (drawPlayer.inventory[drawPlayer.selectedItem].type == 75)
