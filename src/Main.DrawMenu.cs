@@ -305,7 +305,7 @@ namespace Terraria
 						}
 					}
 				}
-				num3 = realInventory;
+				num3 = 58;
 				num = 200;
 				menuOffY[1] = 25;
 				menuOffY[2] = 25;
@@ -386,7 +386,7 @@ namespace Terraria
 					menuOffY[3] = 25;
 					menuOffY[4] = 25;
 					menuOffY[5] = 25;
-					menuOffY[6] = realInventory;
+					menuOffY[6] = 58;
 					menuClip[0] = true;
 					menuString[1] = "English";
 					menuString[2] = "Deutsch";
@@ -462,8 +462,8 @@ namespace Terraria
 						menuClip[9] = true;
 						num = 170;
 						num3 = 30;
-						menuOffY[10] = maxItemText;
-						menuOffY[10] = offLimitBorderTiles;
+						menuOffY[10] = 20;
+						menuOffY[10] = 40;
 						menuString[10] = Lang.menu[2];
 						bool flag42 = selectedMenu == 10;
 						if (flag42)
@@ -862,7 +862,7 @@ namespace Terraria
 													menuClip[0] = true;
 													num -= 30;
 													menuOffY[1] = 70;
-													menuOffY[2] = realInventory;
+													menuOffY[2] = 58;
 													menuString[1] = Lang.menu[10];
 													menuString[2] = Lang.menu[6];
 													bool flag73 = selectedMenu == 1;
@@ -902,7 +902,7 @@ namespace Terraria
 														menuClip[1] = true;
 														num -= 30;
 														menuOffY[1] = -30;
-														menuOffY[2] = realInventory;
+														menuOffY[2] = 58;
 														menuString[1] = Lang.menu[11];
 														menuString[2] = Lang.menu[5];
 														bool flag77 = selectedMenu == 2;
@@ -1110,7 +1110,7 @@ namespace Terraria
 																			menuString[3] = Lang.menu[21];
 																			num = 220;
 																			// Rows 0 to 5 are drawn at 0.75 scale and rows 6 to
-																			// 8 at the _expertKnockBack scale.
+																			// 8 at the 0.9 scale.
 																			for (int num14 = 0; num14 < 9; num14++)
 																			{
 																				bool flag97 = num14 < 6;
@@ -1120,7 +1120,7 @@ namespace Terraria
 																				}
 																				else
 																				{
-																					menuItemScale2[num14] = _expertKnockBack;
+																					menuItemScale2[num14] = 0.9f;
 																				}
 																			}
 																			num3 = 38;
@@ -1295,7 +1295,7 @@ namespace Terraria
 																						}
 																					}
 																				}
-																				num3 = realInventory;
+																				num3 = 58;
 																				menuOffY[1] = 25;
 																				menuOffY[2] = 25;
 																				menuOffY[3] = 25;
@@ -1404,7 +1404,7 @@ namespace Terraria
 																					num6 = screenWidth / 2 - 25;
 																					num7 = 210;
 																					num = 260;
-																					num3 = realInventory;
+																					num3 = 58;
 																					num4 = 6;
 																					menuString[0] = Lang.menu[33];
 																					menuString[1] = Lang.menu[34];
@@ -3148,7 +3148,7 @@ namespace Terraria
 																																																	menuClip[num17] = true;
 																																																}
 																																																menuItemScale2[num17] = 0.6f;
-																																																menuOffY[num17] = offLimitBorderTiles;
+																																																menuOffY[num17] = 40;
 																																															}
 																																															// A recent-server row connects without the port
 																																															// screen. Mode 10 is entered only when SetRemoteIP

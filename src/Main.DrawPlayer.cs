@@ -1116,7 +1116,7 @@ namespace Terraria
 				|| hair == 31 || hair == 32 || hair == 33 || hair == 35 || hair == 36 || hair == 37 || hair == 38 || hair == 39 || hair == 40 || hair == 41
 				|| hair == 42 || hair == 43 || hair == 46 || hair == 47 || hair == 48 || hair == 49 || hair == 50 || hair == 51 || hair == 52 || hair == 53 || hair == 54 || hair == 55
 				|| hair == 56 || hair == 57 || hair == 58 || hair == 59 || hair == 60 || hair == 61 || hair == 62 || hair == 63 || hair == 64 || hair == 65 || hair == 66 || hair == 67 || hair == 68
-				|| hair == 72 || hair == 74 || hair == 75 || hair == 76 || hair == 77 || hair == 88 || hair == 89 || hair == 90 || hair == maxMusicStands
+				|| hair == 72 || hair == 74 || hair == 75 || hair == 76 || hair == 77 || hair == 88 || hair == 89 || hair == 90 || hair == 91
 				|| hair == 94 || hair == 95 || hair == 96 || hair == 97 || hair == 98 || hair == 100 || hair == 101 || hair == 102 || hair == 103 || hair == 104 || hair == 105
 				|| hair == 110 || hair == 112 || hair == 114 || hair == 115 || hair == 116 || hair == 128 || hair == 133 || hair == 134;
 
@@ -1137,7 +1137,7 @@ namespace Terraria
 			{
 				if (drawPlayer.head == -1 || flag4 || drawPlayer.head == 23 || drawPlayer.head == 0)
 				{
-					drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, maxArmorHead + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
+					drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, 120 + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
 					// Hair layers store the hair dye as a negative shader so the draw loop can
 					// tell them apart from armor dyes. hairDye was forced to at least 1 when no
 					// helmet is worn, so the value here is never 0 in that case.
@@ -1307,8 +1307,8 @@ namespace Terraria
 			{
 				LoadWings(drawPlayer.wings);
 				// This wing id gets an extra flame pass that is shown only while airborne and not
-				// grappling. The flame alpha starts from sectionHeight and drops by 10 per copy.
-				if (drawPlayer.wings == maxCloudTypes)
+				// grappling. The flame alpha starts from 250 and drops by 10 per copy.
+				if (drawPlayer.wings == 22)
 				{
 					if ((drawPlayer.velocity.Y != 0f || drawPlayer.grappling[0] != -1) && !drawPlayer.mount.Active)
 					{
@@ -1320,7 +1320,7 @@ namespace Terraria
 						{
 							for (int flameIndex = 0; flameIndex < 7; flameIndex++)
 							{
-								Color flameColor = new Color(250 - flameIndex * 10, 250 - flameIndex * 10, 250 - flameIndex * 10, sectionHeight - flameIndex * 10);
+								Color flameColor = new Color(250 - flameIndex * 10, 250 - flameIndex * 10, 250 - flameIndex * 10, 250 - flameIndex * 10);
 								Vector2 flameOffset = new Vector2((float)rand.Next(-10, 11) * 0.2f, (float)rand.Next(-10, 11) * 0.2f);
 								num61 *= num61;
 								num61 *= 1f - shadow;
@@ -1769,7 +1769,7 @@ namespace Terraria
 				playerDrawData.Add(drawData);
 				if (!drawPlayer.invis)
 				{
-					drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, maxArmorHead + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
+					drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, 120 + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
 					drawData.shader = -hairDye;
 					playerDrawData.Add(drawData);
 				}
@@ -1784,7 +1784,7 @@ namespace Terraria
 			{
 				if (!drawPlayer.invis)
 				{
-					drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, maxArmorHead + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
+					drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, 120 + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
 					drawData.shader = -hairDye;
 					playerDrawData.Add(drawData);
 				}
@@ -1862,7 +1862,7 @@ namespace Terraria
 			}
 			else if (!(drawPlayer.RaceID == 6) && !drawPlayer.invis && drawPlayer.face != 3 && drawPlayer.face != 2 && drawPlayer.face != 4)
 			{
-				drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, maxArmorHead + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
+				drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, 120 + drawPlayer.hair, playerHairTexture[drawPlayer.hair]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.headPosition + vector3, new Rectangle?(bodyFrame), immuneAlpha, drawPlayer.headRotation, vector3, 1f, dir, 0);
 				drawData.shader = -hairDye;
 				playerDrawData.Add(drawData);
 			}
@@ -2037,7 +2037,7 @@ namespace Terraria
 					Vector2 origin9 = rectangle7.Size() / 2f;
 					drawData = new Terraria.DataStructures.DrawData(value13, Utils.Floor(value - screenPosition + origin8), new Rectangle?(rectangle7), Utils.MultiplyRGBA(drawPlayer.inventory[drawPlayer.selectedItem].GetAlpha(color9), new Color(new Vector4(0.5f, 0.5f, 0.5f, 0.8f))), drawPlayer.itemRotation, origin9, drawPlayer.inventory[drawPlayer.selectedItem].scale, dir2, 0);
 					playerDrawData.Add(drawData);
-					value13 = glowMaskTexture[numArmorBody];
+					value13 = glowMaskTexture[182];
 					drawData = new Terraria.DataStructures.DrawData(value13, Utils.Floor(value - screenPosition + origin8), new Rectangle?(rectangle7), new Color(250, 250, 250, drawPlayer.inventory[drawPlayer.selectedItem].alpha) * 0.5f, drawPlayer.itemRotation, origin9, drawPlayer.inventory[drawPlayer.selectedItem].scale, dir2, 0);
 					playerDrawData.Add(drawData);
 				}
@@ -2248,7 +2248,7 @@ namespace Terraria
 				playerDrawData.Add(drawData);
 				drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, skinVariant * 15 + 8, playerTextures[skinVariant, 8]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.bodyPosition + new Vector2((float)(drawPlayer.bodyFrame.Width / 2), (float)(drawPlayer.bodyFrame.Height / 2)), new Rectangle?(drawPlayer.bodyFrame), immuneAlphaPure2, drawPlayer.bodyRotation, vector2, 1f, dir, 0);
 				playerDrawData.Add(drawData);
-				drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, skinVariant * 15 + numInfoIcons, playerTextures[skinVariant, numInfoIcons]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.bodyPosition + new Vector2((float)(drawPlayer.bodyFrame.Width / 2), (float)(drawPlayer.bodyFrame.Height / 2)), new Rectangle?(drawPlayer.bodyFrame), immuneAlphaPure, drawPlayer.bodyRotation, vector2, 1f, dir, 0);
+				drawData = new Terraria.DataStructures.DrawData(Skins.TrySwappingTextures(drawPlayer.CharacterSkin, skinVariant * 15 + 13, playerTextures[skinVariant, 13]), new Vector2((float)(int)(Position.X - screenPosition.X - (float)(drawPlayer.bodyFrame.Width / 2) + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)drawPlayer.height - (float)drawPlayer.bodyFrame.Height + 4f)) + drawPlayer.bodyPosition + new Vector2((float)(drawPlayer.bodyFrame.Width / 2), (float)(drawPlayer.bodyFrame.Height / 2)), new Rectangle?(drawPlayer.bodyFrame), immuneAlphaPure, drawPlayer.bodyRotation, vector2, 1f, dir, 0);
 				playerDrawData.Add(drawData);
 			}
 			if (drawPlayer.handon > 0 && drawPlayer.handon < 20)

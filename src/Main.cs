@@ -20,14 +20,6 @@ namespace Terraria
         // True on the title screen; false while a world is played.
         public static bool gameMenu = true;
 
-        // Frame numbers the cage animations use by name.
-        public static int numAccBack = 10;
-        public static int numInfoIcons = 13;
-        public static int numAccBalloon = 16;
-        public static int numAccShoes = 18;
-        public static int numAccHandsOn = 19;
-        public static int maxItemText = 20;
-
         // Cages animate while this is on; each animal has cageFrames variant slots.
         public static bool critterCage;
         public static int cageFrames = 47;
@@ -282,10 +274,6 @@ namespace Terraria
         public static Texture2D[] cursorTextures = new Texture2D[1];
         public static SpriteFont fontDeathText;
         public static SpriteFont fontMouseText;
-        // Layout values the menu reads by these names: a row spacing, a row offset and a row scale.
-        public static int realInventory = 58;
-        public static int offLimitBorderTiles = 40;
-        public static float _expertKnockBack = 0.9f;
         public static int qaStyle;
         public static int invasionProgressMode = 2;
         public static int bgScroll;
@@ -792,13 +780,6 @@ namespace Terraria
         public static int DiscoB;
         // Per body frame: where the off hand holds a balloon, from the hitbox's top-left.
         public static Vector2[] OffsetsPlayerOffhand = new Vector2[20];
-        // DrawPlayer uses these as plain numbers: the hair skin-id base (8 x 15 player-sheet ids come first), a
-        // hair style that keeps its back hair, the wing with hover flames, the flames' first alpha and a glow mask.
-        public static int maxArmorHead = 120;
-        public static int maxMusicStands = 91;
-        public static int maxCloudTypes = 22;
-        public static int sectionHeight = 250;
-        public static int numArmorBody = 182;
         // The plain sprite shader; applying its pass undoes any dye.
         public static Effect pixelShader;
         // [skin variant 0 to 7, body part 0 to 14].
@@ -902,7 +883,7 @@ namespace Terraria
             FillSheets(armorLegTexture, 20);
             FillSheets(wingsTexture, 4);
             wingsTexture[34] = Placeholder(6);
-            wingsTexture[maxCloudTypes] = Placeholder(7);
+            wingsTexture[22] = Placeholder(7);
             FillSheets(accBalloonTexture, 4);
             FillSheets(accHandsOnTexture, 20);
             FillSheets(accHandsOffTexture, 20);
@@ -1061,10 +1042,10 @@ namespace Terraria
             LoadSheet(playerHairAltTexture, i, 20);
         }
 
-        // Wings flap in 4 frames; wing 34 has 6, the hover wing (maxCloudTypes) 7.
+        // Wings flap in 4 frames; wing 34 has 6, the hover wing 22 has 7.
         public void LoadWings(int i)
         {
-            LoadSheet(wingsTexture, i, i == maxCloudTypes ? 7 : (i == 34 ? 6 : 4));
+            LoadSheet(wingsTexture, i, i == 22 ? 7 : (i == 34 ? 6 : 4));
         }
 
         public void LoadItemFlames(int i)
@@ -1243,9 +1224,9 @@ namespace Terraria
                     else if (bunnyCageFrame[i] == 1)
                     {
                         bunnyCageFrameCounter[i] += 1;
-                        // The single blink frame is held until the counter reaches numAccBack,
+                        // The single blink frame is held until the counter reaches 10,
                         // then the bunny returns to idle.
-                        if (bunnyCageFrameCounter[i] >= numAccBack)
+                        if (bunnyCageFrameCounter[i] >= 10)
                         {
                             bunnyCageFrameCounter[i] = 0;
                             bunnyCageFrame[i] = 0;
@@ -1254,9 +1235,9 @@ namespace Terraria
                     else if (bunnyCageFrame[i] >= 2 && bunnyCageFrame[i] <= 3)
                     {
                         bunnyCageFrameCounter[i] += 1;
-                        // Frames 2 and 3 each stay up for numAccBack ticks. Stepping past 3 ends
+                        // Frames 2 and 3 each stay up for 10 ticks. Stepping past 3 ends
                         // the loop back at idle on the same tick.
-                        if (bunnyCageFrameCounter[i] >= numAccBack)
+                        if (bunnyCageFrameCounter[i] >= 10)
                         {
                             bunnyCageFrameCounter[i] = 0;
                             bunnyCageFrame[i]++;
@@ -1268,7 +1249,7 @@ namespace Terraria
                             bunnyCageFrame[i] = 0;
                         }
                     }
-                    else if (bunnyCageFrame[i] >= 4 && bunnyCageFrame[i] <= numAccBack)
+                    else if (bunnyCageFrame[i] >= 4 && bunnyCageFrame[i] <= 10)
                     {
                         bunnyCageFrameCounter[i] += 1;
                         if (bunnyCageFrameCounter[i] >= 5)
@@ -1284,11 +1265,11 @@ namespace Terraria
                         {
                             if (rand.Next(3) != 0)
                             {
-                                // One draw in seven sends the bunny to numInfoIcons. The other six
-                                // go to frame 12, which returns to 11 after numAccBack ticks.
+                                // One draw in seven sends the bunny to frame 13. The other six
+                                // go to frame 12, which returns to 11 after 10 ticks.
                                 if (rand.Next(7) == 0)
                                 {
-                                    bunnyCageFrame[i] = numInfoIcons;
+                                    bunnyCageFrame[i] = 13;
                                 }
                                 else
                                 {
@@ -1301,13 +1282,13 @@ namespace Terraria
                     else if (bunnyCageFrame[i] == 12)
                     {
                         bunnyCageFrameCounter[i] += 1;
-                        if (bunnyCageFrameCounter[i] >= numAccBack)
+                        if (bunnyCageFrameCounter[i] >= 10)
                         {
                             bunnyCageFrameCounter[i] = 0;
                             bunnyCageFrame[i] = 11;
                         }
                     }
-                    else if (bunnyCageFrame[i] >= numInfoIcons)
+                    else if (bunnyCageFrame[i] >= 13)
                     {
                         bunnyCageFrameCounter[i] += 1;
                         if (bunnyCageFrameCounter[i] >= 5)
@@ -1352,7 +1333,7 @@ namespace Terraria
                     else if (squirrelCageFrame[i] == 1)
                     {
                         squirrelCageFrameCounter[i] += 1;
-                        if (squirrelCageFrameCounter[i] >= numAccBack)
+                        if (squirrelCageFrameCounter[i] >= 10)
                         {
                             squirrelCageFrameCounter[i] = 0;
                             squirrelCageFrame[i] = 0;
@@ -1401,7 +1382,7 @@ namespace Terraria
                                 int choice = rand.Next(7);
                                 if (choice == 0)
                                 {
-                                    squirrelCageFrame[i] = numInfoIcons;
+                                    squirrelCageFrame[i] = 13;
                                 }
                                 else if (choice <= 2)
                                 {
@@ -1409,16 +1390,16 @@ namespace Terraria
                                 }
                                 else
                                 {
-                                    squirrelCageFrame[i] = numAccBack;
+                                    squirrelCageFrame[i] = 10;
                                 }
                             }
                             squirrelCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (squirrelCageFrame[i] == numAccBack)
+                    else if (squirrelCageFrame[i] == 10)
                     {
                         squirrelCageFrameCounter[i] += 1;
-                        if (squirrelCageFrameCounter[i] >= numAccBack)
+                        if (squirrelCageFrameCounter[i] >= 10)
                         {
                             squirrelCageFrameCounter[i] = 0;
                             squirrelCageFrame[i] = 9;
@@ -1449,7 +1430,7 @@ namespace Terraria
                             squirrelCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (squirrelCageFrame[i] >= numInfoIcons)
+                    else if (squirrelCageFrame[i] >= 13)
                     {
                         squirrelCageFrameCounter[i] += 1;
                         if (squirrelCageFrameCounter[i] >= 5)
@@ -1494,7 +1475,7 @@ namespace Terraria
                     else if (squirrelCageFrameOrange[i] == 1)
                     {
                         squirrelCageFrameCounterOrange[i] += 1;
-                        if (squirrelCageFrameCounterOrange[i] >= numAccBack)
+                        if (squirrelCageFrameCounterOrange[i] >= 10)
                         {
                             squirrelCageFrameCounterOrange[i] = 0;
                             squirrelCageFrameOrange[i] = 0;
@@ -1539,7 +1520,7 @@ namespace Terraria
                                 int choice = rand.Next(7);
                                 if (choice == 0)
                                 {
-                                    squirrelCageFrameOrange[i] = numInfoIcons;
+                                    squirrelCageFrameOrange[i] = 13;
                                 }
                                 else if (choice <= 2)
                                 {
@@ -1547,16 +1528,16 @@ namespace Terraria
                                 }
                                 else
                                 {
-                                    squirrelCageFrameOrange[i] = numAccBack;
+                                    squirrelCageFrameOrange[i] = 10;
                                 }
                             }
                             squirrelCageFrameCounterOrange[i] = 0;
                         }
                     }
-                    else if (squirrelCageFrameOrange[i] == numAccBack)
+                    else if (squirrelCageFrameOrange[i] == 10)
                     {
                         squirrelCageFrameCounterOrange[i] += 1;
-                        if (squirrelCageFrameCounterOrange[i] >= numAccBack)
+                        if (squirrelCageFrameCounterOrange[i] >= 10)
                         {
                             squirrelCageFrameCounterOrange[i] = 0;
                             squirrelCageFrameOrange[i] = 9;
@@ -1582,7 +1563,7 @@ namespace Terraria
                             squirrelCageFrameCounterOrange[i] = 0;
                         }
                     }
-                    else if (squirrelCageFrameOrange[i] >= numInfoIcons)
+                    else if (squirrelCageFrameOrange[i] >= 13)
                     {
                         squirrelCageFrameCounterOrange[i] += 1;
                         if (squirrelCageFrameCounterOrange[i] >= 5)
@@ -1669,12 +1650,12 @@ namespace Terraria
                             mallardCageFrame[i]++;
                         }
                     }
-                    else if (mallardCageFrame[i] == 12 || mallardCageFrame[i] == numAccBalloon)
+                    else if (mallardCageFrame[i] == 12 || mallardCageFrame[i] == 16)
                     {
                         mallardCageFrameCounter[i] += 1;
                         if (mallardCageFrameCounter[i] > rand.Next(45, 2700))
                         {
-                            if (mallardCageFrame[i] == 12 && rand.Next(3) != 0 || mallardCageFrame[i] == numAccBalloon && rand.Next(5) == 0)
+                            if (mallardCageFrame[i] == 12 && rand.Next(3) != 0 || mallardCageFrame[i] == 16 && rand.Next(5) == 0)
                             {
                                 if (rand.Next(6) == 0)
                                 {
@@ -1682,24 +1663,24 @@ namespace Terraria
                                 }
                                 else if (rand.Next(3) == 0)
                                 {
-                                    if (mallardCageFrame[i] == numAccBalloon)
+                                    if (mallardCageFrame[i] == 16)
                                     {
                                         mallardCageFrame[i] = 12;
                                     }
                                     else
                                     {
-                                        mallardCageFrame[i] = numAccBalloon;
+                                        mallardCageFrame[i] = 16;
                                     }
                                 }
                                 else
                                 {
-                                    mallardCageFrame[i] = numInfoIcons;
+                                    mallardCageFrame[i] = 13;
                                 }
                             }
                             mallardCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (mallardCageFrame[i] >= numInfoIcons && mallardCageFrame[i] <= 15)
+                    else if (mallardCageFrame[i] >= 13 && mallardCageFrame[i] <= 15)
                     {
                         mallardCageFrameCounter[i] += 1;
                         if (mallardCageFrameCounter[i] >= 5)
@@ -1713,7 +1694,7 @@ namespace Terraria
                                 }
                                 else
                                 {
-                                    mallardCageFrame[i] = numInfoIcons;
+                                    mallardCageFrame[i] = 13;
                                 }
                             }
                             mallardCageFrameCounter[i] = 0;
@@ -1796,12 +1777,12 @@ namespace Terraria
                             duckCageFrame[i]++;
                         }
                     }
-                    else if (duckCageFrame[i] == 12 || duckCageFrame[i] == numAccBalloon)
+                    else if (duckCageFrame[i] == 12 || duckCageFrame[i] == 16)
                     {
                         duckCageFrameCounter[i] += 1;
                         if (duckCageFrameCounter[i] > rand.Next(45, 2700))
                         {
-                            if (duckCageFrame[i] == 12 && rand.Next(3) != 0 || duckCageFrame[i] == numAccBalloon && rand.Next(5) == 0)
+                            if (duckCageFrame[i] == 12 && rand.Next(3) != 0 || duckCageFrame[i] == 16 && rand.Next(5) == 0)
                             {
                                 if (rand.Next(6) == 0)
                                 {
@@ -1809,24 +1790,24 @@ namespace Terraria
                                 }
                                 else if (rand.Next(3) == 0)
                                 {
-                                    if (duckCageFrame[i] == numAccBalloon)
+                                    if (duckCageFrame[i] == 16)
                                     {
                                         duckCageFrame[i] = 12;
                                     }
                                     else
                                     {
-                                        duckCageFrame[i] = numAccBalloon;
+                                        duckCageFrame[i] = 16;
                                     }
                                 }
                                 else
                                 {
-                                    duckCageFrame[i] = numInfoIcons;
+                                    duckCageFrame[i] = 13;
                                 }
                             }
                             duckCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (duckCageFrame[i] >= numInfoIcons && duckCageFrame[i] <= 15)
+                    else if (duckCageFrame[i] >= 13 && duckCageFrame[i] <= 15)
                     {
                         duckCageFrameCounter[i] += 1;
                         if (duckCageFrameCounter[i] >= 5)
@@ -1840,7 +1821,7 @@ namespace Terraria
                                 }
                                 else
                                 {
-                                    duckCageFrame[i] = numInfoIcons;
+                                    duckCageFrame[i] = 13;
                                 }
                             }
                             duckCageFrameCounter[i] = 0;
@@ -1902,11 +1883,11 @@ namespace Terraria
                         {
                             birdCageFrameCounter[i] = 0;
                             // While the bird steps through 2 to 5, leaving frame 3 jumps to
-                            // numInfoIcons 1 time in 3 instead of going on to 4. That sends it
+                            // frame 13 one time in 3 instead of going on to 4. That sends it
                             // into the later range without playing 4 and 5.
                             if (birdCageFrame[i] == 3 && rand.Next(3) == 0)
                             {
-                                birdCageFrame[i] = numInfoIcons;
+                                birdCageFrame[i] = 13;
                             }
                             else
                             {
@@ -1933,20 +1914,20 @@ namespace Terraria
                             birdCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (birdCageFrame[i] >= 7 && birdCageFrame[i] <= numAccBack)
+                    else if (birdCageFrame[i] >= 7 && birdCageFrame[i] <= 10)
                     {
                         birdCageFrameCounter[i] += 1;
                         if (birdCageFrameCounter[i] >= 5)
                         {
                             birdCageFrame[i]++;
-                            if (birdCageFrame[i] > numAccBack)
+                            if (birdCageFrame[i] > 10)
                             {
                                 birdCageFrame[i] = 0;
                             }
                             birdCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (birdCageFrame[i] >= 11 && birdCageFrame[i] <= numInfoIcons)
+                    else if (birdCageFrame[i] >= 11 && birdCageFrame[i] <= 13)
                     {
                         birdCageFrameCounter[i] += 1;
                         if (birdCageFrameCounter[i] >= 5)
@@ -1960,11 +1941,11 @@ namespace Terraria
                         birdCageFrameCounter[i] += 1;
                         if (birdCageFrameCounter[i] > rand.Next(5, 600))
                         {
-                            if (rand.Next(maxItemText) == 0)
+                            if (rand.Next(20) == 0)
                             {
-                                birdCageFrame[i] = numAccBalloon;
+                                birdCageFrame[i] = 16;
                             }
-                            else if (rand.Next(maxItemText) == 0)
+                            else if (rand.Next(20) == 0)
                             {
                                 birdCageFrame[i] = 4;
                             }
@@ -1978,19 +1959,19 @@ namespace Terraria
                     else if (birdCageFrame[i] == 15)
                     {
                         birdCageFrameCounter[i] += 1;
-                        if (birdCageFrameCounter[i] >= numAccBack)
+                        if (birdCageFrameCounter[i] >= 10)
                         {
                             birdCageFrameCounter[i] = 0;
                             birdCageFrame[i] = 14;
                         }
                     }
-                    else if (birdCageFrame[i] >= numAccBalloon && birdCageFrame[i] <= numAccShoes)
+                    else if (birdCageFrame[i] >= 16 && birdCageFrame[i] <= 18)
                     {
                         birdCageFrameCounter[i] += 1;
                         if (birdCageFrameCounter[i] >= 5)
                         {
                             birdCageFrame[i]++;
-                            if (birdCageFrame[i] > numAccShoes)
+                            if (birdCageFrame[i] > 18)
                             {
                                 birdCageFrame[i] = 0;
                             }
@@ -2037,7 +2018,7 @@ namespace Terraria
                             blueBirdCageFrameCounter[i] = 0;
                             if (blueBirdCageFrame[i] == 3 && rand.Next(3) == 0)
                             {
-                                blueBirdCageFrame[i] = numInfoIcons;
+                                blueBirdCageFrame[i] = 13;
                             }
                             else
                             {
@@ -2064,20 +2045,20 @@ namespace Terraria
                             blueBirdCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (blueBirdCageFrame[i] >= 7 && blueBirdCageFrame[i] <= numAccBack)
+                    else if (blueBirdCageFrame[i] >= 7 && blueBirdCageFrame[i] <= 10)
                     {
                         blueBirdCageFrameCounter[i] += 1;
                         if (blueBirdCageFrameCounter[i] >= 5)
                         {
                             blueBirdCageFrame[i]++;
-                            if (blueBirdCageFrame[i] > numAccBack)
+                            if (blueBirdCageFrame[i] > 10)
                             {
                                 blueBirdCageFrame[i] = 0;
                             }
                             blueBirdCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (blueBirdCageFrame[i] >= 11 && blueBirdCageFrame[i] <= numInfoIcons)
+                    else if (blueBirdCageFrame[i] >= 11 && blueBirdCageFrame[i] <= 13)
                     {
                         blueBirdCageFrameCounter[i] += 1;
                         if (blueBirdCageFrameCounter[i] >= 5)
@@ -2091,11 +2072,11 @@ namespace Terraria
                         blueBirdCageFrameCounter[i] += 1;
                         if (blueBirdCageFrameCounter[i] > rand.Next(5, 600))
                         {
-                            if (rand.Next(maxItemText) == 0)
+                            if (rand.Next(20) == 0)
                             {
-                                blueBirdCageFrame[i] = numAccBalloon;
+                                blueBirdCageFrame[i] = 16;
                             }
-                            else if (rand.Next(maxItemText) == 0)
+                            else if (rand.Next(20) == 0)
                             {
                                 blueBirdCageFrame[i] = 4;
                             }
@@ -2109,19 +2090,19 @@ namespace Terraria
                     else if (blueBirdCageFrame[i] == 15)
                     {
                         blueBirdCageFrameCounter[i] += 1;
-                        if (blueBirdCageFrameCounter[i] >= numAccBack)
+                        if (blueBirdCageFrameCounter[i] >= 10)
                         {
                             blueBirdCageFrameCounter[i] = 0;
                             blueBirdCageFrame[i] = 14;
                         }
                     }
-                    else if (blueBirdCageFrame[i] >= numAccBalloon && blueBirdCageFrame[i] <= numAccShoes)
+                    else if (blueBirdCageFrame[i] >= 16 && blueBirdCageFrame[i] <= 18)
                     {
                         blueBirdCageFrameCounter[i] += 1;
                         if (blueBirdCageFrameCounter[i] >= 5)
                         {
                             blueBirdCageFrame[i]++;
-                            if (blueBirdCageFrame[i] > numAccShoes)
+                            if (blueBirdCageFrame[i] > 18)
                             {
                                 blueBirdCageFrame[i] = 0;
                             }
@@ -2168,7 +2149,7 @@ namespace Terraria
                             redBirdCageFrameCounter[i] = 0;
                             if (redBirdCageFrame[i] == 3 && rand.Next(3) == 0)
                             {
-                                redBirdCageFrame[i] = numInfoIcons;
+                                redBirdCageFrame[i] = 13;
                             }
                             else
                             {
@@ -2195,20 +2176,20 @@ namespace Terraria
                             redBirdCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (redBirdCageFrame[i] >= 7 && redBirdCageFrame[i] <= numAccBack)
+                    else if (redBirdCageFrame[i] >= 7 && redBirdCageFrame[i] <= 10)
                     {
                         redBirdCageFrameCounter[i] += 1;
                         if (redBirdCageFrameCounter[i] >= 5)
                         {
                             redBirdCageFrame[i]++;
-                            if (redBirdCageFrame[i] > numAccBack)
+                            if (redBirdCageFrame[i] > 10)
                             {
                                 redBirdCageFrame[i] = 0;
                             }
                             redBirdCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (redBirdCageFrame[i] >= 11 && redBirdCageFrame[i] <= numInfoIcons)
+                    else if (redBirdCageFrame[i] >= 11 && redBirdCageFrame[i] <= 13)
                     {
                         redBirdCageFrameCounter[i] += 1;
                         if (redBirdCageFrameCounter[i] >= 5)
@@ -2222,11 +2203,11 @@ namespace Terraria
                         redBirdCageFrameCounter[i] += 1;
                         if (redBirdCageFrameCounter[i] > rand.Next(5, 600))
                         {
-                            if (rand.Next(maxItemText) == 0)
+                            if (rand.Next(20) == 0)
                             {
-                                redBirdCageFrame[i] = numAccBalloon;
+                                redBirdCageFrame[i] = 16;
                             }
-                            else if (rand.Next(maxItemText) == 0)
+                            else if (rand.Next(20) == 0)
                             {
                                 redBirdCageFrame[i] = 4;
                             }
@@ -2240,19 +2221,19 @@ namespace Terraria
                     else if (redBirdCageFrame[i] == 15)
                     {
                         redBirdCageFrameCounter[i] += 1;
-                        if (redBirdCageFrameCounter[i] >= numAccBack)
+                        if (redBirdCageFrameCounter[i] >= 10)
                         {
                             redBirdCageFrameCounter[i] = 0;
                             redBirdCageFrame[i] = 14;
                         }
                     }
-                    else if (redBirdCageFrame[i] >= numAccBalloon && redBirdCageFrame[i] <= numAccShoes)
+                    else if (redBirdCageFrame[i] >= 16 && redBirdCageFrame[i] <= 18)
                     {
                         redBirdCageFrameCounter[i] += 1;
                         if (redBirdCageFrameCounter[i] >= 5)
                         {
                             redBirdCageFrame[i]++;
-                            if (redBirdCageFrame[i] > numAccShoes)
+                            if (redBirdCageFrame[i] > 18)
                             {
                                 redBirdCageFrame[i] = 0;
                             }
@@ -2304,19 +2285,19 @@ namespace Terraria
                         }
                         else if (scorpionCageFrame[k, i] >= 1 && scorpionCageFrame[k, i] <= 2)
                         {
-                            // Frames 1 and 2 each hold for numAccBack ticks. Stepping past 2 lands
+                            // Frames 1 and 2 each hold for 10 ticks. Stepping past 2 lands
                             // on 3, which is handled by the 3/4 branch further down.
                             scorpionCageFrameCounter[k, i] += 1;
-                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            if (scorpionCageFrameCounter[k, i] >= 10)
                             {
                                 scorpionCageFrameCounter[k, i] = 0;
                                 scorpionCageFrame[k, i]++;
                             }
                         }
-                        else if (scorpionCageFrame[k, i] >= 8 && scorpionCageFrame[k, i] <= numAccBack)
+                        else if (scorpionCageFrame[k, i] >= 8 && scorpionCageFrame[k, i] <= 10)
                         {
                             scorpionCageFrameCounter[k, i] += 1;
-                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            if (scorpionCageFrameCounter[k, i] >= 10)
                             {
                                 scorpionCageFrameCounter[k, i] = 0;
                                 scorpionCageFrame[k, i]++;
@@ -2336,17 +2317,17 @@ namespace Terraria
                                 scorpionCageFrameCounter[k, i] = 0;
                             }
                         }
-                        else if (scorpionCageFrame[k, i] >= 12 && scorpionCageFrame[k, i] <= numInfoIcons)
+                        else if (scorpionCageFrame[k, i] >= 12 && scorpionCageFrame[k, i] <= 13)
                         {
                             scorpionCageFrameCounter[k, i] += 1;
-                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            if (scorpionCageFrameCounter[k, i] >= 10)
                             {
                                 scorpionCageFrameCounter[k, i] = 0;
                                 scorpionCageFrame[k, i]++;
-                                // Stepping past numInfoIcons returns the scorpion to idle 0. The
+                                // Stepping past 13 returns the scorpion to idle 0. The
                                 // check is inside the counter test, so the last frame still gets
                                 // its full hold.
-                                if (scorpionCageFrame[k, i] > numInfoIcons)
+                                if (scorpionCageFrame[k, i] > 13)
                                 {
                                     scorpionCageFrame[k, i] = 0;
                                 }
@@ -2384,7 +2365,7 @@ namespace Terraria
                                 else if (rand.Next(3) == 0)
                                 {
                                     // 1/5 goes to 5 (played back to 0 below), then 1/3 of the
-                                    // remainder goes to 3, and the rest goes to the numAccBalloon
+                                    // remainder goes to 3, and the rest goes to the frame 16
                                     // loop.
                                     if (rand.Next(5) == 0)
                                     {
@@ -2396,7 +2377,7 @@ namespace Terraria
                                     }
                                     else
                                     {
-                                        scorpionCageFrame[k, i] = numAccBalloon;
+                                        scorpionCageFrame[k, i] = 16;
                                     }
                                 }
                                 scorpionCageFrameCounter[k, i] = 0;
@@ -2405,7 +2386,7 @@ namespace Terraria
                         else if (scorpionCageFrame[k, i] >= 5 && scorpionCageFrame[k, i] <= 6)
                         {
                             scorpionCageFrameCounter[k, i] += 1;
-                            if (scorpionCageFrameCounter[k, i] >= numAccBack)
+                            if (scorpionCageFrameCounter[k, i] >= 10)
                             {
                                 scorpionCageFrameCounter[k, i] = 0;
                                 scorpionCageFrame[k, i]++;
@@ -2417,7 +2398,7 @@ namespace Terraria
                                 }
                             }
                         }
-                        else if (scorpionCageFrame[k, i] >= numAccBalloon && scorpionCageFrame[k, i] <= 17)
+                        else if (scorpionCageFrame[k, i] >= 16 && scorpionCageFrame[k, i] <= 17)
                         {
                             scorpionCageFrameCounter[k, i] += 1;
                             if (scorpionCageFrameCounter[k, i] >= 5)
@@ -2426,7 +2407,7 @@ namespace Terraria
                                 scorpionCageFrame[k, i]++;
                                 if (scorpionCageFrame[k, i] > 17)
                                 {
-                                    scorpionCageFrame[k, i] = numAccBalloon;
+                                    scorpionCageFrame[k, i] = 16;
                                 }
                                 // This mirrors the 14 to 15 loop, but the 1-in-5 exit lands on
                                 // pose 4, not 0.
@@ -2449,9 +2430,9 @@ namespace Terraria
                         {
                             if (rand.Next(2) == 0)
                             {
-                                // A chain of rolls: 1/numAccBack starts 4, then 1/7 goes to 15,
+                                // A chain of rolls: 1/10 starts 4, then 1/7 goes to 15,
                                 // then 1/3 goes to the 2 to 3 loop, and the rest blinks at 1.
-                                if (rand.Next(numAccBack) == 0)
+                                if (rand.Next(10) == 0)
                                 {
                                     penguinCageFrame[i] = 4;
                                 }
@@ -2474,7 +2455,7 @@ namespace Terraria
                     else if (penguinCageFrame[i] == 1)
                     {
                         penguinCageFrameCounter[i] += 1;
-                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        if (penguinCageFrameCounter[i] >= 10)
                         {
                             penguinCageFrameCounter[i] = 0;
                             penguinCageFrame[i] = 0;
@@ -2505,7 +2486,7 @@ namespace Terraria
                     else if (penguinCageFrame[i] >= 4 && penguinCageFrame[i] <= 6)
                     {
                         penguinCageFrameCounter[i] += 1;
-                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        if (penguinCageFrameCounter[i] >= 10)
                         {
                             penguinCageFrameCounter[i] = 0;
                             penguinCageFrame[i]++;
@@ -2514,9 +2495,9 @@ namespace Terraria
                     else if (penguinCageFrame[i] == 15)
                     {
                         penguinCageFrameCounter[i] += 1;
-                        // The lower bound here is numAccBack, not 30. A half-chance roll returns
+                        // The lower bound here is 10, not 30. A half-chance roll returns
                         // the penguin to 0, otherwise it waits again at 15.
-                        if (penguinCageFrameCounter[i] > rand.Next(numAccBack, 1800))
+                        if (penguinCageFrameCounter[i] > rand.Next(10, 1800))
                         {
                             if (rand.Next(2) == 0)
                             {
@@ -2532,7 +2513,7 @@ namespace Terraria
                         {
                             if (rand.Next(2) == 0)
                             {
-                                if (rand.Next(numAccBack) == 0)
+                                if (rand.Next(10) == 0)
                                 {
                                     penguinCageFrame[i] = 12;
                                 }
@@ -2542,7 +2523,7 @@ namespace Terraria
                                 }
                                 else if (rand.Next(3) == 0)
                                 {
-                                    penguinCageFrame[i] = numAccBack;
+                                    penguinCageFrame[i] = 10;
                                 }
                                 else
                                 {
@@ -2555,13 +2536,13 @@ namespace Terraria
                     else if (penguinCageFrame[i] == 9)
                     {
                         penguinCageFrameCounter[i] += 1;
-                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        if (penguinCageFrameCounter[i] >= 10)
                         {
                             penguinCageFrameCounter[i] = 0;
                             penguinCageFrame[i] = 8;
                         }
                     }
-                    else if (penguinCageFrame[i] >= numAccBack && penguinCageFrame[i] <= 11)
+                    else if (penguinCageFrame[i] >= 10 && penguinCageFrame[i] <= 11)
                     {
                         penguinCageFrameCounter[i] += 1;
                         if (penguinCageFrameCounter[i] >= 5)
@@ -2569,7 +2550,7 @@ namespace Terraria
                             penguinCageFrameCounter[i] = 0;
                             penguinCageFrame[i]++;
                             // As with frames 2 to 3: 1 time in 3 the penguin returns to idle 8,
-                            // otherwise it restarts at numAccBack.
+                            // otherwise it restarts at 10.
                             if (penguinCageFrame[i] > 11)
                             {
                                 if (rand.Next(3) == 0)
@@ -2578,7 +2559,7 @@ namespace Terraria
                                 }
                                 else
                                 {
-                                    penguinCageFrame[i] = numAccBack;
+                                    penguinCageFrame[i] = 10;
                                 }
                             }
                         }
@@ -2586,7 +2567,7 @@ namespace Terraria
                     else if (penguinCageFrame[i] >= 12 && penguinCageFrame[i] <= 14)
                     {
                         penguinCageFrameCounter[i] += 1;
-                        if (penguinCageFrameCounter[i] >= numAccBack)
+                        if (penguinCageFrameCounter[i] >= 10)
                         {
                             penguinCageFrameCounter[i] = 0;
                             penguinCageFrame[i]++;
@@ -2595,9 +2576,9 @@ namespace Terraria
                     else if (penguinCageFrame[i] == 7)
                     {
                         penguinCageFrameCounter[i] += 1;
-                        // Rests at 7 for at least numAccBack ticks. Half the time it then moves to
+                        // Rests at 7 for at least 10 ticks. Half the time it then moves to
                         // idle 8, which crosses to the second set.
-                        if (penguinCageFrameCounter[i] > rand.Next(numAccBack, 3600))
+                        if (penguinCageFrameCounter[i] > rand.Next(10, 3600))
                         {
                             if (rand.Next(2) == 0)
                             {
@@ -2607,33 +2588,33 @@ namespace Terraria
                         }
                     }
                 }
-                // Snail cage. Frames 0 to numInfoIcons step one at a time, each after its own
+                // Snail cage. Frames 0 to 13 step one at a time, each after its own
                 // random 45 to 3599 tick wait, and wrap to 0.
                 for (int i = 0; i < cageFrames; i++)
                 {
-                    if (snailCageFrame[i] >= 0 && snailCageFrame[i] <= numInfoIcons)
+                    if (snailCageFrame[i] >= 0 && snailCageFrame[i] <= 13)
                     {
                         snailCageFrameCounter[i] += 1;
                         if (snailCageFrameCounter[i] > rand.Next(45, 3600))
                         {
                             // At frame 8, half the time the snail branches into the 14 to
-                            // numAccShoes run instead of going on to 9.
+                            // frame 18 run instead of going on to 9.
                             if (snailCageFrame[i] == 8 && rand.Next(2) == 0)
                             {
                                 snailCageFrame[i] = 14;
                             }
                             else if (snailCageFrame[i] == 1 && rand.Next(3) == 0)
                             {
-                                snailCageFrame[i] = numAccHandsOn;
+                                snailCageFrame[i] = 19;
                             }
                             else if (snailCageFrame[i] == 1 && rand.Next(3) == 0)
                             {
-                                snailCageFrame[i] = maxItemText;
+                                snailCageFrame[i] = 20;
                             }
                             else
                             {
                                 snailCageFrame[i]++;
-                                if (snailCageFrame[i] > numInfoIcons)
+                                if (snailCageFrame[i] > 13)
                                 {
                                     snailCageFrame[i] = 0;
                                 }
@@ -2641,7 +2622,7 @@ namespace Terraria
                             snailCageFrameCounter[i] = 0;
                         }
                     }
-                    else if (snailCageFrame[i] >= 14 && snailCageFrame[i] <= numAccShoes)
+                    else if (snailCageFrame[i] >= 14 && snailCageFrame[i] <= 18)
                     {
                         snailCageFrameCounter[i] += 1;
                         if (snailCageFrameCounter[i] >= 5)
@@ -2649,14 +2630,14 @@ namespace Terraria
                             snailCageFrameCounter[i] = 0;
                             snailCageFrame[i]++;
                         }
-                        // Stepping past numAccShoes lands on maxItemText, which is one of the two
+                        // Stepping past 18 lands on 20, which is one of the two
                         // resting frames below.
-                        if (snailCageFrame[i] > numAccShoes)
+                        if (snailCageFrame[i] > 18)
                         {
-                            snailCageFrame[i] = maxItemText;
+                            snailCageFrame[i] = 20;
                         }
                     }
-                    else if (snailCageFrame[i] == numAccHandsOn || snailCageFrame[i] == maxItemText)
+                    else if (snailCageFrame[i] == 19 || snailCageFrame[i] == 20)
                     {
                         snailCageFrameCounter[i] += 1;
                         // The rests are long: 60 to 7199 ticks. After that, only 1 time in 4 does
@@ -2673,13 +2654,13 @@ namespace Terraria
                                 {
                                     snailCageFrame[i] = 2;
                                 }
-                                else if (snailCageFrame[i] == numAccHandsOn)
+                                else if (snailCageFrame[i] == 19)
                                 {
-                                    snailCageFrame[i] = maxItemText;
+                                    snailCageFrame[i] = 20;
                                 }
                                 else
                                 {
-                                    snailCageFrame[i] = numAccHandsOn;
+                                    snailCageFrame[i] = 19;
                                 }
                             }
                         }
@@ -2689,7 +2670,7 @@ namespace Terraria
                 // and 45 to 5399 ticks in the rests.
                 for (int i = 0; i < cageFrames; i++)
                 {
-                    if (snail2CageFrame[i] >= 0 && snail2CageFrame[i] <= numInfoIcons)
+                    if (snail2CageFrame[i] >= 0 && snail2CageFrame[i] <= 13)
                     {
                         snail2CageFrameCounter[i] += 1;
                         if (snail2CageFrameCounter[i] > rand.Next(30, 2700))
@@ -2700,16 +2681,16 @@ namespace Terraria
                             }
                             else if (snail2CageFrame[i] == 1 && rand.Next(3) == 0)
                             {
-                                snail2CageFrame[i] = numAccHandsOn;
+                                snail2CageFrame[i] = 19;
                             }
                             else if (snail2CageFrame[i] == 1 && rand.Next(3) == 0)
                             {
-                                snail2CageFrame[i] = maxItemText;
+                                snail2CageFrame[i] = 20;
                             }
                             else
                             {
                                 snail2CageFrame[i]++;
-                                if (snail2CageFrame[i] > numInfoIcons)
+                                if (snail2CageFrame[i] > 13)
                                 {
                                     snail2CageFrame[i] = 0;
                                 }
@@ -2717,7 +2698,7 @@ namespace Terraria
                             snail2CageFrameCounter[i] = 0;
                         }
                     }
-                    else if (snail2CageFrame[i] >= 14 && snail2CageFrame[i] <= numAccShoes)
+                    else if (snail2CageFrame[i] >= 14 && snail2CageFrame[i] <= 18)
                     {
                         snail2CageFrameCounter[i] += 1;
                         if (snail2CageFrameCounter[i] >= 5)
@@ -2725,12 +2706,12 @@ namespace Terraria
                             snail2CageFrameCounter[i] = 0;
                             snail2CageFrame[i]++;
                         }
-                        if (snail2CageFrame[i] > numAccShoes)
+                        if (snail2CageFrame[i] > 18)
                         {
-                            snail2CageFrame[i] = maxItemText;
+                            snail2CageFrame[i] = 20;
                         }
                     }
-                    else if (snail2CageFrame[i] == numAccHandsOn || snail2CageFrame[i] == maxItemText)
+                    else if (snail2CageFrame[i] == 19 || snail2CageFrame[i] == 20)
                     {
                         snail2CageFrameCounter[i] += 1;
                         if (snail2CageFrameCounter[i] > rand.Next(45, 5400))
@@ -2742,20 +2723,20 @@ namespace Terraria
                                 {
                                     snail2CageFrame[i] = 2;
                                 }
-                                else if (snail2CageFrame[i] == numAccHandsOn)
+                                else if (snail2CageFrame[i] == 19)
                                 {
-                                    snail2CageFrame[i] = maxItemText;
+                                    snail2CageFrame[i] = 20;
                                 }
                                 else
                                 {
-                                    snail2CageFrame[i] = numAccHandsOn;
+                                    snail2CageFrame[i] = 19;
                                 }
                             }
                         }
                     }
                 }
                 // Frog cage. Frame 0 waits 45 to 3599 ticks, then either starts 1 (1 in
-                // numAccBack) or the 12 to 17 loop. It never stays idle, so every wait ends in a
+                // 10) or the 12 to 17 loop. It never stays idle, so every wait ends in a
                 // move.
                 for (int i = 0; i < cageFrames; i++)
                 {
@@ -2764,7 +2745,7 @@ namespace Terraria
                         frogCageFrameCounter[i] += 1;
                         if (frogCageFrameCounter[i] > rand.Next(45, 3600))
                         {
-                            if (rand.Next(numAccBack) == 0)
+                            if (rand.Next(10) == 0)
                             {
                                 frogCageFrame[i] = 1;
                             }
@@ -2813,15 +2794,15 @@ namespace Terraria
                         frogCageFrameCounter[i] += 1;
                         if (frogCageFrameCounter[i] > rand.Next(45, 3600))
                         {
-                            // This mirrors frame 0: 1 in numAccBack plays 7 to 11 back to 0, and
-                            // otherwise the frog enters the numAccShoes loop.
-                            if (rand.Next(numAccBack) == 0)
+                            // This mirrors frame 0: 1 in 10 plays 7 to 11 back to 0, and
+                            // otherwise the frog enters the frame 18 loop.
+                            if (rand.Next(10) == 0)
                             {
                                 frogCageFrame[i] = 7;
                             }
                             else
                             {
-                                frogCageFrame[i] = numAccShoes;
+                                frogCageFrame[i] = 18;
                             }
                             frogCageFrameCounter[i] = 0;
                         }
@@ -2839,7 +2820,7 @@ namespace Terraria
                             }
                         }
                     }
-                    else if (frogCageFrame[i] >= numAccShoes && frogCageFrame[i] <= 23)
+                    else if (frogCageFrame[i] >= 18 && frogCageFrame[i] <= 23)
                     {
                         frogCageFrameCounter[i] += 1;
                         if (frogCageFrameCounter[i] >= 5)
@@ -2848,7 +2829,7 @@ namespace Terraria
                             frogCageFrame[i]++;
                         }
                         // When stepping past 23, 1 in 3 returns the frog to rest at 6, otherwise
-                        // it loops from numAccShoes again.
+                        // it loops from 18 again.
                         if (frogCageFrame[i] > 23)
                         {
                             if (rand.Next(3) == 0)
@@ -2857,7 +2838,7 @@ namespace Terraria
                             }
                             else
                             {
-                                frogCageFrame[i] = numAccShoes;
+                                frogCageFrame[i] = 18;
                             }
                         }
                     }
@@ -2935,7 +2916,7 @@ namespace Terraria
                             mouseCageFrame[i] = 0;
                         }
                     }
-                    else if (mouseCageFrame[i] >= 12 && mouseCageFrame[i] <= numInfoIcons)
+                    else if (mouseCageFrame[i] >= 12 && mouseCageFrame[i] <= 13)
                     {
                         mouseCageFrameCounter[i] += 1;
                         if (mouseCageFrameCounter[i] >= 5)
@@ -2951,24 +2932,24 @@ namespace Terraria
                         {
                             mouseCageFrameCounter[i] = 0;
                             mouseCageFrame[i]++;
-                            // Most passes wrap back to 14. Only 1 in maxItemText lets the frame
-                            // pass 17 and go on into the numAccShoes range.
-                            if (mouseCageFrame[i] > 17 && rand.Next(maxItemText) != 0)
+                            // Most passes wrap back to 14. Only 1 in 20 lets the frame
+                            // pass 17 and go on into the frame 18 range.
+                            if (mouseCageFrame[i] > 17 && rand.Next(20) != 0)
                             {
                                 mouseCageFrame[i] = 14;
                             }
                         }
                     }
-                    else if (mouseCageFrame[i] >= numAccShoes && mouseCageFrame[i] <= numAccHandsOn)
+                    else if (mouseCageFrame[i] >= 18 && mouseCageFrame[i] <= 19)
                     {
                         mouseCageFrameCounter[i] += 1;
                         if (mouseCageFrameCounter[i] >= 5)
                         {
                             mouseCageFrameCounter[i] = 0;
                             mouseCageFrame[i]++;
-                            // Stepping past numAccHandsOn returns the mouse to 0, which completes
+                            // Stepping past 19 returns the mouse to 0, which completes
                             // the full cycle.
-                            if (mouseCageFrame[i] > numAccHandsOn)
+                            if (mouseCageFrame[i] > 19)
                             {
                                 mouseCageFrame[i] = 0;
                             }
@@ -2992,9 +2973,9 @@ namespace Terraria
                             {
                                 wormCageFrame[i] = 0;
                             }
-                            // When stepping past numAccShoes, the worm splits evenly between
+                            // When stepping past 18, the worm splits evenly between
                             // restarting at 9 and at 0.
-                            if (wormCageFrame[i] > numAccShoes)
+                            if (wormCageFrame[i] > 18)
                             {
                                 if (rand.Next(2) == 0)
                                 {
@@ -3129,12 +3110,12 @@ namespace Terraria
                         if (fishBowlFrameCounter[i] >= 5)
                         {
                             fishBowlFrameCounter[i] = 0;
-                            // At numAccBack the swim loop restarts at 1, not 0. Only 1 in
-                            // maxItemText leaves to 11 and also resets the mode to 0, so the fish
+                            // At 10 the swim loop restarts at 1, not 0. Only 1 in
+                            // 20 leaves to 11 and also resets the mode to 0, so the fish
                             // moves on to the later frame ranges.
-                            if (fishBowlFrame[i] == numAccBack)
+                            if (fishBowlFrame[i] == 10)
                             {
-                                if (rand.Next(maxItemText) == 0)
+                                if (rand.Next(20) == 0)
                                 {
                                     fishBowlFrame[i] = 11;
                                     fishBowlFrameMode[i] = 0;
@@ -3157,14 +3138,14 @@ namespace Terraria
                             fishBowlFrameMode[i] = (byte)rand.Next(5);
                         }
                         fishBowlFrameCounter[i]++;
-                        // Mode 2 uses maxItemText ticks per frame and is otherwise the same loop
+                        // Mode 2 uses 20 ticks per frame and is otherwise the same loop
                         // as mode 1.
-                        if (fishBowlFrameCounter[i] >= maxItemText)
+                        if (fishBowlFrameCounter[i] >= 20)
                         {
                             fishBowlFrameCounter[i] = 0;
-                            if (fishBowlFrame[i] == numAccBack)
+                            if (fishBowlFrame[i] == 10)
                             {
-                                if (rand.Next(maxItemText) == 0)
+                                if (rand.Next(20) == 0)
                                 {
                                     fishBowlFrame[i] = 11;
                                     fishBowlFrameMode[i] = 0;
@@ -3192,9 +3173,9 @@ namespace Terraria
                         if (fishBowlFrameCounter[i] >= rand.Next(5, 3600))
                         {
                             fishBowlFrameCounter[i] = 0;
-                            if (fishBowlFrame[i] == numAccBack)
+                            if (fishBowlFrame[i] == 10)
                             {
-                                if (rand.Next(maxItemText) == 0)
+                                if (rand.Next(20) == 0)
                                 {
                                     fishBowlFrame[i] = 11;
                                     fishBowlFrameMode[i] = 0;
@@ -3210,17 +3191,17 @@ namespace Terraria
                             }
                         }
                     }
-                    else if (fishBowlFrame[i] <= numAccBack)
+                    else if (fishBowlFrame[i] <= 10)
                     {
                         if (rand.Next(3600) == 0)
                         {
                             fishBowlFrameMode[i] = (byte)rand.Next(5);
                         }
                         fishBowlFrameCounter[i]++;
-                        if (fishBowlFrameCounter[i] >= numAccBack)
+                        if (fishBowlFrameCounter[i] >= 10)
                         {
                             fishBowlFrameCounter[i] = 0;
-                            if (fishBowlFrame[i] == numAccBack)
+                            if (fishBowlFrame[i] == 10)
                             {
                                 if (rand.Next(12) == 0)
                                 {
@@ -3237,16 +3218,16 @@ namespace Terraria
                             }
                         }
                     }
-                    else if (fishBowlFrame[i] == 12 || fishBowlFrame[i] == numInfoIcons)
+                    else if (fishBowlFrame[i] == 12 || fishBowlFrame[i] == 13)
                     {
                         fishBowlFrameCounter[i]++;
-                        if (fishBowlFrameCounter[i] >= numAccBack)
+                        if (fishBowlFrameCounter[i] >= 10)
                         {
                             fishBowlFrameCounter[i] = 0;
                             fishBowlFrame[i]++;
-                            if (fishBowlFrame[i] > numInfoIcons)
+                            if (fishBowlFrame[i] > 13)
                             {
-                                if (rand.Next(maxItemText) == 0)
+                                if (rand.Next(20) == 0)
                                 {
                                     fishBowlFrame[i] = 14;
                                 }
@@ -3260,11 +3241,11 @@ namespace Terraria
                     else if (fishBowlFrame[i] >= 11)
                     {
                         fishBowlFrameCounter[i]++;
-                        if (fishBowlFrameCounter[i] >= numAccBack)
+                        if (fishBowlFrameCounter[i] >= 10)
                         {
                             fishBowlFrameCounter[i] = 0;
                             fishBowlFrame[i]++;
-                            if (fishBowlFrame[i] > numAccBalloon)
+                            if (fishBowlFrame[i] > 16)
                             {
                                 fishBowlFrame[i] = 4;
                             }
@@ -3280,20 +3261,20 @@ namespace Terraria
                     {
                         butterflyCageFrameCounter[k, i]++;
                         // About once per 3600 ticks a new speed is picked. Half of those picks add
-                        // numAccBack, which marks reverse playback. The cast to byte assumes the
+                        // 10, which marks reverse playback. The cast to byte assumes the
                         // sum fits in 0 to 255.
                         if (rand.Next(3600) == 0)
                         {
                             butterflyCageMode[k, i] = (byte)rand.Next(5);
                             if (rand.Next(2) == 0)
                             {
-                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + numAccBack);
+                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + 10);
                             }
                         }
-                        // This random delay applies only to modes 0 and numAccBack, which have no
+                        // This random delay applies only to modes 0 and 10, which have no
                         // fixed speed below. In those modes each tick's check uses a new value
-                        // from 3 up to numAccBalloon - 1.
-                        int frameDelay = rand.Next(3, numAccBalloon);
+                        // from 3 up to 15.
+                        int frameDelay = rand.Next(3, 16);
                         if (butterflyCageMode[k, i] == 1 || butterflyCageMode[k, i] == 11)
                         {
                             frameDelay = 3;
@@ -3302,17 +3283,17 @@ namespace Terraria
                         {
                             frameDelay = 5;
                         }
-                        if (butterflyCageMode[k, i] == 3 || butterflyCageMode[k, i] == numInfoIcons)
+                        if (butterflyCageMode[k, i] == 3 || butterflyCageMode[k, i] == 13)
                         {
-                            frameDelay = numAccBack;
+                            frameDelay = 10;
                         }
                         if (butterflyCageMode[k, i] == 4 || butterflyCageMode[k, i] == 14)
                         {
                             frameDelay = 15;
                         }
-                        // Modes at or above numAccBack play the frames backwards. The block below
+                        // Modes at or above 10 play the frames backwards. The block below
                         // mirrors the forward block, with reversed wrap points.
-                        if (butterflyCageMode[k, i] >= numAccBack)
+                        if (butterflyCageMode[k, i] >= 10)
                         {
                             if (butterflyCageFrame[k, i] <= 7)
                             {
@@ -3328,23 +3309,23 @@ namespace Terraria
                                     }
                                     // Frames 1, 4 and 6 are the only places the butterfly can
                                     // change row or direction. It switches row 1 time in
-                                    // maxItemText, and otherwise flips direction with a 1-in-6
+                                    // 20, and otherwise flips direction with a 1-in-6
                                     // roll.
                                     if (butterflyCageFrame[k, i] == 1 || butterflyCageFrame[k, i] == 4 || butterflyCageFrame[k, i] == 6)
                                     {
-                                        if (rand.Next(maxItemText) == 0)
+                                        if (rand.Next(20) == 0)
                                         {
                                             butterflyCageFrame[k, i] += 8;
                                         }
                                         else if (rand.Next(6) == 0)
                                         {
-                                            if (butterflyCageMode[k, i] >= numAccBack)
+                                            if (butterflyCageMode[k, i] >= 10)
                                             {
-                                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] - numAccBack);
+                                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] - 10);
                                             }
                                             else
                                             {
-                                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + numAccBack);
+                                                butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + 10);
                                             }
                                         }
                                     }
@@ -3362,7 +3343,7 @@ namespace Terraria
                                 }
                                 if (butterflyCageFrame[k, i] == 9 || butterflyCageFrame[k, i] == 12 || butterflyCageFrame[k, i] == 14)
                                 {
-                                    if (rand.Next(maxItemText) == 0)
+                                    if (rand.Next(20) == 0)
                                     {
                                         // Subtracting 8 from 9, 12 or 14 gives 1, 4 or 6, which
                                         // are the same crossing points in the first row.
@@ -3370,13 +3351,13 @@ namespace Terraria
                                     }
                                     else if (rand.Next(6) == 0)
                                     {
-                                        if (butterflyCageMode[k, i] >= numAccBack)
+                                        if (butterflyCageMode[k, i] >= 10)
                                         {
-                                            butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] - numAccBack);
+                                            butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] - 10);
                                         }
                                         else
                                         {
-                                            butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + numAccBack);
+                                            butterflyCageMode[k, i] = (byte)(butterflyCageMode[k, i] + 10);
                                         }
                                     }
                                 }
@@ -3394,10 +3375,10 @@ namespace Terraria
                                 }
                                 if (butterflyCageFrame[k, i] == 1 || butterflyCageFrame[k, i] == 4 || butterflyCageFrame[k, i] == 6)
                                 {
-                                    // Forward playback switches row more often, 1 in numAccBack,
+                                    // Forward playback switches row more often, 1 in 10,
                                     // and never changes direction here. Only the reverse branches
                                     // can flip the mode back to forward.
-                                    if (rand.Next(numAccBack) == 0)
+                                    if (rand.Next(10) == 0)
                                     {
                                         butterflyCageFrame[k, i] += 8;
                                     }
@@ -3415,7 +3396,7 @@ namespace Terraria
                             }
                             if (butterflyCageFrame[k, i] == 9 || butterflyCageFrame[k, i] == 12 || butterflyCageFrame[k, i] == 14)
                             {
-                                if (rand.Next(numAccBack) == 0)
+                                if (rand.Next(10) == 0)
                                 {
                                     butterflyCageFrame[k, i] -= 8;
                                 }
@@ -3425,7 +3406,7 @@ namespace Terraria
                 }
                 // Jellyfish cages. There are three variants, each with a cycle of modes. Mode 0
                 // drifts through frames 0 to 3. Mode 1 rises through 4 to 7. Mode 2 pulses between
-                // 7 and 8. Mode 3 sinks through 8 to numAccBack and back to mode 0.
+                // 7 and 8. Mode 3 sinks through 8 to 10 and back to mode 0.
                 for (int k = 0; k < 3; k++)
                 {
                     for (int i = 0; i < cageFrames; i++)
@@ -3441,13 +3422,13 @@ namespace Terraria
                         {
                             jellyfishCageMode[k, i] = 3;
                         }
-                        // The delay is drawn again every tick. Mode 0 is slowest (numAccBack up to
-                        // maxItemText - 1), modes 1 and 3 take 15 to 24, and the pulse in mode 2
+                        // The delay is drawn again every tick. Mode 0 is slowest (10 up to
+                        // 19), modes 1 and 3 take 15 to 24, and the pulse in mode 2
                         // is quickest at 4 to 8.
                         int frameDelay = 1;
                         if (jellyfishCageMode[k, i] == 0)
                         {
-                            frameDelay = rand.Next(numAccBack, maxItemText);
+                            frameDelay = rand.Next(10, 20);
                         }
                         if (jellyfishCageMode[k, i] == 1)
                         {
@@ -3495,14 +3476,14 @@ namespace Terraria
                                 jellyfishCageFrame[k, i] = 7;
                             }
                         }
-                        if (jellyfishCageMode[k, i] == 3 && jellyfishCageFrame[k, i] <= numAccBack && jellyfishCageFrameCounter[k, i] >= frameDelay)
+                        if (jellyfishCageMode[k, i] == 3 && jellyfishCageFrame[k, i] <= 10 && jellyfishCageFrameCounter[k, i] >= frameDelay)
                         {
                             jellyfishCageFrameCounter[k, i] = 0;
                             jellyfishCageFrame[k, i]++;
-                            // Reaching numAccBack ends the sink. The frame is set to 3 and the
+                            // Reaching 10 ends the sink. The frame is set to 3 and the
                             // mode to 0, so the next drift step wraps from 3 to 0 and the cycle
                             // starts over.
-                            if (jellyfishCageFrame[k, i] >= numAccBack)
+                            if (jellyfishCageFrame[k, i] >= 10)
                             {
                                 jellyfishCageFrame[k, i] = 3;
                                 jellyfishCageMode[k, i] = 0;
