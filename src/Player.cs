@@ -190,7 +190,7 @@ namespace Terraria
 		}
 
 		// The player this client plays.
-		public bool IsSinglePlayerCharacter
+		public bool IsLocalPlayer
 		{
 			get
 			{

@@ -381,7 +381,7 @@ namespace Terraria
 						this.minionPos = Main.player[this.owner].numMinions;
 						// The owner's slots are over the limit, so this minion removes itself
 						// instead of registering. Only the owning client decides this.
-						bool flag21 = Main.player[this.owner].slotsMinions + (float)this.minionSlots > Main.player[this.owner].maxMinions && Main.player[this.owner].IsSinglePlayerCharacter;
+						bool flag21 = Main.player[this.owner].slotsMinions + (float)this.minionSlots > Main.player[this.owner].maxMinions && Main.player[this.owner].IsLocalPlayer;
 						if (flag21)
 						{
 							// Kinds 626 and 627 are linked through UUIDs in ai[0] and a projectile
@@ -1089,7 +1089,7 @@ namespace Terraria
 								bool flag102 = this.type == 601;
 								if (flag102)
 								{
-									bool flag103 = Main.player[this.owner].IsSinglePlayerCharacter;
+									bool flag103 = Main.player[this.owner].IsLocalPlayer;
 									if (flag103)
 									{
 										// The portal is placed only by the owner's client, using
@@ -1298,7 +1298,7 @@ namespace Terraria
 																Main.dust[num37].scale = 1f + this.ai[0] / 3f;
 																num36 += 1f;
 															}
-															bool flag130 = Main.player[this.owner].IsSinglePlayerCharacter;
+															bool flag130 = Main.player[this.owner].IsLocalPlayer;
 															if (flag130)
 															{
 																// The owner temporarily enlarges the hitbox around
@@ -1665,7 +1665,7 @@ namespace Terraria
 																																			this.velocity.Y = -vector2.Y;
 																																		}
 																																	}
-																																	bool flag185 = this.penetrate > 0 && Main.player[this.owner].IsSinglePlayerCharacter;
+																																	bool flag185 = this.penetrate > 0 && Main.player[this.owner].IsLocalPlayer;
 																																	if (flag185)
 																																	{
 																																		int[] array = new int[10];
@@ -2354,7 +2354,7 @@ namespace Terraria
 																																																						{
 																																																							// Every remaining kind dies at the contact point.
 																																																							// aiStyle 9 dies only on the owner's client.
-																																																							bool flag322 = this.aiStyle != 9 || Main.player[this.owner].IsSinglePlayerCharacter;
+																																																							bool flag322 = this.aiStyle != 9 || Main.player[this.owner].IsLocalPlayer;
 																																																							if (flag322)
 																																																							{
 																																																								this.position += this.velocity;
@@ -2665,7 +2665,7 @@ namespace Terraria
 						}
 						// Only the side that owns this object broadcasts it, and only while it is
 						// still active.
-						bool flag309 = !this.active || !Main.player[this.owner].IsSinglePlayerCharacter;
+						bool flag309 = !this.active || !Main.player[this.owner].IsLocalPlayer;
 						if (!flag309)
 						{
 							// Re-arm a sync request that an earlier tick deferred because of the
