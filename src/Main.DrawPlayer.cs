@@ -60,7 +60,7 @@ namespace Terraria
 			{
 				flag5 = true;
 			}
-			bool male = drawPlayer.face == 4 || drawPlayer.face == 3 || drawPlayer.face == 2;
+			bool faceHidesHair = drawPlayer.face == 4 || drawPlayer.face == 3 || drawPlayer.face == 2;
 			int hairDye = drawPlayer.hairDye;
 			// With no head armor and no hair dye, hair dye 1 is used. This keeps the hair shader
 			// value negative (nonzero) and routes hair layers through the hair-shader branch of
@@ -1127,9 +1127,9 @@ namespace Terraria
 			{
 				flag7 = true;
 			}
-			// When male is set (face 2, 3 or 4), the hair frame height becomes 0, which makes
+			// When faceHidesHair is set (face 2, 3 or 4), the hair frame height becomes 0, which makes
 			// every hair layer drawn with bodyFrame empty.
-			if (male)
+			if (faceHidesHair)
 			{
 				bodyFrame.Height = 0;
 			}
@@ -1300,7 +1300,7 @@ namespace Terraria
 				drawData.shader = num13;
 				playerDrawData.Add(drawData);
 			}
-			// Wings and balloon are raised by half the mount offset. Line 1415 takes the same
+			// Wings and balloon are raised by half the mount offset. The step after the balloon takes the same
 			// amount back, so later layers are unaffected.
 			Position.Y += (float)((int)mount / 2);
 			if (!drawingBackpack && drawPlayer.wings > 0)
