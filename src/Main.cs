@@ -3442,7 +3442,7 @@ namespace Terraria
                         {
                             frameDelay = rand.Next(15, 25);
                         }
-                        // The mode blocks run in sequence, not as else-if. A mode changed at 2098
+                        // The mode blocks run in sequence, not as else-if. A mode the rise block changes
                         // is therefore seen by the mode-2 block on the same tick, but the counter
                         // was just cleared, so that block waits.
                         if (jellyfishCageMode[k, i] == 0 && jellyfishCageFrame[k, i] <= 3 && jellyfishCageFrameCounter[k, i] >= frameDelay)
