@@ -151,9 +151,7 @@ namespace Terraria
 			this.numUpdates = this.extraUpdates;
 			while (this.numUpdates >= 0)
 			{
-				Projectile projectile = this;
-				int num = projectile.numUpdates;
-				projectile.numUpdates = num - 1;
+				this.numUpdates--;
 				this.UpdateModProjectile();
 				// While ai[1] is above 0, kind 640 only counts down and skips the rest of the
 				// pass, including movement and the world-edge check.
@@ -413,12 +411,8 @@ namespace Terraria
 						}
 						else
 						{
-							Player player = Main.player[this.owner];
-							Player player2 = player;
-							num = player.numMinions;
-							player2.numMinions = num + 1;
-							Player player3 = Main.player[this.owner];
-							player3.slotsMinions += (float)this.minionSlots;
+							Main.player[this.owner].numMinions++;
+							Main.player[this.owner].slotsMinions += (float)this.minionSlots;
 						}
 					}
 					// gfxOffY eases back to 0 by a step that grows with horizontal speed. For
@@ -469,9 +463,7 @@ namespace Terraria
 					bool flag31 = this.soundDelay > 0;
 					if (flag31)
 					{
-						Projectile projectile4 = this;
-						num = projectile4.soundDelay;
-						projectile4.soundDelay = num - 1;
+						this.soundDelay--;
 					}
 					// netUpdate is reset here, before AI. Any request set by the steps below is
 					// then handled by the sync block at the end of this pass.
@@ -484,13 +476,9 @@ namespace Terraria
 						bool flag32 = this.playerImmune[j] > 0;
 						if (flag32)
 						{
-							ref int ptr = ref this.playerImmune[j];
-							ref int ptr2 = ref ptr;
-							num = ptr;
-							ptr2 = num - 1;
+							this.playerImmune[j]--;
 						}
-						num = j;
-						j = num + 1;
+						j++;
 					}
 					// Per-NPC immunity timers over the 200 NPC slots are kept only when
 					// updatedNPCImmunity is set.
@@ -503,13 +491,9 @@ namespace Terraria
 							bool flag34 = this.npcImmune[k] > 0;
 							if (flag34)
 							{
-								ref int ptr3 = ref this.npcImmune[k];
-								ref int ptr4 = ref ptr3;
-								num = ptr3;
-								ptr4 = num - 1;
+								this.npcImmune[k]--;
 							}
-							num = k;
-							k = num + 1;
+							k++;
 						}
 					}
 					this.AI();
@@ -1162,9 +1146,7 @@ namespace Terraria
 														num31 = 1f;
 													}
 													this.velocity /= num31;
-													Projectile projectile5 = this;
-													num = projectile5.penetrate;
-													projectile5.penetrate = num - 1;
+													this.penetrate--;
 												}
 											}
 											else
@@ -1195,9 +1177,7 @@ namespace Terraria
 															num32 = 1f;
 														}
 														this.velocity /= num32;
-														Projectile projectile6 = this;
-														num = projectile6.penetrate;
-														projectile6.penetrate = num - 1;
+														this.penetrate--;
 														Collision.HitTiles(this.position, vector2, this.width, this.height);
 													}
 												}
@@ -1251,11 +1231,10 @@ namespace Terraria
 														bool flag126 = this.type == 502;
 														if (flag126)
 														{
-															Projectile projectile7 = this;
 															// Each hit of kind 502 raises ai[0], which also
 															// raises the sound pitch and the dust ring size. It
 															// dies on the fifth hit, otherwise it reflects.
-															projectile7.ai[0] = projectile7.ai[0] + 1f;
+															this.ai[0] += 1f;
 															Main.PlaySound(37, (int)this.position.X, (int)this.position.Y, 5 + (int)this.ai[0]);
 															bool flag127 = this.ai[0] >= 5f;
 															if (flag127)
@@ -1310,8 +1289,7 @@ namespace Terraria
 																int num40 = this.height;
 																int num41 = this.penetrate;
 																this.position = this.Center;
-																Projectile projectile8 = this;
-																this.height = (projectile8.width = 40 + 8 * (int)this.ai[0]);
+																this.height = (this.width = 40 + 8 * (int)this.ai[0]);
 																this.Center = this.position;
 																this.penetrate = -1;
 																this.Damage();
@@ -1382,11 +1360,10 @@ namespace Terraria
 																			bool flag140 = this.localAI[1] < 1f;
 																			if (flag140)
 																			{
-																				Projectile projectile9 = this;
 																				// localAI[1] becomes at least 2, which the stuck
 																				// checks above read to skip later collision. The
 																				// object stops at the contact point.
-																				projectile9.localAI[1] = projectile9.localAI[1] + 2f;
+																				this.localAI[1] += 2f;
 																				this.position += this.velocity;
 																				this.velocity = Vector2.Zero;
 																			}
@@ -1564,9 +1541,7 @@ namespace Terraria
 																												{
 																													this.velocity.X = -vector2.X;
 																													this.velocity.Y = -vector2.Y;
-																													Projectile projectile10 = this;
-																													num = projectile10.penetrate;
-																													projectile10.penetrate = num - 1;
+																													this.penetrate--;
 																												}
 																												else
 																												{
@@ -1646,9 +1621,7 @@ namespace Terraria
 																																	bool flag181 = this.velocity.Y != vector2.Y || this.velocity.X != vector2.X;
 																																	if (flag181)
 																																	{
-																																		Projectile projectile11 = this;
-																																		num = projectile11.penetrate;
-																																		projectile11.penetrate = num - 1;
+																																		this.penetrate--;
 																																		bool flag182 = this.penetrate <= 0;
 																																		if (flag182)
 																																		{
@@ -1749,15 +1722,13 @@ namespace Terraria
 																																			if (flag196)
 																																			{
 																																				this.velocity.X = -vector2.X;
-																																				Projectile projectile12 = this;
-																																				projectile12.ai[1] = projectile12.ai[1] + 1f;
+																																				this.ai[1] += 1f;
 																																			}
 																																			bool flag197 = this.velocity.Y != vector2.Y;
 																																			if (flag197)
 																																			{
 																																				this.velocity.Y = -vector2.Y;
-																																				Projectile projectile13 = this;
-																																				projectile13.ai[1] = projectile13.ai[1] + 1f;
+																																				this.ai[1] += 1f;
 																																			}
 																																			// Kind 311 counts bounces in ai[1] and dies after
 																																			// the fifth.
@@ -1776,15 +1747,13 @@ namespace Terraria
 																																				if (flag200)
 																																				{
 																																					this.velocity.X = -vector2.X;
-																																					Projectile projectile14 = this;
-																																					projectile14.ai[1] = projectile14.ai[1] + 1f;
+																																					this.ai[1] += 1f;
 																																				}
 																																				bool flag201 = this.velocity.Y != vector2.Y;
 																																				if (flag201)
 																																				{
 																																					this.velocity.Y = -vector2.Y;
-																																					Projectile projectile15 = this;
-																																					projectile15.ai[1] = projectile15.ai[1] + 1f;
+																																					this.ai[1] += 1f;
 																																				}
 																																			}
 																																			else
@@ -1808,9 +1777,8 @@ namespace Terraria
 																																					bool flag205 = this.type == 524;
 																																					if (flag205)
 																																					{
-																																						Projectile projectile16 = this;
 																																						// Each bounce adds 100 to ai[0], which the AI reads.
-																																						projectile16.ai[0] = projectile16.ai[0] + 100f;
+																																						this.ai[0] += 100f;
 																																						bool flag206 = this.velocity.X != vector2.X;
 																																						if (flag206)
 																																						{
@@ -1905,9 +1873,7 @@ namespace Terraria
 																																											// 40.
 																																											this.damage = (int)((double)this.damage * 0.9);
 																																										}
-																																										Projectile projectile17 = this;
-																																										num = projectile17.penetrate;
-																																										projectile17.penetrate = num - 1;
+																																										this.penetrate--;
 																																										bool flag219 = this.velocity.X != vector2.X;
 																																										if (flag219)
 																																										{
@@ -1924,8 +1890,7 @@ namespace Terraria
 																																										bool flag221 = this.type == 307 && this.ai[1] < 5f;
 																																										if (flag221)
 																																										{
-																																											Projectile projectile18 = this;
-																																											projectile18.ai[1] = projectile18.ai[1] + 1f;
+																																											this.ai[1] += 1f;
 																																											bool flag222 = this.velocity.X != vector2.X;
 																																											if (flag222)
 																																											{
@@ -1971,9 +1936,7 @@ namespace Terraria
 																																													{
 																																														Collision.HitTiles(this.position, this.velocity, this.width, this.height);
 																																														Main.PlaySound(2, (int)this.position.X, (int)this.position.Y, 10);
-																																														Projectile projectile19 = this;
-																																														num = projectile19.penetrate;
-																																														projectile19.penetrate = num - 1;
+																																														this.penetrate--;
 																																														bool flag229 = this.velocity.X != vector2.X;
 																																														if (flag229)
 																																														{
@@ -2140,8 +2103,7 @@ namespace Terraria
 																																																		if (flag254)
 																																																		{
 																																																			Main.PlaySound(2, (int)this.position.X, (int)this.position.Y, 10);
-																																																			Projectile projectile20 = this;
-																																																			projectile20.ai[0] = projectile20.ai[0] + 1f;
+																																																			this.ai[0] += 1f;
 																																																			// aiStyle 8 dies on its fifth bounce, or on its
 																																																			// eighth for kind 253. Kind 15 keeps 80 % of the
 																																																			// vertical speed when falling faster than 4.
@@ -2577,7 +2539,7 @@ namespace Terraria
 						bool flag301 = this.type < 9000 && ProjectileID.Sets.TrailingMode[this.type] == 0;
 						if (flag301)
 						{
-							num = this.oldPos.Length - 1;
+							int num = this.oldPos.Length - 1;
 							while (num > 0)
 							{
 								this.oldPos[num] = this.oldPos[num - 1];
@@ -2593,7 +2555,7 @@ namespace Terraria
 								bool flag303 = this.frameCounter == 0 || this.oldPos[0] == Vector2.Zero;
 								if (flag303)
 								{
-									num = this.oldPos.Length - 1;
+									int num = this.oldPos.Length - 1;
 									while (num > 0)
 									{
 										this.oldPos[num] = this.oldPos[num - 1];
@@ -2633,7 +2595,7 @@ namespace Terraria
 								bool flag306 = this.type < 9000 && ProjectileID.Sets.TrailingMode[this.type] == 2;
 								if (flag306)
 								{
-									num = this.oldPos.Length - 1;
+									int num = this.oldPos.Length - 1;
 									while (num > 0)
 									{
 										this.oldPos[num] = this.oldPos[num - 1];
@@ -2650,9 +2612,7 @@ namespace Terraria
 						// Lifetime counts down once per pass, so extra updates make timeLeft run
 						// out faster in real time. It ends at 0 or below, and separately when
 						// penetrate reaches exactly 0. A penetrate of -1 never reaches 0 here.
-						Projectile projectile21 = this;
-						num = projectile21.timeLeft;
-						projectile21.timeLeft = num - 1;
+						this.timeLeft--;
 						bool flag307 = this.timeLeft <= 0;
 						if (flag307)
 						{
@@ -2703,9 +2663,7 @@ namespace Terraria
 							bool flag314 = this.netSpam > 0;
 							if (flag314)
 							{
-								Projectile projectile22 = this;
-								num = projectile22.netSpam;
-								projectile22.netSpam = num - 1;
+								this.netSpam--;
 							}
 						}
 					}
