@@ -487,8 +487,7 @@ namespace Terraria
 								PlaySound(12, -1, -1, 1, 1f, 0f);
 							}
 							menuString[0] = Lang.menu[3];
-							int num9 = textBlinkerCount;
-							textBlinkerCount = num9 + 1;
+							textBlinkerCount++;
 							bool flag45 = textBlinkerCount >= 20;
 							if (flag45)
 							{
@@ -620,8 +619,7 @@ namespace Terraria
 											PlaySound(12, -1, -1, 1, 1f, 0f);
 										}
 										menuString[0] = Lang.menu[7];
-										int num10 = textBlinkerCount;
-										textBlinkerCount = num10 + 1;
+										textBlinkerCount++;
 										bool flag57 = textBlinkerCount >= 20;
 										if (flag57)
 										{
@@ -1677,8 +1675,7 @@ namespace Terraria
 																															}
 																														}
 																													}
-																													int num9 = textBlinkerCount;
-																													textBlinkerCount = num9 + 1;
+																													textBlinkerCount++;
 																													bool flag149 = textBlinkerCount >= 20;
 																													if (flag149)
 																													{
@@ -1917,8 +1914,7 @@ namespace Terraria
 																																				}
 																																			}
 																																		}
-																																		int num9 = textBlinkerCount;
-																																		textBlinkerCount = num9 + 1;
+																																		textBlinkerCount++;
 																																		bool flag173 = textBlinkerCount >= 20;
 																																		if (flag173)
 																																		{
@@ -2516,8 +2512,7 @@ namespace Terraria
 																																							if (flag237)
 																																							{
 																																								PlaySound(12, -1, -1, 1, 1f, 0f);
-																																								int num19 = invasionProgressMode;
-																																								invasionProgressMode = num19 + 1;
+																																								invasionProgressMode++;
 																																								bool flag238 = invasionProgressMode >= 3;
 																																								if (flag238)
 																																								{
@@ -3089,8 +3084,7 @@ namespace Terraria
 																																																	}
 																																																}
 																																															}
-																																															int num9 = textBlinkerCount;
-																																															textBlinkerCount = num9 + 1;
+																																															textBlinkerCount++;
 																																															bool flag301 = textBlinkerCount >= 20;
 																																															if (flag301)
 																																															{
@@ -3223,8 +3217,7 @@ namespace Terraria
 																																																		menuHimes[2] = false;
 																																																	}
 																																																}
-																																																int num9 = textBlinkerCount;
-																																																textBlinkerCount = num9 + 1;
+																																																textBlinkerCount++;
 																																																bool flag315 = textBlinkerCount >= 20;
 																																																if (flag315)
 																																																{
