@@ -183,10 +183,8 @@ namespace Terraria
 						{
 							int num2 = Dust.NewDust(base.position, this.width, this.height, 135, this.velocity.X * 0.2f + (float)(this.direction * 3), this.velocity.Y * 0.2f, 100, default(Color), 2f);
 							Main.dust[num2].noGravity = true;
-							Dust dust = Main.dust[num2];
-							dust.velocity *= 0.7f;
-							Dust dust2 = Main.dust[num2];
-							dust2.velocity.Y = dust2.velocity.Y - 0.5f;
+							Main.dust[num2].velocity *= 0.7f;
+							Main.dust[num2].velocity.Y -= 0.5f;
 						}
 						// meleeEnchant selects one sparkle effect among the values 1 to 8. A value
 						// of 0 means no enchant, and values outside 1 to 8 emit nothing.
@@ -201,8 +199,7 @@ namespace Terraria
 								int num3 = Dust.NewDust(base.position, this.width, this.height, 171, 0f, 0f, 100, default(Color), 1f);
 								Main.dust[num3].noGravity = true;
 								Main.dust[num3].fadeIn = 1.5f;
-								Dust dust3 = Main.dust[num3];
-								dust3.velocity *= 0.25f;
+								Main.dust[num3].velocity *= 0.25f;
 							}
 							bool flag7 = Main.player[this.owner].meleeEnchant == 1;
 							if (flag7)
@@ -213,8 +210,7 @@ namespace Terraria
 									int num4 = Dust.NewDust(base.position, this.width, this.height, 171, 0f, 0f, 100, default(Color), 1f);
 									Main.dust[num4].noGravity = true;
 									Main.dust[num4].fadeIn = 1.5f;
-									Dust dust4 = Main.dust[num4];
-									dust4.velocity *= 0.25f;
+									Main.dust[num4].velocity *= 0.25f;
 								}
 							}
 							else
@@ -227,10 +223,8 @@ namespace Terraria
 									{
 										int num5 = Dust.NewDust(base.position, this.width, this.height, 75, this.velocity.X * 0.2f + (float)(this.direction * 3), this.velocity.Y * 0.2f, 100, default(Color), 2.5f);
 										Main.dust[num5].noGravity = true;
-										Dust dust5 = Main.dust[num5];
-										dust5.velocity *= 0.7f;
-										Dust dust6 = Main.dust[num5];
-										dust6.velocity.Y = dust6.velocity.Y - 0.5f;
+										Main.dust[num5].velocity *= 0.7f;
+										Main.dust[num5].velocity.Y -= 0.5f;
 									}
 								}
 								else
@@ -243,10 +237,8 @@ namespace Terraria
 										{
 											int num6 = Dust.NewDust(base.position, this.width, this.height, 6, this.velocity.X * 0.2f + (float)(this.direction * 3), this.velocity.Y * 0.2f, 100, default(Color), 2.5f);
 											Main.dust[num6].noGravity = true;
-											Dust dust7 = Main.dust[num6];
-											dust7.velocity *= 0.7f;
-											Dust dust8 = Main.dust[num6];
-											dust8.velocity.Y = dust8.velocity.Y - 0.5f;
+											Main.dust[num6].velocity *= 0.7f;
+											Main.dust[num6].velocity.Y -= 0.5f;
 										}
 									}
 									else
@@ -259,10 +251,8 @@ namespace Terraria
 											{
 												int num7 = Dust.NewDust(base.position, this.width, this.height, 57, this.velocity.X * 0.2f + (float)(this.direction * 3), this.velocity.Y * 0.2f, 100, default(Color), 1.1f);
 												Main.dust[num7].noGravity = true;
-												Dust dust9 = Main.dust[num7];
-												dust9.velocity.X = dust9.velocity.X / 2f;
-												Dust dust10 = Main.dust[num7];
-												dust10.velocity.Y = dust10.velocity.Y / 2f;
+												Main.dust[num7].velocity.X /= 2f;
+												Main.dust[num7].velocity.Y /= 2f;
 											}
 										}
 										else
@@ -274,10 +264,8 @@ namespace Terraria
 												if (flag13)
 												{
 													int num8 = Dust.NewDust(base.position, this.width, this.height, 169, 0f, 0f, 100, default(Color), 1f);
-													Dust dust11 = Main.dust[num8];
-													dust11.velocity.X = dust11.velocity.X + (float)this.direction;
-													Dust dust12 = Main.dust[num8];
-													dust12.velocity.Y = dust12.velocity.Y + 0.2f;
+													Main.dust[num8].velocity.X += (float)this.direction;
+													Main.dust[num8].velocity.Y += 0.2f;
 													Main.dust[num8].noGravity = true;
 												}
 											}
@@ -290,10 +278,8 @@ namespace Terraria
 													if (flag14)
 													{
 														int num9 = Dust.NewDust(base.position, this.width, this.height, 135, 0f, 0f, 100, default(Color), 1f);
-														Dust dust13 = Main.dust[num9];
-														dust13.velocity.X = dust13.velocity.X + (float)this.direction;
-														Dust dust14 = Main.dust[num9];
-														dust14.velocity.Y = dust14.velocity.Y + 0.2f;
+														Main.dust[num9].velocity.X += (float)this.direction;
+														Main.dust[num9].velocity.Y += 0.2f;
 														Main.dust[num9].noGravity = true;
 													}
 												}
@@ -317,8 +303,7 @@ namespace Terraria
 															Main.dust[num11].velocity.Y = Main.dust[num11].velocity.Y * (1f + (float)Main.rand.Next(-50, 51) * 0.01f);
 															Main.dust[num11].velocity.X = Main.dust[num11].velocity.X + (float)Main.rand.Next(-50, 51) * 0.05f;
 															Main.dust[num11].velocity.Y = Main.dust[num11].velocity.Y + (float)Main.rand.Next(-50, 51) * 0.05f;
-															Dust dust15 = Main.dust[num11];
-															dust15.scale *= 1f + (float)Main.rand.Next(-30, 31) * 0.01f;
+															Main.dust[num11].scale *= 1f + (float)Main.rand.Next(-30, 31) * 0.01f;
 														}
 														bool flag16 = Main.rand.Next(40) == 0;
 														if (flag16)
@@ -327,8 +312,7 @@ namespace Terraria
 															int num13 = Gore.NewGore(base.position, this.velocity, num12, 1f);
 															Main.gore[num13].velocity.X = Main.gore[num13].velocity.X * (1f + (float)Main.rand.Next(-50, 51) * 0.01f);
 															Main.gore[num13].velocity.Y = Main.gore[num13].velocity.Y * (1f + (float)Main.rand.Next(-50, 51) * 0.01f);
-															Gore gore = Main.gore[num13];
-															gore.scale *= 1f + (float)Main.rand.Next(-20, 21) * 0.01f;
+															Main.gore[num13].scale *= 1f + (float)Main.rand.Next(-20, 21) * 0.01f;
 															Main.gore[num13].velocity.X = Main.gore[num13].velocity.X + (float)Main.rand.Next(-50, 51) * 0.05f;
 															Main.gore[num13].velocity.Y = Main.gore[num13].velocity.Y + (float)Main.rand.Next(-50, 51) * 0.05f;
 														}
@@ -341,8 +325,7 @@ namespace Terraria
 															int num14 = Dust.NewDust(base.position, this.width, this.height, 46, 0f, 0f, 100, default(Color), 1f);
 															Main.dust[num14].noGravity = true;
 															Main.dust[num14].fadeIn = 1.5f;
-															Dust dust16 = Main.dust[num14];
-															dust16.velocity *= 0.25f;
+															Main.dust[num14].velocity *= 0.25f;
 														}
 													}
 												}
@@ -364,10 +347,8 @@ namespace Terraria
 								Main.dust[num15].scale = 1.5f;
 							}
 							Main.dust[num15].noGravity = true;
-							Dust dust17 = Main.dust[num15];
-							dust17.velocity.X = dust17.velocity.X * 2f;
-							Dust dust18 = Main.dust[num15];
-							dust18.velocity.Y = dust18.velocity.Y * 2f;
+							Main.dust[num15].velocity.X *= 2f;
+							Main.dust[num15].velocity.Y *= 2f;
 						}
 					}
 					// Minion slot counting runs only in the last pass, so extra updates do not
@@ -588,10 +569,8 @@ namespace Terraria
 										for (int l = 0; l < 10; l++)
 										{
 											int num18 = Dust.NewDust(new Vector2(base.position.X - 6f, base.position.Y + (float)(this.height / 2) - 8f), this.width + 12, 24, 152, 0f, 0f, 0, default(Color), 1f);
-											Dust dust19 = Main.dust[num18];
-											dust19.velocity.Y = dust19.velocity.Y - 1f;
-											Dust dust20 = Main.dust[num18];
-											dust20.velocity.X = dust20.velocity.X * 2.5f;
+											Main.dust[num18].velocity.Y -= 1f;
+											Main.dust[num18].velocity.X *= 2.5f;
 											Main.dust[num18].scale = 1.3f;
 											Main.dust[num18].alpha = 100;
 											Main.dust[num18].noGravity = true;
@@ -603,10 +582,8 @@ namespace Terraria
 										for (int m = 0; m < 10; m++)
 										{
 											int num19 = Dust.NewDust(new Vector2(base.position.X - 6f, base.position.Y + (float)(this.height / 2) - 8f), this.width + 12, 24, Dust.dustWater(), 0f, 0f, 0, default(Color), 1f);
-											Dust dust21 = Main.dust[num19];
-											dust21.velocity.Y = dust21.velocity.Y - 4f;
-											Dust dust22 = Main.dust[num19];
-											dust22.velocity.X = dust22.velocity.X * 2.5f;
+											Main.dust[num19].velocity.Y -= 4f;
+											Main.dust[num19].velocity.X *= 2.5f;
 											Main.dust[num19].scale = 1.3f;
 											Main.dust[num19].alpha = 100;
 											Main.dust[num19].noGravity = true;
@@ -619,10 +596,8 @@ namespace Terraria
 									for (int n = 0; n < 10; n++)
 									{
 										int num20 = Dust.NewDust(new Vector2(base.position.X - 6f, base.position.Y + (float)(this.height / 2) - 8f), this.width + 12, 24, 35, 0f, 0f, 0, default(Color), 1f);
-										Dust dust23 = Main.dust[num20];
-										dust23.velocity.Y = dust23.velocity.Y - 1.5f;
-										Dust dust24 = Main.dust[num20];
-										dust24.velocity.X = dust24.velocity.X * 2.5f;
+										Main.dust[num20].velocity.Y -= 1.5f;
+										Main.dust[num20].velocity.X *= 2.5f;
 										Main.dust[num20].scale = 1.3f;
 										Main.dust[num20].alpha = 100;
 										Main.dust[num20].noGravity = true;
@@ -664,10 +639,8 @@ namespace Terraria
 												for (int num21 = 0; num21 < 10; num21++)
 												{
 													int num22 = Dust.NewDust(new Vector2(this.position.X - 6f, this.position.Y + (float)(this.height / 2) - 8f), this.width + 12, 24, 152, 0f, 0f, 0, default(Color), 1f);
-													Dust dust25 = Main.dust[num22];
-													dust25.velocity.Y = dust25.velocity.Y - 1f;
-													Dust dust26 = Main.dust[num22];
-													dust26.velocity.X = dust26.velocity.X * 2.5f;
+													Main.dust[num22].velocity.Y -= 1f;
+													Main.dust[num22].velocity.X *= 2.5f;
 													Main.dust[num22].scale = 1.3f;
 													Main.dust[num22].alpha = 100;
 													Main.dust[num22].noGravity = true;
@@ -682,10 +655,8 @@ namespace Terraria
 													// subtract 8 from the y offset, so water exit dust
 													// starts slightly lower.
 													int num24 = Dust.NewDust(new Vector2(this.position.X - 6f, this.position.Y + (float)(this.height / 2)), this.width + 12, 24, Dust.dustWater(), 0f, 0f, 0, default(Color), 1f);
-													Dust dust27 = Main.dust[num24];
-													dust27.velocity.Y = dust27.velocity.Y - 4f;
-													Dust dust28 = Main.dust[num24];
-													dust28.velocity.X = dust28.velocity.X * 2.5f;
+													Main.dust[num24].velocity.Y -= 4f;
+													Main.dust[num24].velocity.X *= 2.5f;
 													Main.dust[num24].scale = 1.3f;
 													Main.dust[num24].alpha = 100;
 													Main.dust[num24].noGravity = true;
@@ -698,10 +669,8 @@ namespace Terraria
 											for (int num25 = 0; num25 < 10; num25++)
 											{
 												int num26 = Dust.NewDust(new Vector2(this.position.X - 6f, this.position.Y + (float)(this.height / 2) - 8f), this.width + 12, 24, 35, 0f, 0f, 0, default(Color), 1f);
-												Dust dust29 = Main.dust[num26];
-												dust29.velocity.Y = dust29.velocity.Y - 1.5f;
-												Dust dust30 = Main.dust[num26];
-												dust30.velocity.X = dust30.velocity.X * 2.5f;
+												Main.dust[num26].velocity.Y -= 1.5f;
+												Main.dust[num26].velocity.X *= 2.5f;
 												Main.dust[num26].scale = 1.3f;
 												Main.dust[num26].alpha = 100;
 												Main.dust[num26].noGravity = true;
@@ -1267,11 +1236,7 @@ namespace Terraria
 															{
 																int num37 = Dust.NewDust(this.Center, 0, 0, 66, 0f, 0f, 0, Color.Transparent, 1f);
 																Main.dust[num37].position = this.Center;
-																Dust dust31 = Main.dust[num37];
-																Vector2 vector7 = vector5;
-																double num38 = (double)(6.2831855f * num36 / num35);
-																Vector2 vector12 = default(Vector2);
-																dust31.velocity = vector7.RotatedBy(num38, vector12) * vector6 * (0.8f + Utils.NextFloat(Main.rand) * 0.4f);
+																Main.dust[num37].velocity = vector5.RotatedBy((double)(6.2831855f * num36 / num35)) * vector6 * (0.8f + Utils.NextFloat(Main.rand) * 0.4f);
 																Main.dust[num37].color = Main.hslToRgb(num36 / num35, 1f, 0.5f);
 																Main.dust[num37].noGravity = true;
 																Main.dust[num37].scale = 1f + this.ai[0] / 3f;
@@ -2453,8 +2418,7 @@ namespace Terraria
 									if (flag291)
 									{
 										Main.dust[num48].noGravity = true;
-										Dust dust32 = Main.dust[num48];
-										dust32.scale *= 2f;
+										Main.dust[num48].scale *= 2f;
 									}
 								}
 								else
@@ -2467,8 +2431,7 @@ namespace Terraria
 										if (flag293)
 										{
 											Main.dust[num49].noGravity = true;
-											Dust dust33 = Main.dust[num49];
-											dust33.scale *= 1.5f;
+											Main.dust[num49].scale *= 1.5f;
 										}
 									}
 									else
