@@ -1459,7 +1459,7 @@ namespace Terraria
 						Vector2 glowOffset = new Vector2(0f, 2f - shadow * 2f);
 						for (int glowIndex = 0; glowIndex < 4; glowIndex++)
 						{
-							drawData = new Terraria.DataStructures.DrawData(glowMaskTexture[213], Utils.RotatedBy(glowOffset, 1.5707964f * (float)glowIndex, default(Vector2)) + wingPosition, new Rectangle?(wingRect), new Color(127, 127, 127, 127) * num61 * (1f - shadow), drawPlayer.bodyRotation, wingOrigin, 1f, dir, 0);
+							drawData = new Terraria.DataStructures.DrawData(glowMaskTexture[213], Utils.RotatedBy(glowOffset, MathHelper.PiOver2 * (float)glowIndex, default(Vector2)) + wingPosition, new Rectangle?(wingRect), new Color(127, 127, 127, 127) * num61 * (1f - shadow), drawPlayer.bodyRotation, wingOrigin, 1f, dir, 0);
 							drawData.shader = num22;
 							playerDrawData.Add(drawData);
 						}
@@ -1468,11 +1468,11 @@ namespace Terraria
 					{
 						// The pink-crimson pulse has a 100-tick period, and the four offset copies
 						// move out and back with a 60-tick period.
-						Color pulseColor = Color.Lerp(Color.HotPink, Color.Crimson, (float)Math.Cos((double)(6.2831855f * ((float)drawPlayer.miscCounter / 100f))) * 0.4f + 0.5f);
+						Color pulseColor = Color.Lerp(Color.HotPink, Color.Crimson, (float)Math.Cos((double)(MathHelper.TwoPi * ((float)drawPlayer.miscCounter / 100f))) * 0.4f + 0.5f);
 						pulseColor.A = 0;
 						for (int pulseIndex = 0; pulseIndex < 4; pulseIndex++)
 						{
-							Vector2 pulseOffset = Utils.RotatedBy(new Vector2((float)Math.Cos((double)(6.2831855f * ((float)drawPlayer.miscCounter / 60f))) * 0.5f + 0.5f, 0f), (float)pulseIndex * 1.5707964f, default(Vector2)) * 1f;
+							Vector2 pulseOffset = Utils.RotatedBy(new Vector2((float)Math.Cos((double)(MathHelper.TwoPi * ((float)drawPlayer.miscCounter / 60f))) * 0.5f + 0.5f, 0f), (float)pulseIndex * MathHelper.PiOver2, default(Vector2)) * 1f;
 							drawData = new Terraria.DataStructures.DrawData(wingsTexture[drawPlayer.wings], wingPosition + pulseOffset, new Rectangle?(wingRect), pulseColor * num61 * (1f - shadow) * 0.5f, drawPlayer.bodyRotation, wingOrigin, 1f, dir, 0);
 							drawData.shader = num22;
 							playerDrawData.Add(drawData);
@@ -1989,7 +1989,7 @@ namespace Terraria
 				float rotation2 = (drawPlayer.solarShieldPos[0] * new Vector2(1f, 0.5f)).ToRotation();
 				if (drawPlayer.direction == -1)
 				{
-					rotation2 += 3.14159274f;
+					rotation2 += MathHelper.Pi;
 				}
 				rotation2 += 0.0628318548f * (float)drawPlayer.direction;
 				drawData = new Terraria.DataStructures.DrawData(tex8, new Vector2((float)(int)(Position.X - screenPosition.X + (float)(drawPlayer.width / 2)), (float)(int)(Position.Y - screenPosition.Y + (float)(drawPlayer.height / 2))) + drawPlayer.solarShieldPos[0], default(Rectangle?), color8, rotation2, tex8.Size() / 2f, 1f, dir, 0);

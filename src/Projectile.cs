@@ -1236,7 +1236,7 @@ namespace Terraria
 															{
 																int num37 = Dust.NewDust(this.Center, 0, 0, 66, 0f, 0f, 0, Color.Transparent, 1f);
 																Main.dust[num37].position = this.Center;
-																Main.dust[num37].velocity = vector5.RotatedBy((double)(6.2831855f * num36 / num35)) * vector6 * (0.8f + Utils.NextFloat(Main.rand) * 0.4f);
+																Main.dust[num37].velocity = vector5.RotatedBy((double)(MathHelper.TwoPi * num36 / num35)) * vector6 * (0.8f + Utils.NextFloat(Main.rand) * 0.4f);
 																Main.dust[num37].color = Main.hslToRgb(num36 / num35, 1f, 0.5f);
 																Main.dust[num37].noGravity = true;
 																Main.dust[num37].scale = 1f + this.ai[0] / 3f;
@@ -2533,7 +2533,7 @@ namespace Terraria
 										// random, so it points either along the rotation or
 										// opposite it. The speed is 2 to 4, and the dust appears
 										// at the oldest trail point.
-										x = this.rotation + 1.5707964f + ((Main.rand.Next(2) == 1) ? -1f : 1f) * 1.5707964f;
+										x = this.rotation + MathHelper.PiOver2 + ((Main.rand.Next(2) == 1) ? -1f : 1f) * MathHelper.PiOver2;
 										float num51 = (float)Main.rand.NextDouble() * 2f + 2f;
 										Vector2 vector13 = new Vector2((float)Math.Cos(x) * num51, (float)Math.Sin(x) * num51);
 										int num52 = Dust.NewDust(this.oldPos[this.oldPos.Length - 1], 0, 0, 229, vector13.X, vector13.Y, 0, default(Color), 1f);
@@ -2544,7 +2544,7 @@ namespace Terraria
 									if (flag305)
 									{
 										float x;
-										x = this.rotation + 1.5707964f + ((Main.rand.Next(2) == 1) ? -1f : 1f) * 1.5707964f;
+										x = this.rotation + MathHelper.PiOver2 + ((Main.rand.Next(2) == 1) ? -1f : 1f) * MathHelper.PiOver2;
 										float num53 = (float)Main.rand.NextDouble() * 2f + 2f;
 										Vector2 vector14 = new Vector2((float)Math.Cos(x) * num53, (float)Math.Sin(x) * num53);
 										int num54 = Dust.NewDust(this.oldPos[this.oldPos.Length - 1], 0, 0, 229, vector14.X, vector14.Y, 0, default(Color), 1f);
