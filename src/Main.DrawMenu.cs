@@ -200,8 +200,7 @@ namespace Terraria
 				{
 					LogoA = 255;
 				}
-				int logoB = LogoB;
-				LogoB = logoB - 1;
+				LogoB--;
 				bool flag17 = LogoB < 0;
 				if (flag17)
 				{
@@ -216,8 +215,7 @@ namespace Terraria
 				{
 					LogoB = 255;
 				}
-				int logoA = LogoA;
-				LogoA = logoA - 1;
+				LogoA--;
 				bool flag19 = LogoA < 0;
 				if (flag19)
 				{
@@ -700,8 +698,7 @@ namespace Terraria
 												bool flag63 = libPath != "";
 												if (flag63)
 												{
-													ProcessStartInfo startInfo = tServer.StartInfo;
-													startInfo.Arguments = startInfo.Arguments + " -loadlib " + libPath;
+													tServer.StartInfo.Arguments += " -loadlib " + libPath;
 												}
 												// CreateNoWindow only takes effect when
 												// UseShellExecute is false, so the server process
@@ -4096,8 +4093,7 @@ namespace Terraria
 			if (flag420)
 			{
 				Color color12 = Color.White;
-				int fadeCounter = Main.fadeCounter;
-				Main.fadeCounter = fadeCounter - 1;
+				Main.fadeCounter--;
 				// The fade overlay's alpha runs from fadeCounter / 75 * 255 down to 0. For
 				// example, 75 frames left gives 255.
 				float num62 = (float)Main.fadeCounter / 75f * 255f;
