@@ -108,7 +108,7 @@ namespace Terraria
         // The worlds: the saved list, the grid's size and spawn point, and drawing a world.
         public static List<Terraria.IO.WorldFileData> WorldList = new List<Terraria.IO.WorldFileData>();
         public static Terraria.IO.WorldFileData ActiveWorldFileData;
-        public Terraria.UI.UIState _worldSelectMenu = new Terraria.UI.UIWorldSelect();
+        public UIState _worldSelectMenu = new UIWorldSelect();
         // The surface line in tiles: the ground starts below it.
         public static double worldSurface;
         // The tile a player enters the world on: its top edge is where the feet stand.
