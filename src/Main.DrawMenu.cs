@@ -460,7 +460,6 @@ namespace Terraria
 						menuClip[9] = true;
 						num = 170;
 						num3 = 30;
-						menuOffY[10] = 20;
 						menuOffY[10] = 40;
 						menuString[10] = Lang.menu[2];
 						bool flag42 = selectedMenu == 10;
